@@ -1,0 +1,61 @@
+using System;
+using System.Data;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using PririVel;
+using SessionOprate;
+using LoadTemplate;
+
+public partial class Controls_InFashion : System.Web.UI.UserControl
+{
+    private GetVar bll_var = new GetVar();
+    private PririVel.news bll = new PririVel.news();
+    private PririVel.GetPublic bll_public = new PririVel.GetPublic();
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (!IsPostBack)
+        {
+            InFashBind();
+            InFashNewsBind();
+        }
+    }
+
+    public void InFashBind()
+    {
+        string tname = bll_var.GetTem();
+        string imgInFashion1 = InFashion1.ImageUrl.ToString();
+        InFashion1.ImageUrl = tname + imgInFashion1;
+
+        string imgInFashion2 = InFashion2.ImageUrl.ToString();
+        InFashion2.ImageUrl = tname + imgInFashion2;
+    }
+
+
+    public void InFashNewsBind()
+    {
+        DataSet ds = new DataSet();
+        ds = bll.GetNewsList(" ", " order by addtime desc,newsid desc");
+        InFash.DataSource = ds.Tables[0].DefaultView;
+        InFash.DataBind();
+    }
+    protected void InFash_ItemDataBound(object sender, RepeaterItemEventArgs e)
+    {
+        if (e.Item.ItemType == ListItemType.Item || e.Item.ItemType == ListItemType.AlternatingItem)
+        {
+            Label label = (Label)e.Item.FindControl("LabAddtime");
+            if (Convert.ToInt32(label.Text) == 0)
+            {
+                label.Text = "官方";
+            }
+            else
+            {
+                string tmpStr = bll_public.GetMember("威锋-中国最早最专业的手机开发社区" + label.Text.ToString(), "admin", "adname");
+                label.Text = tmpStr;
+            }
+        }
+    }
+}

@@ -1,0 +1,99 @@
+using System;
+using System.Web;
+using System.Web.SessionState;
+using System.Text;
+using System.IO;
+using System.Text.RegularExpressions;
+
+
+
+
+namespace LoadTemplate
+{
+    public class LoadHtml
+    {
+        private GetVar Gpc = new GetVar();
+
+
+        public LoadHtml()
+            {
+
+            }
+        public String Load(String StrFile)
+        {
+            Encoding utf = Encoding.GetEncoding("gb2312");
+            string HtmlFilePath = HttpContext.Current.Server.MapPath(StrFile);
+            String StrHtml_Code = "";
+            using (StreamReader sr = new StreamReader(HtmlFilePath, utf))
+            {
+                StrHtml_Code = sr.ReadToEnd();
+            }
+
+            return Regular(StrHtml_Code.ToString());
+        }
+
+        public String Regular(String StrHtml)
+        {
+            String FuncName = "";//函数名称
+            String StrPars = "";//函数参数
+            String List_Str = "";//循环体
+            String StrPar = "";
+            // 嵌套标签替换
+            Regex NestedLabel = new Regex(@"{@([a-z0-9_]+?)\((.*?)\)}([\s\S]+?){/\1}", RegexOptions.IgnoreCase);
+            MatchCollection NestedLabel_Math = NestedLabel.Matches(StrHtml);
+
+            foreach (Match SingleLabel_Math in NestedLabel_Math)
+            {
+                FuncName = SingleLabel_Math.Groups[1].Value.Trim();
+                StrPars = SingleLabel_Math.Groups[2].Value.Trim();
+                List_Str = SingleLabel_Math.Groups[3].Value.Trim();
+                if (StrPars == "")
+                {
+                    StrPars = "0";
+                }
+                String New_List = Convert.ToString(new EntrustList().Eval("Parse" + FuncName, StrPars, List_Str, StrPars));
+                if (New_List != null && New_List != "")
+                {
+                    StrHtml = StrHtml.Replace(SingleLabel_Math.Value, New_List);
+                }
+            }
+
+            // 单个标签替换
+            Regex SingleLabel = new Regex(@"{@([a-z0-9_]+?)\((.*?)\)/}", RegexOptions.IgnoreCase);
+            MatchCollection SingleLabel_Match = SingleLabel.Matches(StrHtml);
+            foreach (Match SingleLabel_Math in SingleLabel_Match)
+            {
+                FuncName = SingleLabel_Math.Groups[1].Value.Trim();
+                StrPars = SingleLabel_Math.Groups[2].Value.Trim();
+                if (StrPars == "")
+                {
+                    StrPars = "0";
+                }
+                List_Str = Convert.ToString(new EntrustLoad().Eval("Parse" + FuncName, StrPars, StrPars));
+                if (List_Str != null && List_Str != "")
+                {
+                    StrHtml = StrHtml.Replace(SingleLabel_Math.Value, List_Str);
+                }
+            }
+
+            // 变量替换
+            Regex Vars = new Regex(@"{\$([a-z0-9_ \+-]+?)}", RegexOptions.IgnoreCase);
+            MatchCollection Vars_Match = Vars.Matches(StrHtml);
+            foreach (Match Variable in Vars_Match)
+            {
+                List_Str = Variable.Groups[1].Value.Trim();
+                List_Str = Convert.ToString(new EntrustVar().Eval("Parse" + List_Str, List_Str));
+                if (List_Str != null && List_Str != "")
+                {
+                    StrHtml = StrHtml.Replace(Variable.Value, List_Str);
+                }
+            }
+            return StrHtml;
+        }
+    }
+
+
+
+
+
+}
