@@ -188,7 +188,7 @@ public partial class Admin_Default : System.Web.UI.Page
     /// <returns></returns>
     public string GetUserCount()
     {
-        string Total = AdminCheck.GetMember("", "actiondate", "[user]");
+        string Total = AdminCheck.GetMember("", "count(*)", "[user]");
         return Total;
     }
     /// <summary>
@@ -208,7 +208,7 @@ public partial class Admin_Default : System.Web.UI.Page
     /// <returns></returns>
     public string GetOrderSumPaid()
     {
-        string Paid = AdminCheck.GetMember("SELECT sum(goodscount) FROM [gift] where giftorder=(select top 1 id from Giftorder where isPaid='true' and siteid=@siteid)",
+        string Paid = AdminCheck.GetMember("SELECT sum(goodscount) FROM [gift] where giftorder=(select top 1 id from Giftorder where isPaid='true')",
 
         "", "");
         return Paid;
@@ -217,7 +217,7 @@ public partial class Admin_Default : System.Web.UI.Page
     {
         if (SessionOprate.SessionOprate.Manage != null)
         {
-            HttpCookie logCookie = new HttpCookie("webmanager");
+            HttpCookie logCookie = new HttpCookie("QXmanCook");
             logCookie.Values["username"] = "";
             logCookie.Values["password"] = "";
             logCookie.Expires = DateTime.Now.AddDays(-1);

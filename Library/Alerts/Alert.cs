@@ -1,0 +1,28 @@
+using System.Web;
+using System.Web.UI;
+
+namespace Alerts
+{
+    /// <summary>Script alerts shown to the visitor.</summary>
+    public class Alert
+    {
+        static string Js(string text)
+        {
+            return HttpUtility.JavaScriptStringEncode(text);
+        }
+
+        /// <summary>Shows the message, then goes to url; ends the response.</summary>
+        public static void AlertMsg(string msg, string url)
+        {
+            HttpResponse response = HttpContext.Current.Response;
+            response.Write("<script type=\"text/javascript\">alert('" + Js(msg) + "');location.href='" + Js(url) + "';</script>");
+            response.End();
+        }
+
+        /// <summary>Shows the message on the page being rendered.</summary>
+        public static void AlertRedirect(string msg, Page page)
+        {
+            page.ClientScript.RegisterStartupScript(page.GetType(), "alert", "alert('" + Js(msg) + "');", true);
+        }
+    }
+}

@@ -1,0 +1,76 @@
+using System;
+using System.Configuration;
+using System.Data;
+using System.Data.Common;
+
+namespace DallaVo.SqlHelper
+{
+    /// <summary>
+    /// Data access over the provider named by the connection string "ConnectionString".
+    /// Values are passed as parameters @0, @1 ... in the order given.
+    /// </summary>
+    public static class DbHelperSQL
+    {
+        static ConnectionStringSettings Setting
+        {
+            get { return ConfigurationManager.ConnectionStrings["ConnectionString"]; }
+        }
+
+        static DbProviderFactory Factory
+        {
+            get { return DbProviderFactories.GetFactory(Setting.ProviderName); }
+        }
+
+        static DbCommand Command(DbConnection connection, string sql, object[] values)
+        {
+            DbCommand cmd = connection.CreateCommand();
+            cmd.CommandText = sql;
+            for (int i = 0; i < values.Length; i++)
+            {
+                DbParameter p = cmd.CreateParameter();
+                p.ParameterName = "@" + i;
+                p.Value = values[i] ?? DBNull.Value;
+                cmd.Parameters.Add(p);
+            }
+            return cmd;
+        }
+
+        static DbConnection Open()
+        {
+            DbConnection connection = Factory.CreateConnection();
+            connection.ConnectionString = Setting.ConnectionString;
+            connection.Open();
+            return connection;
+        }
+
+        public static DataSet Query(string sql, params object[] values)
+        {
+            using (DbConnection connection = Open())
+            {
+                DbDataAdapter adapter = Factory.CreateDataAdapter();
+                adapter.SelectCommand = Command(connection, sql, values);
+                DataSet ds = new DataSet();
+                adapter.Fill(ds, "ds");
+                return ds;
+            }
+        }
+
+        public static int ExecuteSql(string sql, params object[] values)
+        {
+            using (DbConnection connection = Open())
+            {
+                return Command(connection, sql, values).ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>The first column of the first row, or null when there is none.</summary>
+        public static object GetSingle(string sql, params object[] values)
+        {
+            using (DbConnection connection = Open())
+            {
+                object value = Command(connection, sql, values).ExecuteScalar();
+                return value == DBNull.Value ? null : value;
+            }
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace LanleTec
+{
+    /// <summary>An admin account (table admin).</summary>
+    [System.Serializable]
+    public class admin
+    {
+        public int id { get; set; }
+        public string admins { get; set; }
+        public string password { get; set; }
+        public string Shortcuts { get; set; }
+    }
+}

@@ -1,0 +1,68 @@
+namespace Shop.Tests;
+
+/// <summary>Admin log-in (/Admin/Login.aspx) and the admin home (/Admin/Default.aspx).</summary>
+public class AdminShellTests
+{
+    // The test host draws its captcha from CAPTCHA_CHARS=7, so the code shown is 7777.
+    static async Task<string> LogIn(Site site, string name, string password, string code)
+    {
+        string page = await site.Get("Admin/Login.aspx");
+        await site.Get("Captcha.ashx");
+        return await site.Submit("Admin/Login.aspx", page, "UserName", name, "PassWord", password, "Number", code, "Login.x", "1", "Login.y", "1");
+    }
+
+    [Fact]
+    public async Task LogInWithTheCaptchaShownOpensTheAdminHome()
+    {
+        var site = new Site();
+        string home = await LogIn(site, "admin", "admin", "7777");
+        Assert.EndsWith("/Admin/Default.aspx", site.Location.AbsolutePath);
+        Assert.Contains("<span id=\"Manager\">admin</span>", home);
+    }
+
+    [Theory]
+    [InlineData("", "admin", "7777", "请输入用户名！")]
+    [InlineData("admin", "", "7777", "请输入密码！")]
+    [InlineData("admin", "admin", "", "请输入验证码！")]
+    [InlineData("admin", "admin", "1234", "验证码错误！")]
+    [InlineData("admin", "wrong", "7777", "用户名或密码错误！")]
+    public async Task LogInErrorsAreAlertedAndLogNobodyIn(string name, string password, string code, string alert)
+    {
+        var site = new Site();
+        string page = await LogIn(site, name, password, code);
+        Assert.Contains("alert('" + alert + "')", page);
+        await site.Get("Admin/Default.aspx");
+        Assert.EndsWith("/Admin/Login.aspx", site.Location.AbsolutePath);
+    }
+
+    [Fact]
+    public async Task AdminHomeShowsMenuShortcutsAndCounts()
+    {
+        string home = await new Site().AsAdmin().Get("Admin/Default.aspx");
+        Assert.Contains("<a href='Content.aspx'>系统管理</a>", home);
+        Assert.Contains("<a href='User/User_List.aspx' target='_self'>会员列表</a>", home);
+        Assert.Contains("<span id=\"Manager\">admin</span>", home);
+        Assert.Contains("<span id=\"UserCount\">2</span>", home);
+        Assert.Contains("<span id=\"Deposits\">500</span>", home);
+        Assert.Contains("<span id=\"OrderSumPaid\">3</span>", home);
+    }
+
+    [Fact]
+    public async Task LoggedOutVisitorIsSentToLogIn()
+    {
+        var site = new Site();
+        await site.Get("Admin/Default.aspx");
+        Assert.Equal("/Admin/Login.aspx", site.Location.AbsolutePath);
+        Assert.Equal("?ReUrl=/Admin/Default.aspx", site.Location.Query);
+    }
+
+    [Fact]
+    public async Task LogOutSendsTheAdminPagesBackToLogIn()
+    {
+        var site = new Site().AsAdmin();
+        await site.Post("Admin/Default.aspx", "__EVENTTARGET", "Logout");
+        Assert.Equal("/Admin/Login.aspx", site.Location.AbsolutePath);
+        await site.Get("Admin/Default.aspx");
+        Assert.Equal("/Admin/Login.aspx", site.Location.AbsolutePath);
+    }
+}
