@@ -18,4 +18,4 @@ for i in $(seq 1 180); do
     kill -0 "$host" 2>/dev/null || { cat "$SCRATCH.log"; exit 1; }
     sleep 1
 done
-SHOP_URL="http://127.0.0.1:$PORT/" dotnet test tests/Shop.Tests.csproj -nologo
+SHOP_URL="http://127.0.0.1:$PORT/" SHOP_DB="$PWD/Web/App_Data/shop.db" dotnet test tests/Shop.Tests.csproj -nologo

@@ -51,6 +51,24 @@ public sealed class Site
         return await Read(await client.PostAsync(path, new FormUrlEncodedContent(data)));
     }
 
+    /// <summary>The name prefix ("List$ctl02") of the list item whose text box shows <paramref name="value"/>.</summary>
+    public static string Item(string page, string value)
+    {
+        Match m = Regex.Match(page, "value=\"" + Regex.Escape(value) + "\" name=\"([^\"]+\\$ctl\\d+)\\$");
+        Assert.True(m.Success, "no list item shows " + value);
+        return m.Groups[1].Value;
+    }
+
+    /// <summary>The first value that a query on the site's database answers (through the sqlite3 tool).</summary>
+    public static string Sql(string query)
+    {
+        var psi = new System.Diagnostics.ProcessStartInfo("sqlite3", new[] { Environment.GetEnvironmentVariable("SHOP_DB") ?? "../Web/App_Data/shop.db", query }) { RedirectStandardOutput = true };
+        using var process = System.Diagnostics.Process.Start(psi);
+        string output = process.StandardOutput.ReadToEnd();
+        process.WaitForExit();
+        return output.Trim();
+    }
+
     async Task<string> Read(HttpResponseMessage response)
     {
         Location = response.RequestMessage.RequestUri;

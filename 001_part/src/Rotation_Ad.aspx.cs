@@ -59,8 +59,7 @@ public class Admin_Poster_Rotation_Ad : System.Web.UI.Page
     public void AdBind()
     {
         DataSet dt = new DataSet();
-        // Only the first row is read, even though saving targets ggid 2; an empty result throws
-        // here.
+        // Only the first row is read; an empty result throws here.
         dt = bll.GetList("");
         // Paths are shown without the "/upload/" prefix, the same form SaveAll_Click stores.
         pic1.Text = dt.Tables[0].Rows[0]["pic1"].ToString().Trim().Replace("/upload/","");
@@ -91,8 +90,8 @@ public class Admin_Poster_Rotation_Ad : System.Web.UI.Page
         saveModel.pic2_txt = pic2_txt.Text.ToString().Trim();
         saveModel.pic3_txt = pic3_txt.Text.ToString().Trim();
         saveModel.pic4_txt = pic4_txt.Text.ToString().Trim();
-        // This row id differs from the ggid 1 used by the floating and pop-up pages.
-        saveModel.ggid = 2;
+        // The same ggid 1 row that AdBind shows and the floating and pop-up pages save.
+        saveModel.ggid = 1;
         bll.Update(saveModel);
         AdBind();//绑定信息
         // The homepage is regenerated after the update so the static page picks up the new

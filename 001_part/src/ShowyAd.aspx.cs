@@ -75,7 +75,7 @@ public class Admin_Poster_ShowyAd : System.Web.UI.Page
         // stored the same way, e.g. "/upload/a.gif" becomes "a.gif".
         saveModel.piaofupic = piaofupic.Text.ToString().Trim().Replace("/upload/","");        
         saveModel.piaofuurl = piaofuurl.Text.ToString().Trim();
-        // ggid 1 names the row UpdatePiao writes; the rotation page writes ggid 2 through Update.
+        // ggid 1 names the row UpdatePiao writes; the rotation page writes it too through Update.
         saveModel.ggid = 1;
         bll.UpdatePiao(saveModel);
         ShowyAd();//绑定信息

@@ -19,6 +19,38 @@ namespace PririVel
                 && new admin().Login(cookie["AdminName"], cookie["AdminPass"]);
         }
 
+        /// <summary>True when a shopper is logged in; otherwise logs in again from the user cookie.</summary>
+        public bool VerifyUserLogin()
+        {
+            if (SessionOprate.SessionOprate.Shop != null)
+            {
+                return true;
+            }
+            HttpCookie cookie = HttpContext.Current.Request.Cookies["user"];
+            return cookie != null && cookie["uName"] != null
+                && new user().Login(cookie["uName"], cookie["uPassWord"]);
+        }
+
+        public DataSet GetList(string sql)
+        {
+            return DbHelperSQL.Query(sql);
+        }
+
+        /// <summary>GetMember as a whole number; 0 when there is no row or no value.</summary>
+        public int GetNumber(string where, string field, string table)
+        {
+            string value = GetMember(where, field, table);
+            return value == "" ? 0 : (int)System.Convert.ToDecimal(value);
+        }
+
+        /// <summary>A product's price for the logged-in shopper's grade (column Price{vip+2}); Price2 for a guest.</summary>
+        public float GetVipPrice(int id)
+        {
+            int grade = VerifyUserLogin() ? SessionOprate.SessionOprate.Shop.vip : 0;
+            DataTable dt = DbHelperSQL.Query("select * from product where id=@0", id).Tables[0];
+            return dt.Rows.Count == 0 ? 0 : System.Convert.ToSingle(dt.Rows[0]["price" + (grade + 2)]);
+        }
+
         /// <summary>
         /// Column <paramref name="field"/> of the first row: of <paramref name="where"/> itself when it is
         /// a whole SELECT, else of "select field from table where ..."; "" when there is no row.

@@ -6,3 +6,13 @@ insert into deposit (username, deposits) values ('zhangsan', 300);
 insert into deposit (username, deposits) values ('lisi', 200);
 insert into Giftorder (isPaid) values ('true');
 insert into gift (giftorder, goodscount) values (1, 3);
+insert into config (id, webname, weburl) values (1, '华灯灯饰商城', 'http://127.0.0.1:8080/');
+insert into category (categorys, categoryorder) values ('吊灯', 1);
+insert into category (categorys, categoryorder) values ('台灯', 2);
+insert into sorts (sort, sortsorder, categoryid) values ('水晶吊灯', 1, 1);
+insert into sorts (sort, sortsorder, categoryid) values ('中式吊灯', 2, 1);
+insert into sorts (sort, sortsorder, categoryid) values ('护眼台灯', 1, 2);
+insert into links (linkname, linkurl, linkorder) values ('灯饰资讯', 'http://news.example.com/', 1);
+insert into imglinks (linkname, linkurl, linkimg, linkorder) values ('照明协会', 'http://light.example.com/', '/upload/links/light.gif', 1);
+insert into ad (ggid, pic1, pic2, pic3, pic4, pic1_lnk, pic2_lnk, pic3_lnk, pic4_lnk, pic1_txt, pic2_txt, pic3_txt, pic4_txt, piaofu, piaofupic, piaofuurl, tanchu, tanurl, tanwidth, tanheight, tanleft, tantop)
+  values (1, 'ad/1.jpg', 'ad/2.jpg', 'ad/3.jpg', 'ad/4.jpg', '/', '/', '/', '/', '新品上市', '水晶吊灯', '节能台灯', '庭院灯', '0', 'ad/piao.gif', '/', '0', '/Notice.aspx', '400', '300', '100', '100');

@@ -55,6 +55,13 @@ namespace DallaVo.SqlHelper
             }
         }
 
+        /// <summary>"select ..." with the page's own where and order by text, each left out when empty.</summary>
+        public static DataSet QueryWhere(string select, string strWhere, string orderBy)
+        {
+            return Query(select + (string.IsNullOrEmpty(strWhere) ? "" : " where " + strWhere)
+                + (string.IsNullOrEmpty(orderBy) ? "" : " order by " + orderBy));
+        }
+
         public static int ExecuteSql(string sql, params object[] values)
         {
             using (DbConnection connection = Open())

@@ -1,0 +1,38 @@
+using System.Data;
+using DallaVo.SqlHelper;
+
+namespace PririVel
+{
+    /// <summary>Product categories (table category). The list gives the name also as category and catname, the key also as id.</summary>
+    public class category
+    {
+        const string Select = "select *, categoryid as id, categorys as category, categorys as catname from category";
+
+        public DataSet GetList(string strWhere)
+        {
+            return GetList(strWhere, "");
+        }
+
+        public DataSet GetList(string strWhere, string orderBy)
+        {
+            return DbHelperSQL.QueryWhere(Select, strWhere, orderBy);
+        }
+
+        public int Add(LanleTec.category model)
+        {
+            return DbHelperSQL.ExecuteSql("insert into category (categorys, photo, categoryorder, topmenushow, indexsortsshow, first) values (@0, @1, @2, @3, @4, @5)",
+                model.categorys, model.photo, model.categoryorder, model.topmenushow, model.indexsortsshow, model.first);
+        }
+
+        public int Update(LanleTec.category model)
+        {
+            return DbHelperSQL.ExecuteSql("update category set categorys=@0, photo=@1, categoryorder=@2, topmenushow=@3, indexsortsshow=@4, first=@5 where categoryid=@6",
+                model.categorys, model.photo, model.categoryorder, model.topmenushow, model.indexsortsshow, model.first, model.categoryid);
+        }
+
+        public int Delete(int categoryid)
+        {
+            return DbHelperSQL.ExecuteSql("delete from category where categoryid=@0", categoryid);
+        }
+    }
+}
