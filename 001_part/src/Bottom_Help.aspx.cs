@@ -89,9 +89,8 @@ public partial class Admin_News_Bottom_Help : System.Web.UI.Page
         if (e.Item.ItemType == ListItemType.Item || e.Item.ItemType == ListItemType.AlternatingItem)//普通文章
         {
             System.Web.UI.WebControls.Label num = (System.Web.UI.WebControls.Label)e.Item.FindControl("num");
-            // The label's bound value is combined with a prefix and passed to GetMember to produce
-            // the displayed text.
-            String temptitle = bllgp.GetMember("助帮中心-" + num.Text.ToString(),"","");
+            // The label's bound class id is looked up with GetMember for the class name shown.
+            String temptitle = bllgp.GetMember("classid=" + num.Text.ToString(),"classs","helpclass");
             num.Text=temptitle;
         }
     }

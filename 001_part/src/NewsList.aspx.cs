@@ -105,11 +105,11 @@ public partial class Admin_News_NewsList : System.Web.UI.Page
             String temptitle="";
             System.Web.UI.WebControls.Label num = (System.Web.UI.WebControls.Label)e.Item.FindControl("type");
             
-            // Type 0 is shown with a fixed label; any other value is looked up with GetMember, and
+            // Category 0 is shown with a fixed label; any other is looked up by id for its name, and
             // non-numeric text throws here.
             if (Convert.ToInt32(num.Text.ToString())!=0)
             {
-                temptitle = bllgp.GetMember("新闻类型-" + num.Text.ToString(),"","");
+                temptitle = bllgp.GetMember("categoryid=" + num.Text.ToString(),"category","newclass");
             }
             else
             {

@@ -19,6 +19,14 @@ namespace Alerts
             response.End();
         }
 
+        /// <summary>Goes back to the previous page; ends the response.</summary>
+        public static void ReturnPage()
+        {
+            HttpResponse response = HttpContext.Current.Response;
+            response.Write("<script type=\"text/javascript\">history.go(-1);</script>");
+            response.End();
+        }
+
         /// <summary>Shows the message on the page being rendered.</summary>
         public static void AlertRedirect(string msg, Page page)
         {

@@ -31,6 +31,12 @@ namespace PririVel
                 && new user().Login(cookie["uName"], cookie["uPassWord"]);
         }
 
+        /// <summary>Runs the statement; the number of rows it changed.</summary>
+        public int Execute(string sql)
+        {
+            return DbHelperSQL.ExecuteSql(sql);
+        }
+
         public DataSet GetList(string sql)
         {
             return DbHelperSQL.Query(sql);

@@ -15,3 +15,9 @@ create table ad (ggid integer primary key, pic1 varchar(200), pic2 varchar(200),
   tanchu varchar(1) default '0', tanurl varchar(200), tanwidth varchar(10), tanheight varchar(10), tanleft varchar(10), tantop varchar(10));
 create table catpic (id integer primary key, catid int, photo varchar(200));
 create table config (id integer primary key, webname varchar(100), weblogo varchar(200), weburl varchar(200), title varchar(200), keywords varchar(200), content varchar(500));
+create table newclass (categoryid integer primary key, category varchar(50), categoryorder int default 0, photo varchar(200) default '', first int default 0);
+create table news (newsid integer primary key, newsname varchar(200), addname varchar(50), newscontent text, categoryid int, adddate datetime, viewnum int default 0);
+create table helpclass (classid integer primary key, classs varchar(50));
+create table helparticle (helpid integer primary key, title varchar(200), content text, classid int);
+create table words (id integer primary key, username varchar(50), ip varchar(50), Words text, Reply text default '', State int default 0, sendtime datetime);
+create table banip (id integer primary key, banips varchar(50));

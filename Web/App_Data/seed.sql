@@ -16,3 +16,13 @@ insert into links (linkname, linkurl, linkorder) values ('灯饰资讯', 'http:/
 insert into imglinks (linkname, linkurl, linkimg, linkorder) values ('照明协会', 'http://light.example.com/', '/upload/links/light.gif', 1);
 insert into ad (ggid, pic1, pic2, pic3, pic4, pic1_lnk, pic2_lnk, pic3_lnk, pic4_lnk, pic1_txt, pic2_txt, pic3_txt, pic4_txt, piaofu, piaofupic, piaofuurl, tanchu, tanurl, tanwidth, tanheight, tanleft, tantop)
   values (1, 'ad/1.jpg', 'ad/2.jpg', 'ad/3.jpg', 'ad/4.jpg', '/', '/', '/', '/', '新品上市', '水晶吊灯', '节能台灯', '庭院灯', '0', 'ad/piao.gif', '/', '0', '/Notice.aspx', '400', '300', '100', '100');
+insert into newclass (category, categoryorder) values ('公司新闻', 1);
+insert into newclass (category, categoryorder) values ('行业动态', 2);
+with recursive n(i) as (select 1 union all select i + 1 from n where i < 15)
+  insert into news (newsname, addname, newscontent, categoryid, adddate) select '灯饰新闻' || i, '编辑部', '新闻内容' || i, 1 + i % 2, datetime('2026-03-01', '+' || i || ' days') from n;
+insert into helpclass (classs) values ('购物指南');
+insert into helpclass (classs) values ('配送方式');
+with recursive n(i) as (select 1 union all select i + 1 from n where i < 15)
+  insert into helparticle (title, content, classid) select '帮助文章' || i, '帮助内容' || i, 1 + i % 2 from n;
+with recursive n(i) as (select 1 union all select i + 1 from n where i < 15)
+  insert into words (username, ip, Words, sendtime) select 'zhangsan', '192.0.2.' || i, '留言内容' || i, datetime('2026-04-01', '+' || i || ' days') from n;
