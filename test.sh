@@ -13,7 +13,7 @@ stop() {
     nginx -c "$SCRATCH/nginx.conf" -p "$SCRATCH" -s stop 2>/dev/null || true
 }
 trap stop EXIT
-for i in $(seq 1 180); do
+for i in $(seq 1 900); do   # a new machine installs the runtime first
     curl -s -o /dev/null --max-time 60 "http://127.0.0.1:$PORT/Admin/Login.aspx" && break
     kill -0 "$host" 2>/dev/null || { cat "$SCRATCH.log"; exit 1; }
     sleep 1
