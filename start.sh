@@ -18,7 +18,7 @@ if [ ${#missing[@]} -gt 0 ]; then
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${missing[@]}"
 fi
 
-[ "${NO_BUILD:-}" ] || dotnet build Shop.csproj -nologo -v q
+dotnet build Shop.csproj -nologo -v q
 if [ ! -f Web/App_Data/shop.db ]; then
     sqlite3 Web/App_Data/shop.db < Web/App_Data/schema.sql
     sqlite3 Web/App_Data/shop.db < Web/App_Data/seed.sql
