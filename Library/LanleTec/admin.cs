@@ -1,7 +1,6 @@
 namespace LanleTec
 {
     /// <summary>An admin account (table admin).</summary>
-    [System.Serializable]
     public class admin
     {
         public int id { get; set; }

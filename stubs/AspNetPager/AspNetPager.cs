@@ -23,7 +23,7 @@ namespace Wuqi.Webdiyer
             set { ViewState["PageSize"] = value; }
         }
 
-        public int PageCount
+        int PageCount
         {
             get { return Math.Max(1, (RecordCount + PageSize - 1) / PageSize); }
         }

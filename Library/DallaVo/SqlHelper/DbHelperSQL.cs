@@ -69,15 +69,5 @@ namespace DallaVo.SqlHelper
                 return Command(connection, sql, values).ExecuteNonQuery();
             }
         }
-
-        /// <summary>The first column of the first row, or null when there is none.</summary>
-        public static object GetSingle(string sql, params object[] values)
-        {
-            using (DbConnection connection = Open())
-            {
-                object value = Command(connection, sql, values).ExecuteScalar();
-                return value == DBNull.Value ? null : value;
-            }
-        }
     }
 }
