@@ -23,7 +23,7 @@ public partial class Admin_Product_DeleteImage : System.Web.UI.Page
     {
         if (!bll.VerifyLogin())
         {
-            Alert.AlertMsg("您還沒有登錄，請先登錄","/User_Login.aspx");
+            Alert.AlertMsg("您還沒有登錄，請先登錄","/Admin/Login.aspx");
         }
     }
     protected void Delete_Click(object sender, EventArgs e)
@@ -71,7 +71,7 @@ public partial class Admin_Product_DeleteImage : System.Web.UI.Page
                 }
                 // Every column value is joined into one string and the WebTemplate setting is
                 // appended, so a file survives if its name appears anywhere in that text.
-                PicAll = PicAll + bll.GetMember("", "WebSite_AspNet", "WebTemplate") + "欄目數據";
+                PicAll = PicAll + bll.GetMember("", "WebTemplate", "WebSite_AspNet") + "欄目數據";
 
                 string[] MyFile = Directory.GetFiles(Server.MapPath(ImagePath));
                 for (int i = 0; i < MyFile.Length; i++)
@@ -102,7 +102,7 @@ public partial class Admin_Product_DeleteImage : System.Web.UI.Page
                     //得到文件全名
                     PicPath = new FileInfo(MyFile[i]).Name;
                     //判斷是否在數據庫引用
-                    bool VIISExist = bll.Exists("select * from Category where CategoryContent like '%/" + PicPath.Replace("'", "''") + "%'", "");
+                    bool VIISExist = bll.Exists("select * from pingpai where CategoryContent like '%/" + PicPath.Replace("'", "''") + "%'", "");
                     //如果沒有被引用則刪除
                     if (!VIISExist)
                     {
@@ -113,6 +113,6 @@ public partial class Admin_Product_DeleteImage : System.Web.UI.Page
             }
         }
         // The message reports the count and sends staff to the system settings page.
-        Alert.AlertMsg("冗余文件刪除完畢,一共刪除" + ProImages + "個冗余文件！", "/Admin/System/System_Settings.aspx");
+        Alert.AlertMsg("冗余文件刪除完畢,一共刪除" + ProImages + "個冗余文件！", "/Admin/SystemSet/SystemSet.aspx");
     }
 }

@@ -24,7 +24,7 @@ public partial class Admin_Product_Product_Brand : System.Web.UI.Page
     {
         if (!getPublic.VerifyLogin())
         {
-            Alert.AlertMsg("您還沒有登錄，請先登錄","/User_Login.aspx");
+            Alert.AlertMsg("您還沒有登錄，請先登錄","/Admin/Login.aspx");
         }
         else if (! IsPostBack)
         {

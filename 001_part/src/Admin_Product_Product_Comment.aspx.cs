@@ -21,7 +21,7 @@ public partial class Admin_Product_Product_Comment : System.Web.UI.Page
 
         if (!bll.VerifyLogin())
         {
-            Alert.AlertMsg("您還沒有登錄，請先登錄","/User_Login.aspx");
+            Alert.AlertMsg("您還沒有登錄，請先登錄","/Admin/Login.aspx");
         }
         else
         {

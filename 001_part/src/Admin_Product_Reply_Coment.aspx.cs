@@ -18,7 +18,7 @@ public partial class Admin_Product_Reply_Coment : System.Web.UI.Page
 
         if (!getPublic.VerifyLogin())
         {
-            Alert.AlertMsg("您還沒有登錄，請先登錄","/User_Login.aspx");
+            Alert.AlertMsg("您還沒有登錄，請先登錄","/Admin/Login.aspx");
         }
         else
         {
@@ -28,7 +28,7 @@ public partial class Admin_Product_Reply_Coment : System.Web.UI.Page
             if (type == "review")
             {
                 if(id != 0){
-                    content = bll.GetMember("where id =" + id,"review","content");
+                    content = bll.GetMember("id =" + id,"content","review");
                 }
             }
             // The fields are filled only on first load, so the hidden id and the typed reply

@@ -26,7 +26,7 @@ public partial class Admin_Product_Product_Add : System.Web.UI.Page
     {
         if (!GP.VerifyLogin())
         {
-            Alert.AlertMsg("登陆超时，请重新登陆", "/Admin/GuanliLogin.aspx");
+            Alert.AlertMsg("登陆超时，请重新登陆", "/Admin/Login.aspx");
             return;
         }
 

@@ -19,7 +19,7 @@ public partial class Admin_Product_Product_Discount : System.Web.UI.Page, IRequi
     {
         if (Get.VerifyLogin() != true)
         {
-            Alert.AlertMsg("您没有登录系统", "/admin/login.htm");
+            Alert.AlertMsg("您没有登录系统", "/Admin/Login.aspx");
         }
         else
         {
@@ -164,16 +164,16 @@ public partial class Admin_Product_Product_Discount : System.Web.UI.Page, IRequi
 
                 if (Convert.ToInt32(type.SelectedValue) == 7)
                 {
-                    Get.Execute("update elmevex_product set discount=" + Get.GetMember("where id=" + Convert.ToInt32(grp.SelectedValue), "grpclass", "code") + "," +
+                    Get.Execute("update elmevex_product set discount=" + Get.GetMember("id=" + Convert.ToInt32(grp.SelectedValue), "code", "grpclass") + "," +
                         "mks=" + Convert.ToDouble(zhekous.Text) + ",mkprice=" + Convert.ToDouble(jiakuan.Text) + "," +
                         "jifen1=price*(jf1/100),jifen2=price*(jf2/100) where category_id in(select id from ELMEVEX_CATEGORY where path like '%" + Convert.ToInt32(category.SelectedValue) + "%')");
                 }
                 else
                 {
-                    Get.Execute("update elmevex_product set discount=" + Get.GetMember("where id=" + Convert.ToInt32(grp.SelectedValue), "grpclass", "code") + "," +
+                    Get.Execute("update elmevex_product set discount=" + Get.GetMember("id=" + Convert.ToInt32(grp.SelectedValue), "code", "grpclass") + "," +
                         "mks=" + Convert.ToDouble(zhekous.Text) + ",mkprice=" + Convert.ToDouble(jiakuan.Text) + ",jifen1=price*(jf1/100),jifen2=price*(jf2/100) where category_id=" + Convert.ToInt32(category.SelectedValue) + "");
                 }
-                Alert.AlertMsg("新增成功","self");
+                Alert.AlertMsg("新增成功","Product_Discount.aspx");
             }
         }
     }
@@ -183,11 +183,11 @@ public partial class Admin_Product_Product_Discount : System.Web.UI.Page, IRequi
         {
             Label lab_id = (Label)e.Item.FindControl("labclass");
             DataRowView data_category = (DataRowView)e.Item.DataItem;
-            string cname = Get.GetMember("where id=" + Convert.ToInt32(data_category["category_id"]), "category","name");
+            string cname = Get.GetMember("id=" + Convert.ToInt32(data_category["category_id"]), "name", "category");
             lab_id.Text = cname;
 
             Label lab_grp = (Label)e.Item.FindControl("labgrpclass");
-            string gname = Get.GetMember("where id=" + Convert.ToInt32(data_category["grp_id"]), "grpclass", "name");
+            string gname = Get.GetMember("id=" + Convert.ToInt32(data_category["grp_id"]), "name", "grpclass");
             lab_grp.Text = gname;
         }
 

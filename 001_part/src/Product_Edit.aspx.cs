@@ -60,10 +60,10 @@ public partial class Admin_Product_Product_Edit : System.Web.UI.Page
             for (int l = 0; l < dr2.Length; l++)
             {
 
-                // Row l of the grpclass list takes its value from column "defined" + (l + 3), so
-                // row 0 reads defined3 and row 1 reads defined4. Row order must match the PriceN
+                // Row l of the grpclass list takes its value from column "Price" + (l + 3), so
+                // row 0 reads Price3 and row 1 reads Price4. Row order must match the PriceN
                 // columns written in Save_Click.
-                dr2[l]["style"] = pub.GetMember("select defined from product where id=" + id + "", "defined" + (l + 3) + "","");
+                dr2[l]["style"] = pub.GetMember("select * from product where id=" + id + "", "Price" + (l + 3) + "","");
 
             }
             Pr.DataSource = dsBD;
@@ -74,7 +74,7 @@ public partial class Admin_Product_Product_Edit : System.Web.UI.Page
             DataSet ds = new DataSet();
             // The id is kept in a hidden field because Save_Click reads it from there on postback.
             this.id.Value = Convert.ToString(id);
-            ds = BLL.GetList("product", "id=" + id + "", "");
+            ds = BLL.GetList("*", "id=" + id + "", "");
             // For an unknown id only an alert is shown, and the product controls stay unfilled.
             if (ds.Tables[0].Rows.Count == 0)
             {
@@ -160,7 +160,7 @@ public partial class Admin_Product_Product_Edit : System.Web.UI.Page
         DataSet ds = new DataSet();
         // Brands are listed by id, both as text and as value, and selecting one copies that id
         // into mark.
-        ds = pin.GetList("pageSize=18", "", "order by id desc");
+        ds = pin.GetList("", "", "order by id desc");
         Pinpai.DataTextField = "id";
         Pinpai.DataValueField = "id";
         Pinpai.DataSource = ds.Tables[0].DefaultView;
@@ -309,8 +309,8 @@ public partial class Admin_Product_Product_Edit : System.Web.UI.Page
                 for (int a = 0; a < bdcount; a++)
                 {
                     // Item a of the Pr repeater holds the value for column Price(a + 3), so a = 0
-                    // writes Price3, matching defined3 on load.
-                    string xxx = Server.HtmlEncode(((TextBox)btn.FindControl("Pr" + a + "$tb")).Text.ToString());
+                    // writes Price3, matching Price3 on load.
+                    string xxx = Server.HtmlEncode(((TextBox)btn.FindControl("Pr$ctl" + a.ToString("00") + "$tb")).Text.ToString());
                     if (xxx == "")
                     {
                         xxx = "";
@@ -330,7 +330,7 @@ public partial class Admin_Product_Product_Edit : System.Web.UI.Page
                 int i = BLL.Execute(asc);
                 // The success alert follows the attribute update, so it is only reached if neither
                 // update throws.
-                Alert.AlertMsg("修改产品信息成功！", "1");
+                Alert.AlertMsg("修改产品信息成功！", "Product_List.aspx");
         }
     }
         

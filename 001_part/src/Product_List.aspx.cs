@@ -46,7 +46,7 @@ public partial class Admin_Product_Product_List : System.Web.UI.Page
     public void ProListBind(string SqlWhere)
     {
         DataSet ds = new DataSet();
-        ds = productBll.GetList("product", SqlWhere, "ishome desc,ishome2 desc,istuijian desc,createtimed desc");
+        ds = productBll.GetList("*", SqlWhere, "ishome desc,ishome2 desc,istuijian desc,createtimed desc");
         PagedDataSource objPds1 = new PagedDataSource();    //使用PagedDataSource类实现计算多个页的分页
         objPds1.DataSource = ds.Tables[0].DefaultView;      //设置绑定DataTable型的变量dt
         objPds1.AllowPaging = true;                         //允许分页
@@ -313,10 +313,10 @@ public partial class Admin_Product_Product_List : System.Web.UI.Page
             int ID = Convert.ToInt32(LabelID.Text);
             if (ck.Checked)
             {
-                productBll.Delete(ID);
                 string Img = GPB.GetMember("select Img from product where id=" + ID, "Img", "product");//查询产品中列表第一张的图片
 
                 string ImgCode = GPB.GetMember("select ImgCode from product where id=" + ID, "ImgCode", "product");//二维码图片
+                productBll.Delete(ID);
                 if (System.IO.File.Exists(Server.MapPath(Img)))
                 {
                     System.IO.File.Delete(Server.MapPath(Img));//删除上传的图片
@@ -424,43 +424,43 @@ public partial class Admin_Product_Product_List : System.Web.UI.Page
             case "ID":
                 if (selectmSelectkey != "")
                 {
-                    SqlStrWhere = "ID " + "'%" + Keywords + "%'" + " and category=" + doctitle + "";
+                    SqlStrWhere = "ID like " + "'%" + Keywords + "%'" + " and category=" + doctitle + "";
                 }
                 else
                 {
-                    SqlStrWhere = "ID " + "'%" + Keywords + "%'";
+                    SqlStrWhere = "ID like " + "'%" + Keywords + "%'";
                 }
                 break;
             case "时间":
                 if (selectmSelectkey != "")
                 {
-                    SqlStrWhere = @"Date_Format(createtimed,'%Y-%m-%d') " + "'%" + Keywords + "%'" + " and category=" + doctitle + "";
+                    SqlStrWhere = @"createtimed like " + "'%" + Keywords + "%'" + " and category=" + doctitle + "";
                 }
                 else
                 {
-                    SqlStrWhere = @"Date_Format(createtimed,'%Y-%m-%d') " + "'%" + Keywords + "%'";
+                    SqlStrWhere = @"createtimed like " + "'%" + Keywords + "%'";
                 }
                 break;
             case "推荐产品":
 
                 if (selectmSelectkey != "")
                 {
-                    SqlStrWhere = "istuijian!='' and category=" + doctitle + " ";
+                    SqlStrWhere = "istuijian!=0 and category=" + doctitle + " ";
                 }
                 else
                 {
-                    SqlStrWhere = "istuijian!='' ";
+                    SqlStrWhere = "istuijian!=0 ";
                 }
                 break;
             case "橱窗产品":
 
                 if (selectmSelectkey != "")
                 {
-                    SqlStrWhere = "IsChuang!= '' and category=" + doctitle + " ";
+                    SqlStrWhere = "IsChuang!=0 and category=" + doctitle + " ";
                 }
                 else
                 {
-                    SqlStrWhere = "IsChuang!='' ";
+                    SqlStrWhere = "IsChuang!=0 ";
                 }
                 break;
         }
@@ -472,13 +472,13 @@ public partial class Admin_Product_Product_List : System.Web.UI.Page
     /// </summary>
     protected void Pager_PageChanged(object sender, EventArgs e)
     {
-        ProListBind(SqlStrWhere);
+        ProListBind(Session["selectm"].ToString());
     }
     /// <summary>
     /// 下拉框选择每页显示数量
     /// </summary>
     protected void pageList_OnSelectedIndexChanged(object sender, EventArgs e)
     {
-        ProListBind(SqlStrWhere);
+        ProListBind(Session["selectm"].ToString());
     }
 }

@@ -18,7 +18,7 @@ public partial class Admin_Product_Product_Nature : System.Web.UI.Page,IRequires
     {
         if (Get.VerifyLogin() != true)
         {
-            Alert.AlertMsg("您没有登录系统", "/admin/login.htm");
+            Alert.AlertMsg("您没有登录系统", "/Admin/Login.aspx");
         }
         else
         {

@@ -37,6 +37,20 @@ namespace PririVel
             return DbHelperSQL.ExecuteSql(sql);
         }
 
+        /// <summary>
+        /// True when the query finds a row (a count above 0 for a count query); a text that is no
+        /// select is "table where ..." of a count. The second argument (always "") is not read.
+        /// </summary>
+        public bool Exists(string sql, string unused)
+        {
+            if (!sql.TrimStart().StartsWith("select", System.StringComparison.OrdinalIgnoreCase))
+            {
+                sql = "select count(*) from " + sql;
+            }
+            DataTable dt = DbHelperSQL.Query(sql).Tables[0];
+            return dt.Rows.Count > 0 && !(dt.Columns[0].ColumnName.StartsWith("count(", System.StringComparison.OrdinalIgnoreCase) && System.Convert.ToInt32(dt.Rows[0][0]) == 0);
+        }
+
         public DataSet GetList(string sql)
         {
             return DbHelperSQL.Query(sql);

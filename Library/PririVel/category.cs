@@ -3,11 +3,9 @@ using DallaVo.SqlHelper;
 
 namespace PririVel
 {
-    /// <summary>Product categories (table category). The list gives the name also as category and catname, the key also as id.</summary>
+    /// <summary>Product categories (table category, which gives the name and key under the other names pages read).</summary>
     public class category
     {
-        const string Select = "select *, categoryid as id, categorys as category, categorys as catname from category";
-
         public DataSet GetList(string strWhere)
         {
             return GetList(strWhere, "");
@@ -15,7 +13,7 @@ namespace PririVel
 
         public DataSet GetList(string strWhere, string orderBy)
         {
-            return DbHelperSQL.QueryWhere(Select, strWhere, orderBy);
+            return DbHelperSQL.QueryWhere("select * from category", strWhere, orderBy);
         }
 
         public int Add(LanleTec.category model)

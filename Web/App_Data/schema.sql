@@ -4,8 +4,61 @@ create table [user] (id integer primary key, username varchar(50), password varc
 create table deposit (id integer primary key, username varchar(50), deposits money);
 create table Giftorder (id integer primary key, isPaid varchar(10));
 create table gift (id integer primary key, giftorder int, goodscount int);
-create table category (categoryid integer primary key, categorys varchar(50), photo varchar(200) default '', categoryorder int default 0, topmenushow bit default 1, indexsortsshow bit default 1, first int default 0);
-create table sorts (sortsid integer primary key, sort varchar(50), sortsorder int default 0, first varchar(50) default '', categoryid int);
+-- A column that pages read under other names gets each of them as a generated column; a table that
+-- pages name otherwise gets a view, with INSTEAD OF triggers where that name is written to.
+create table category (categoryid integer primary key, categorys varchar(50), photo varchar(200) default '', categoryorder int default 0, topmenushow bit default 1, indexsortsshow bit default 1, first int default 0,
+  id int generated always as (categoryid), category varchar(50) generated always as (categorys), catname varchar(50) generated always as (categorys),
+  name varchar(50) generated always as (categorys), title varchar(50) generated always as (categorys), cname1 varchar(50) generated always as (categorys),
+  path varchar(50) generated always as (categoryid));
+create view ELMEVEX_CATEGORY as select * from category;
+create view scategory as select * from category;
+create table sorts (sortsid integer primary key, sort varchar(50), sortsorder int default 0, first varchar(50) default '', categoryid int,
+  id int generated always as (sortsid), name varchar(50) generated always as (sort), title varchar(50) generated always as (sort),
+  cateid int generated always as (categoryid), Sid int generated always as (categoryid), Xid int generated always as (sortsorder));
+-- Flags that the product list sets to null read as 0.
+create table product (id integer primary key, name varchar(200), mark varchar(100) default '', grade varchar(100) default '', introduce varchar(500) default '',
+  size varchar(100) default '', color varchar(100) default '', detail text default '', category int default 0, xtitle int default 0,
+  zhongliang float default 0, price2 money default 0, myprice int default 0, stock int default 0, photo varchar(200) default '', pic varchar(500) default '', content text default '',
+  indextj int default 0, iscx int default 0, istj int default 0, recommend int default 0, isfb int default 0,
+  prename varchar(50), company varchar(50), other varchar(50), intro varchar(50), prosize varchar(50), procolor varchar(50), price varchar(50), prestock varchar(50), description varchar(50),
+  adddate datetime, addlink varchar(200) default '', amount int default 0, discount float default 0, graph varchar(200) default '', graph2 varchar(200) default '',
+  link varchar(200) default '', makein varchar(100) default '', predate varchar(50) default '', pretype varchar(50) default '', price1 money default 0, productdate varchar(50) default '',
+  rank int default 0, ranknum int default 0, remarks varchar(200) default '', score int default 0, sj_id int default 0, solded int default 0, type varchar(50) default '',
+  viewnum int default 0, vipprice money default 0, wid int default 0, zhu_id int default 0,
+  Price3 money default 0, Price4 money default 0, Price5 money default 0, Price6 money default 0,
+  ishome int not null on conflict replace default 0, ishome2 int not null on conflict replace default 0, istuijian int not null on conflict replace default 0,
+  IsChuang int not null on conflict replace default 0, Isflag int not null on conflict replace default 0, Newsyear int not null on conflict replace default 0,
+  authenticate int default 0, mks float default 0, mkprice float default 0, jifen1 float default 0, jifen2 float default 0, jf1 float default 0, jf2 float default 0,
+  categoryid int generated always as (category), category_id int generated always as (category), scategoryid int generated always as (category), sortsid int generated always as (xtitle),
+  Title varchar(200) generated always as (name), Source varchar(100) generated always as (grade), createtimed datetime generated always as (adddate),
+  Img varchar(200) generated always as (photo), ImgCode varchar(500) generated always as (pic), ProductImage varchar(200) generated always as (photo), ProductImages6 varchar(500) generated always as (pic));
+create view elmevex_product as select * from product;
+create trigger elmevex_product_update instead of update on elmevex_product begin
+  update product set discount=new.discount, mks=new.mks, mkprice=new.mkprice, jifen1=new.jifen1, jifen2=new.jifen2 where id=old.id;
+end;
+-- Attribute labels of the product form, rows 0 to 11.
+create table ziduan (ID integer primary key, productmark varchar(50),
+  prename varchar(50) generated always as (productmark), company varchar(50) generated always as (productmark), intro varchar(50) generated always as (productmark),
+  prosize varchar(50) generated always as (productmark), procolor varchar(50) generated always as (productmark), price varchar(50) generated always as (productmark),
+  prestock varchar(50) generated always as (productmark), other varchar(50) generated always as (productmark), description varchar(50) generated always as (productmark),
+  bianhao varchar(50) generated always as (productmark), NATURENAME varchar(50) generated always as (productmark), paixu int generated always as (ID));
+create view ELMEVEX_NATURE as select * from ziduan;
+create trigger ELMEVEX_NATURE_update instead of update on ELMEVEX_NATURE begin
+  update ziduan set productmark=new.NATURENAME where ID=old.ID;
+end;
+-- Member groups; product column Price(n+3) is the price of the group in row n.
+create table grpclass (id integer primary key, name varchar(50), zhekou float default 1, code varchar(20) default '1');
+create table zhekou (id integer primary key, category_id int, grp_id int, zhekous varchar(20), jiakuan float default 0, flag int default 0);
+create view Elmevex_Zhekou as select * from zhekou;
+create trigger Elmevex_Zhekou_update instead of update on Elmevex_Zhekou begin
+  update zhekou set zhekous=new.zhekous, jiakuan=new.jiakuan where id=old.id;
+end;
+create table pingpai (id integer primary key, pingpainame varchar(50), pingpaiphoto varchar(200) default '', pingpaiorder int default 0, tuijian int default 0, tuisort int default 0,
+  isfb int default 1, categoryid int default -1,
+  name varchar(50) generated always as (pingpainame), xuhao int generated always as (pingpaiorder), CategoryTag int generated always as (pingpaiorder),
+  CategoryContent varchar(200) generated always as (pingpaiphoto));
+create table review (Id integer primary key, productids int default 0, Picture varchar(200) default '', UserName varchar(50), review_date datetime, istrue int default 0,
+  content text, reply text default '');
 create table links (linkid integer primary key, linkname varchar(50), linkurl varchar(200), linkorder int default 0);
 create table imglinks (linkid integer primary key, linkname varchar(50), linkurl varchar(200), linkimg varchar(200), linkorder int default 0);
 create table ad (ggid integer primary key, pic1 varchar(200), pic2 varchar(200), pic3 varchar(200), pic4 varchar(200),
@@ -13,8 +66,10 @@ create table ad (ggid integer primary key, pic1 varchar(200), pic2 varchar(200),
   pic1_txt varchar(100), pic2_txt varchar(100), pic3_txt varchar(100), pic4_txt varchar(100),
   piaofu varchar(1) default '0', piaofupic varchar(200), piaofuurl varchar(200),
   tanchu varchar(1) default '0', tanurl varchar(200), tanwidth varchar(10), tanheight varchar(10), tanleft varchar(10), tantop varchar(10));
+create view indexadv as select * from ad;
 create table catpic (id integer primary key, catid int, photo varchar(200));
 create table config (id integer primary key, webname varchar(100), weblogo varchar(200), weburl varchar(200), title varchar(200), keywords varchar(200), content varchar(500));
+create view WebSite_AspNet as select weblogo as WebTemplate from config;
 create table newclass (categoryid integer primary key, category varchar(50), categoryorder int default 0, photo varchar(200) default '', first int default 0);
 create table news (newsid integer primary key, newsname varchar(200), addname varchar(50), newscontent text, categoryid int, adddate datetime, viewnum int default 0);
 create table helpclass (classid integer primary key, classs varchar(50));

@@ -26,3 +26,16 @@ with recursive n(i) as (select 1 union all select i + 1 from n where i < 15)
   insert into helparticle (title, content, classid) select '帮助文章' || i, '帮助内容' || i, 1 + i % 2 from n;
 with recursive n(i) as (select 1 union all select i + 1 from n where i < 15)
   insert into words (username, ip, Words, sendtime) select 'zhangsan', '192.0.2.' || i, '留言内容' || i, datetime('2026-04-01', '+' || i || ' days') from n;
+insert into ziduan (ID, productmark) values (0, '产品名称'), (1, '生产厂家'), (2, '产品简介'), (3, '规格型号'), (4, '产品颜色'), (5, '价格'),
+  (6, '库存'), (7, '其他'), (8, '会员价'), (9, 'VIP价'), (10, '备注'), (11, '详细说明');
+insert into grpclass (name, zhekou, code) values ('会员', 0.95, '0.95'), ('VIP会员', 0.9, '0.9');
+insert into pingpai (pingpainame, pingpaiphoto, pingpaiorder) values ('欧普照明', '/UpLoadFiles/UpPrize/opple.jpg', 1), ('雷士照明', '/UpLoadFiles/UpPrize/nvc.jpg', 2);
+insert into product (name, mark, grade, introduce, size, color, detail, category, xtitle, price2, stock, photo, pic, adddate, isfb, authenticate, Price3, Price4, Price5, Price6)
+  values ('水晶吊灯A1', '欧普照明', 'DD-001', '客厅水晶吊灯', '80cm', '金色', '<p>水晶吊灯</p>', 1, 1, 1200, 10, '/UpLoadFiles/Images/dd001_s.jpg', '/UpLoadFiles/Images/dd001.jpg', '2026-05-01 10:00:00', 1, 1, 1100, 1050, 1000, 900),
+  ('中式吊灯B2', '雷士照明', 'DD-002', '餐厅中式吊灯', '60cm', '红色', '<p>中式吊灯</p>', 1, 2, 800, 5, '', '', '2026-06-01 10:00:00', 1, 1, 760, 720, 700, 640),
+  ('护眼台灯C3', '欧普照明', 'TD-003', '学生护眼台灯', '40cm', '白色', '<p>护眼台灯</p>', 2, 3, 199, 30, '', '', '2026-07-01 10:00:00', 1, 1, 189, 180, 170, 160),
+  ('旧款壁灯D4', '雷士照明', 'BD-004', '下架壁灯', '20cm', '银色', '<p>壁灯</p>', 2, 3, 99, 0, '', '', '2026-02-01 10:00:00', 0, 2, 95, 90, 85, 80),
+  ('旧款吸顶灯E5', '欧普照明', 'XD-005', '下架吸顶灯', '50cm', '白色', '<p>吸顶灯</p>', 1, 1, 299, 0, '', '', '2026-03-01 10:00:00', 0, 2, 280, 270, 260, 240);
+insert into zhekou (category_id, grp_id, zhekous, jiakuan, flag) values (2, 2, '0.95', 0, 1);
+insert into review (productids, Picture, UserName, review_date, istrue, content) values
+  (1, '水晶吊灯A1', 'zhangsan', '2026-08-01 09:00:00', 0, '灯很亮，安装方便'), (3, '护眼台灯C3', 'lisi', '2026-08-02 09:00:00', 1, '广告链接 http://spam.example.com/');

@@ -55,11 +55,33 @@ namespace DallaVo.SqlHelper
             }
         }
 
-        /// <summary>"select ..." with the page's own where and order by text, each left out when empty.</summary>
+        /// <summary>
+        /// "select ..." with the page's own where and order by text, each left out when empty. The pages
+        /// write either text with or without its keyword; a where text that is a whole select, or an
+        /// order by, stands for that.
+        /// </summary>
         public static DataSet QueryWhere(string select, string strWhere, string orderBy)
         {
-            return Query(select + (string.IsNullOrEmpty(strWhere) ? "" : " where " + strWhere)
-                + (string.IsNullOrEmpty(orderBy) ? "" : " order by " + orderBy));
+            strWhere = Clause(strWhere, "where");
+            orderBy = Clause(orderBy, "order by");
+            if (strWhere.StartsWith("select", StringComparison.OrdinalIgnoreCase))
+            {
+                select = strWhere;
+                strWhere = "";
+            }
+            else if (strWhere.StartsWith("order by", StringComparison.OrdinalIgnoreCase))
+            {
+                orderBy = Clause(strWhere, "order by");
+                strWhere = "";
+            }
+            return Query(select + (strWhere == "" ? "" : " where " + strWhere)
+                + (orderBy == "" ? "" : " order by " + orderBy));
+        }
+
+        static string Clause(string text, string keyword)
+        {
+            text = (text ?? "").Trim();
+            return text.StartsWith(keyword + " ", StringComparison.OrdinalIgnoreCase) ? text.Substring(keyword.Length).Trim() : text;
         }
 
         public static int ExecuteSql(string sql, params object[] values)
