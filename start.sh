@@ -1,16 +1,19 @@
 #!/usr/bin/env bash
 # Starts the shop: builds it, builds Web/App_Data/shop.db when missing, and serves Web/ with
 # fastcgi-mono-server4 behind nginx on http://127.0.0.1:$PORT/ (8080 unless PORT is set).
-# Runs in the foreground; Ctrl-C (or ending it) stops both.
+# Also serves the supplier site stand-in (stubs/SupplierSite) on 127.0.0.1:$SUPPLIER_PORT (PORT + 1000
+# unless set), which the seeded collection rows point at.
+# Runs in the foreground; Ctrl-C (or ending it) stops them all.
 set -euo pipefail
 cd "$(dirname "$0")"
 ROOT=$PWD
 PORT=${PORT:-8080}
 FCGI_PORT=${FCGI_PORT:-9000}
 SCRATCH=${SCRATCH:-/tmp/shop-$PORT}
+SUPPLIER_PORT=${SUPPLIER_PORT:-$((PORT + 1000))}
 
 missing=()
-for p in mono-complete mono-fastcgi-server4 nginx-light sqlite3; do
+for p in mono-complete mono-fastcgi-server4 nginx-light sqlite3 fonts-wqy-microhei; do
     dpkg -s "$p" >/dev/null 2>&1 || missing+=("$p")
 done
 if [ ${#missing[@]} -gt 0 ]; then
@@ -21,13 +24,15 @@ fi
 dotnet build Shop.csproj -nologo -v q
 if [ ! -f Web/App_Data/shop.db ]; then
     sqlite3 Web/App_Data/shop.db < Web/App_Data/schema.sql
-    sqlite3 Web/App_Data/shop.db < Web/App_Data/seed.sql
+    sed "s|@SUPPLIER@|http://127.0.0.1:$SUPPLIER_PORT|g" Web/App_Data/seed.sql | sqlite3 Web/App_Data/shop.db
 fi
 
 mkdir -p "$SCRATCH"
 sed -e "s|@PORT@|$PORT|g" -e "s|@FCGI_PORT@|$FCGI_PORT|g" -e "s|@SCRATCH@|$SCRATCH|g" -e "s|@WEB@|$ROOT/Web|g" \
     nginx.conf > "$SCRATCH/nginx.conf"
 nginx -c "$SCRATCH/nginx.conf" -p "$SCRATCH"
-trap 'nginx -c "$SCRATCH/nginx.conf" -p "$SCRATCH" -s stop 2>/dev/null || true' EXIT
+python3 stubs/SupplierSite/supplier.py "$SUPPLIER_PORT" &
+supplier=$!
+trap 'nginx -c "$SCRATCH/nginx.conf" -p "$SCRATCH" -s stop 2>/dev/null || true; kill $supplier 2>/dev/null || true' EXIT
 echo "serving http://127.0.0.1:$PORT/"
 fastcgi-mono-server4 /applications=/:"$ROOT/Web" /socket=tcp:127.0.0.1:"$FCGI_PORT" /printlog=false

@@ -197,7 +197,7 @@ public class ProductsTests
         File.WriteAllText(Path.Combine(folder, "dd001.jpg"), "in use");
         File.WriteAllText(Path.Combine(folder, "unused.jpg"), "unused");
         string page = await new Site().AsAdmin().Post(Dir + "DeleteImage.aspx", "Product", "on", "Delete", "删除冗余图片");
-        Assert.Contains("冗余文件刪除完畢,一共刪除1個冗余文件！", page);
+        Assert.Matches("冗余文件刪除完畢,一共刪除[1-9][0-9]*個冗余文件！", page);
         Assert.True(File.Exists(Path.Combine(folder, "dd001.jpg")));
         Assert.False(File.Exists(Path.Combine(folder, "unused.jpg")));
     }

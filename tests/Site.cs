@@ -51,6 +51,51 @@ public sealed class Site
         return await Read(await client.PostAsync(path, new FormUrlEncodedContent(data)));
     }
 
+    /// <summary>
+    /// Opens the page and posts it back as a browser does with its file inputs: the given files
+    /// (name, file name, bytes) and the others empty, with the button's name.
+    /// </summary>
+    public async Task<string> Upload(string path, string button, params (string input, string file, byte[] data)[] files)
+    {
+        string page = await Get(path);
+        var form = new MultipartFormDataContent();
+        foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+            form.Add(new StringContent(WebUtility.HtmlDecode(m.Groups[2].Value)), m.Groups[1].Value);
+        form.Add(new StringContent(button), button);
+        foreach (Match m in Regex.Matches(page, "<input type=\"file\" name=\"([^\"]+)\""))
+        {
+            var given = files.FirstOrDefault(f => f.input == m.Groups[1].Value);
+            form.Add(new ByteArrayContent(given.data ?? new byte[0]), m.Groups[1].Value, given.file ?? "\"\"");
+        }
+        return await Read(await client.PostAsync(path, form));
+    }
+
+    /// <summary>A 24-bit BMP image of one colour.</summary>
+    public static byte[] Bmp(int width, int height, byte red)
+    {
+        int row = (width * 3 + 3) / 4 * 4;
+        var bmp = new byte[54 + row * height];
+        bmp[0] = (byte)'B'; bmp[1] = (byte)'M';
+        BitConverter.GetBytes(bmp.Length).CopyTo(bmp, 2);
+        BitConverter.GetBytes(54).CopyTo(bmp, 10);
+        BitConverter.GetBytes(40).CopyTo(bmp, 14);
+        BitConverter.GetBytes(width).CopyTo(bmp, 18);
+        BitConverter.GetBytes(height).CopyTo(bmp, 22);
+        bmp[26] = 1; bmp[28] = 24;
+        for (int y = 0; y < height; y++)
+            for (int x = 0; x < width; x++)
+                bmp[54 + y * row + x * 3 + 2] = red;
+        return bmp;
+    }
+
+    /// <summary>The response to a GET, as bytes.</summary>
+    public async Task<byte[]> Bytes(string path)
+    {
+        var response = await client.GetAsync(path);
+        Assert.True(response.IsSuccessStatusCode, path);
+        return await response.Content.ReadAsByteArrayAsync();
+    }
+
     /// <summary>The name prefix ("List$ctl02") of the list item whose text box shows <paramref name="value"/>.</summary>
     public static string Item(string page, string value)
     {

@@ -28,7 +28,7 @@ public partial class Admin_Shop_PresentProjectManage : System.Web.UI.Page
         newDataTable.Columns.Add("name");
         newDataTable.Columns.Add("size");
         newDataTable.Columns[2].DataType = System.Type.GetType("System.Int64");
-        DirectoryInfo di = new DirectoryInfo(Server.MapPath("~\\UserFiles\\ProductPics\\"));
+        DirectoryInfo di = new DirectoryInfo(Server.MapPath("~/UserFiles/ProductPics/"));
 
         DirectoryInfo[] dirArr = di.GetDirectories();
         for (int i = 0; i < dirArr.Length; i++)

@@ -17,7 +17,7 @@ public partial class Admin_Upload_ProUpload : System.Web.UI.Page
         //判断是否登录
         if (ver.VerifyLogin() == false)
         {
-            Alerts.Alert.AlertMsg("您已经退出登陆！请重新登录！", "/Admin/Login/Login.aspx");
+            Alerts.Alert.AlertMsg("您已经退出登陆！请重新登录！", "/Admin/Login.aspx");
             return;
         }
 

@@ -84,7 +84,7 @@ public partial class Admin_ReadPro_ReadPro :System.Web.UI.Page
         string Cont = "";
         if (Content.Length > 0 && Content != "没有找到字符串")
         {
-            Cont = Content.Substring(Content.IndexOf(StartString), Content.IndexOf(EndString) - Content.IndexOf(StartString)).Replace(EndString, "").Replace(StartString,"");
+            Cont = Content.Substring(Content.IndexOf(StartString), Content.IndexOf(EndString, Content.IndexOf(StartString)) - Content.IndexOf(StartString)).Replace(EndString, "").Replace(StartString,"");
         }
         else
         {
@@ -129,6 +129,7 @@ public partial class Admin_ReadPro_ReadPro :System.Web.UI.Page
         if (sjid.SelectedValue.ToString().Trim() == "")
         {
             Alert.AlertRedirect("请选中需要采集的商品类型", this.Page);
+            return;
         }
         int sjid2 = Convert.ToInt32(sjid.SelectedValue);
         DataSet ds1 = new DataSet();
@@ -155,7 +156,7 @@ public partial class Admin_ReadPro_ReadPro :System.Web.UI.Page
                 string[] strs = SplitString(Html1, "id=");
                 for (int i = 0; i <= strs.Length - 2; i++)
                 {
-                    string id = GetString(strs[i].ToString(), "\"itemid\":", "");
+                    string id = GetString(strs[i].ToString(), "\"itemid\":", ",");
                     if (id == "")
                     {
                         id = "-" + i + "";
@@ -303,7 +304,7 @@ public partial class Admin_ReadPro_ReadPro :System.Web.UI.Page
             Alert.AlertMsg("采集成功 共采集"+Count+"件商品", "ReadPro.aspx");
         }
         }
-        catch (Exception Ex)
+        catch (Exception Ex) when (!(Ex is System.Threading.ThreadAbortException))
         {
             Alert.AlertMsg("采集失败 网站无法连接", "");
         }

@@ -51,9 +51,23 @@ namespace PririVel
             return dt.Rows.Count > 0 && !(dt.Columns[0].ColumnName.StartsWith("count(", System.StringComparison.OrdinalIgnoreCase) && System.Convert.ToInt32(dt.Rows[0][0]) == 0);
         }
 
+        /// <summary>
+        /// The rows of a select; of "table where/order by ..." when the text is no select; else the
+        /// upload settings row of that name, or those that match the condition (identifier='...').
+        /// </summary>
         public DataSet GetList(string sql)
         {
-            return DbHelperSQL.Query(sql);
+            sql = sql.Trim();
+            if (sql.StartsWith("select", System.StringComparison.OrdinalIgnoreCase))
+            {
+                return DbHelperSQL.Query(sql);
+            }
+            if (System.Text.RegularExpressions.Regex.IsMatch(sql, @"^[\w\[\]]+\s"))
+            {
+                return DbHelperSQL.Query("select * from " + sql);
+            }
+            return sql.Contains("=") ? DbHelperSQL.Query("select * from uploadsetting where " + sql)
+                : DbHelperSQL.Query("select * from uploadsetting where name=@0", sql);
         }
 
         /// <summary>GetMember as a whole number; 0 when there is no row or no value.</summary>

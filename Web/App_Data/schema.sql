@@ -54,9 +54,23 @@ create trigger Elmevex_Zhekou_update instead of update on Elmevex_Zhekou begin
   update zhekou set zhekous=new.zhekous, jiakuan=new.jiakuan where id=old.id;
 end;
 create table pingpai (id integer primary key, pingpainame varchar(50), pingpaiphoto varchar(200) default '', pingpaiorder int default 0, tuijian int default 0, tuisort int default 0,
-  isfb int default 1, categoryid int default -1,
+  isfb int default 1, categoryid int default -1, cid int, addtime varchar(50),
   name varchar(50) generated always as (pingpainame), xuhao int generated always as (pingpaiorder), CategoryTag int generated always as (pingpaiorder),
   CategoryContent varchar(200) generated always as (pingpaiphoto));
+-- Brands collected from a supplier company (cid) are the brands that name one.
+create view Brands as select id, cid, addtime, pingpainame as bname from pingpai where cid is not null;
+create trigger Brands_insert instead of insert on Brands begin
+  insert into pingpai (cid, addtime, pingpainame) values (new.cid, new.addtime, new.bname);
+end;
+create trigger Brands_delete instead of delete on Brands begin
+  delete from pingpai where id=old.id;
+end;
+-- Collection from the supplier site: its categories (type 0) and brands (type 1), the feed of
+-- each category (collected while cjdate is ahead), its brand directory and its companies.
+create table product_type (ID integer primary key, type_name varchar(50), type int default 0, px int default 0, fatherID int default 0);
+create table cj_num (id integer primary key, transID int, cjdate datetime, cjurl varchar(200), cjto varchar(200), cjtime varchar(50) default '');
+create table jobpageCache (id integer primary key, pageType varchar(50), CacheType int, jobID varchar(200));
+create table Elmevex_Company (ID integer primary key, CompanyName varchar(100), statuss int default 0, endtime datetime, QPdomain varchar(200));
 create table review (Id integer primary key, productids int default 0, Picture varchar(200) default '', UserName varchar(50), review_date datetime, istrue int default 0,
   content text, reply text default '');
 create table links (linkid integer primary key, linkname varchar(50), linkurl varchar(200), linkorder int default 0);
@@ -68,7 +82,14 @@ create table ad (ggid integer primary key, pic1 varchar(200), pic2 varchar(200),
   tanchu varchar(1) default '0', tanurl varchar(200), tanwidth varchar(10), tanheight varchar(10), tanleft varchar(10), tantop varchar(10));
 create view indexadv as select * from ad;
 create table catpic (id integer primary key, catid int, photo varchar(200));
-create table config (id integer primary key, webname varchar(100), weblogo varchar(200), weburl varchar(200), title varchar(200), keywords varchar(200), content varchar(500));
+create table config (id integer primary key, webname varchar(100), weblogo varchar(200), weburl varchar(200), title varchar(200), keywords varchar(200), content varchar(500),
+  Mark int default 1, TextContent varchar(100) default '', ImageMarkUrl varchar(200) default '');
+-- Upload settings by name; the row identified as waterMarkConfig is the site's watermark choice
+-- (data-inputw3: 1 none, 2 image, 3 text; data-inputw1: the image or the text; data-inputw2: the font).
+create table uploadset (name varchar(50) primary key, imgsize int default 1, imgx varchar(10) default '', imgtype varchar(100) default '');
+create view uploadsetting as
+  select name, '' as identifier, imgsize, imgx, imgtype, '' as [data-inputw1], '' as [data-inputw2], 1 as [data-inputw3] from uploadset
+  union all select '', 'waterMarkConfig', 1, '', '', case Mark when 2 then ImageMarkUrl else TextContent end, '宋体', Mark from config;
 create view WebSite_AspNet as select weblogo as WebTemplate from config;
 create table newclass (categoryid integer primary key, category varchar(50), categoryorder int default 0, photo varchar(200) default '', first int default 0);
 create table news (newsid integer primary key, newsname varchar(200), addname varchar(50), newscontent text, categoryid int, adddate datetime, viewnum int default 0);

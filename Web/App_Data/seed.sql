@@ -6,7 +6,8 @@ insert into deposit (username, deposits) values ('zhangsan', 300);
 insert into deposit (username, deposits) values ('lisi', 200);
 insert into Giftorder (isPaid) values ('true');
 insert into gift (giftorder, goodscount) values (1, 3);
-insert into config (id, webname, weburl) values (1, '华灯灯饰商城', 'http://127.0.0.1:8080/');
+insert into config (id, webname, weburl, Mark, TextContent) values (1, '华灯灯饰商城', 'http://127.0.0.1:8080/', 3, '华灯灯饰');
+insert into uploadset (name, imgsize, imgx, imgtype) values ('招聘简章', 1, '200', 'jpg'), ('注册企业产品', 1, '200', 'jpg'), ('相册大图', 1, '400', 'jpg');
 insert into category (categorys, categoryorder) values ('吊灯', 1);
 insert into category (categorys, categoryorder) values ('台灯', 2);
 insert into sorts (sort, sortsorder, categoryid) values ('水晶吊灯', 1, 1);
@@ -39,3 +40,11 @@ insert into product (name, mark, grade, introduce, size, color, detail, category
 insert into zhekou (category_id, grp_id, zhekous, jiakuan, flag) values (2, 2, '0.95', 0, 1);
 insert into review (productids, Picture, UserName, review_date, istrue, content) values
   (1, '水晶吊灯A1', 'zhangsan', '2026-08-01 09:00:00', 0, '灯很亮，安装方便'), (3, '护眼台灯C3', 'lisi', '2026-08-02 09:00:00', 1, '广告链接 http://spam.example.com/');
+-- The supplier site stand-in: the start script puts its address in place of @SUPPLIER@.
+insert into product_type (ID, type_name, type, px, fatherID) values (1, '吊灯', 0, 1, 0), (2, '台灯', 0, 2, 0), (3, '壁灯', 0, 3, 0),
+  (11, '欧司朗', 1, 1, 1), (12, '松下照明', 1, 2, 1), (21, '飞利浦', 1, 1, 2);
+insert into cj_num (transID, cjdate, cjurl, cjto, cjtime) values (1, '2099-12-31 00:00:00', '@SUPPLIER@/cj/1', '@SUPPLIER@/img', '元'),
+  (2, '2026-01-01 00:00:00', '@SUPPLIER@/cj/2', '@SUPPLIER@/img', '元');
+insert into jobpageCache (pageType, CacheType, jobID) values ('jobbrand', 1, '@SUPPLIER@/brand/list.js');
+insert into Elmevex_Company (ID, CompanyName, statuss, endtime, QPdomain) values (1, '华南灯具供应商', 0, '2099-12-31 00:00:00', '@SUPPLIER@/company/1'),
+  (2, '过期供应商', 0, '2025-01-01 00:00:00', '@SUPPLIER@/company/2');

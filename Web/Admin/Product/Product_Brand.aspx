@@ -3,8 +3,8 @@
 <html>
 <head runat="server"><title>商品品牌</title>
 <script type="text/javascript">
-// The logo frame (../Upload/Upload.aspx) hands back the saved image.
-function onupload(names) { document.getElementById('pingpaiphoto').value = names.replace(/^,+/, ''); }
+// The logo frame (../Upload/Upload.aspx) hands back "folder,name" of the saved image.
+function onupload(names) { document.getElementById('pingpaiphoto').value = names.replace(',', ''); }
 function Frame_size() { }
 </script></head>
 <body>
@@ -23,7 +23,7 @@ function Frame_size() { }
  <asp:Button ID="DeleteSelect" runat="server" Text="删除所选" OnClick="DeleteSelect_Click" /></p>
 <p>添加品牌：名称 <asp:TextBox ID="pingpainame" runat="server" /> Logo <asp:TextBox ID="pingpaiphoto" runat="server" />
  排序 <asp:TextBox ID="pingpaiorder" runat="server" Text="0" /> <asp:Button ID="Add" runat="server" Text="添加" OnClick="Add_Click" /></p>
-<p><iframe src="../Upload/Upload.aspx?path=" width="400" height="60"></iframe></p>
+<p><iframe src="../Upload/Upload.aspx?path=/UpLoadFiles/UpPrize/" width="400" height="60"></iframe></p>
 </form>
 </body>
 </html>

@@ -4,9 +4,11 @@
 <html>
 <head runat="server"><title>修改商品</title>
 <script type="text/javascript">
-// The product image frame (../Upload/ProUpload.aspx) hands back the thumbnail and the large image.
-function onupload(tpath, names) { document.getElementById('PhotoImage').value = (tpath + names).replace(/^[ ,]+/, '').replace(/ /g, ''); }
-window.onload = { html: function (names) { document.getElementById('Pic').value = names.replace(/^,+/, ''); } };
+// The image frames hand back "folder,name": the product image frame (../Upload/ProUpload.aspx) its
+// thumbnail and large image, the album frame (../Upload/ReturnProUplodad.aspx) one more large image.
+function onupload(tpath, names) { document.getElementById('PhotoImage').value = tpath + names.replace(/^[ ,]+/, ''); }
+window.onload = { html: function (names) { document.getElementById('Pic').value = names.replace(',', ''); } };
+function onuploadx(names) { var pic = document.getElementById('Pic'); pic.value = (pic.value ? pic.value + ',' : '') + names.replace(',', ''); }
 function Frame_size() { }
 </script></head>
 <body>
@@ -28,7 +30,8 @@ function Frame_size() { }
  <asp:TextBox ID="prosize" runat="server" /> <asp:TextBox ID="procolor" runat="server" /> <asp:TextBox ID="price" runat="server" />
  <asp:TextBox ID="prestock" runat="server" /> <asp:TextBox ID="other" runat="server" /> <asp:TextBox ID="description" runat="server" /></p>
 <p>小图 <asp:TextBox ID="PhotoImage" runat="server" /> 大图 <asp:HiddenField ID="Pic" runat="server" />
- <iframe src="../Upload/ProUpload.aspx?path=&amp;tpath=" width="400" height="60"></iframe></p>
+ <iframe src="../Upload/ProUpload.aspx?path=/UpLoadFiles/Images/&amp;tpath=/attfile/users/thumb/" width="400" height="60"></iframe>
+ 相册 <iframe src="../Upload/ReturnProUplodad.aspx?path=/UpLoadFiles/Images/" width="400" height="60"></iframe></p>
 <p>摘要 <textarea id="content" runat="server" rows="3" cols="60"></textarea></p>
 <p>详细信息 <FCKeditorV2:FCKeditor ID="FCKeditor1" runat="server" /></p>
 <p><asp:Button ID="Save" runat="server" Text="保存" OnClick="Save_Click" />

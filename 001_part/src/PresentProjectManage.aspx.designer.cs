@@ -1,0 +1,3 @@
+public partial class Admin_Shop_PresentProjectManage {
+    protected global::System.Web.UI.WebControls.DataList Folder;
+}

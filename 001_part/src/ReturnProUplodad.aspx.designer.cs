@@ -1,0 +1,5 @@
+public partial class Admin_Upload_ReturnProUplodad {
+    protected global::System.Web.UI.WebControls.HiddenField Path;
+    protected global::System.Web.UI.WebControls.HiddenField tPath;
+    protected global::System.Web.UI.WebControls.FileUpload File1;
+}

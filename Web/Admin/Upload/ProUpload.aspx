@@ -1,0 +1,11 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ProUpload.aspx.cs" Inherits="Admin_Upload_ProUpload" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>上传商品图片</title></head>
+<body>
+<form id="form1" runat="server">
+<asp:HiddenField ID="Path" runat="server" /><asp:HiddenField ID="tPath" runat="server" />
+<asp:FileUpload ID="File1" runat="server" /> <asp:Button ID="Upload" runat="server" Text="上传" OnClick="Upload_Click" />
+</form>
+</body>
+</html>
