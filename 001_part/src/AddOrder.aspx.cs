@@ -15,7 +15,7 @@ public partial class Admin_Orders_AddOrder : System.Web.UI.Page
     {
         if (!ge.VerifyLogin())
         {
-            Alert.AlertMsg("请先登录！", "/Login.aspx");
+            Alert.AlertMsg("请先登录！", "/Admin/Login.aspx");
         }
     }
 }

@@ -35,7 +35,7 @@ public partial class Admin_Orders_AdminSearch : System.Web.UI.Page
     {
         if (!ge.VerifyLogin())
         {
-            Alert.AlertMsg("请先登录！", "/Login.aspx");
+            Alert.AlertMsg("请先登录！", "/Admin/Login.aspx");
         }
         else
         {
@@ -167,7 +167,7 @@ public partial class Admin_Orders_AdminSearch : System.Web.UI.Page
             Alert.AlertMsg("产品数量不能为空！");
             return;
         }
-        string sqlUser = "select ProductFields from custompurchaseproducts where UserName='" + SqlEscape(PeiFeiUserName) + "'";
+        string sqlUser = "select * from custompurchaseproducts where UserName='" + SqlEscape(PeiFeiUserName) + "'";
         DataSet dsUser = ge.GetList(sqlUser);
         if (dsUser != null && dsUser.Tables[0].Rows.Count > 0)
         {

@@ -12,7 +12,7 @@ public partial class Admin_SystemSet_Delivery : System.Web.UI.Page
 {
     PririVel.delivery bll = new PririVel.delivery();
     LanleTec.delivery deliveryModel;
-    exepress exbll = new exepress();
+    PririVel.exepress exbll = new PririVel.exepress();
     GetPublic bll1 = new GetPublic();
     DataSet ds = new DataSet();
     DataSet ds1 = new DataSet();
@@ -64,13 +64,13 @@ public partial class Admin_SystemSet_Delivery : System.Web.UI.Page
         classid.DataSource = ds.Tables[0].DefaultView;
         classid.DataBind();
         DataSet c = new DataSet();
-        c = bll1.GetList("selectclass from [selectcart]");
+        c = bll1.GetList("select * from [selectcart]");
         sortsid.DataTextField = "selectclass";
         sortsid.DataValueField = "cartid";
         sortsid.DataSource = c.Tables[0].DefaultView;
         sortsid.DataBind();
         DataSet p = new DataSet();
-        p = bll1.GetList("selectclass from [selectpayment]");
+        p = bll1.GetList("select * from [selectpayment]");
         categoryid.DataTextField = "selectclass";
         categoryid.DataValueField = "paymentid";
         categoryid.DataSource = p.Tables[0].DefaultView;
@@ -104,7 +104,7 @@ public partial class Admin_SystemSet_Delivery : System.Web.UI.Page
                 DropDownList select_sendtype = (DropDownList)e.Item.FindControl("select_sendtype");
                 // The cache key combines the query text with sortsid, so each shipping type is
                 // cached separately.
-                ds1 = bll1.GetListByCache("select selectclass from [selectcart]" + view["sortsid"], "select selectclass from [selectcart] where cartid=" + view["sortsid"].ToString());
+                ds1 = bll1.GetListByCache("select selectclass from [selectcart]" + view["sortsid"], "select * from [selectcart] where cartid=" + view["sortsid"].ToString());
                 select_sendtype.DataTextField = "selectclass";
                 select_sendtype.DataValueField = "cartid";
                 select_sendtype.DataSource = ds1.Tables[0].DefaultView;

@@ -29,7 +29,7 @@ public class Admin_SystemSet_Express : System.Web.UI.Page
     {
         if (!myPublic.VerifyLogin())
         {
-            Alerts.Alert.AlertMsg("您还没登录,请重新登录!", "/login.aspx");
+            Alerts.Alert.AlertMsg("您还没登录,请重新登录!", "/Admin/Login.aspx");
         }
         else if (!IsPostBack)
         {

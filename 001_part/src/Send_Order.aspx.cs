@@ -15,7 +15,7 @@ public partial class Admin_Orders_Send_Order : System.Web.UI.Page
     {
         if (!ge.VerifyLogin())
         {
-            Alert.AlertMsg("请先登录！", "/Login.aspx");
+            Alert.AlertMsg("请先登录！", "/Admin/Login.aspx");
             return;
         }
         OrderGoods = Request.QueryString["OrderGoods"];
@@ -40,7 +40,7 @@ public partial class Admin_Orders_Send_Order : System.Web.UI.Page
     public void PurchaseBind()
     {
         DataSet ds = new DataSet();
-        ds = ge.GetList("select bianhao,color,size,number,price,productFields,title from orders where OrderGoods='" + SqlEscape(OrderGoods) + "' and username='" + SqlEscape(username) + "'");
+        ds = ge.GetList("select * from orders where OrderGoods='" + SqlEscape(OrderGoods) + "' and username='" + SqlEscape(username) + "'");
         if (ds.Tables[0].Rows.Count > 0)
         {
             Purchase.DataSource = ds.Tables[0].DefaultView;

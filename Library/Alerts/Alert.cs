@@ -19,6 +19,14 @@ namespace Alerts
             response.End();
         }
 
+        /// <summary>Shows the message, then goes back to the previous page; ends the response.</summary>
+        public static void AlertMsg(string msg)
+        {
+            HttpResponse response = HttpContext.Current.Response;
+            response.Write("<script type=\"text/javascript\">alert('" + Js(msg) + "');history.go(-1);</script>");
+            response.End();
+        }
+
         /// <summary>Goes back to the previous page; ends the response.</summary>
         public static void ReturnPage()
         {

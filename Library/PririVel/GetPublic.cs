@@ -70,6 +70,36 @@ namespace PririVel
                 : DbHelperSQL.Query("select * from uploadsetting where name=@0", sql);
         }
 
+        /// <summary>GetList of the select, kept for a minute under the key.</summary>
+        public DataSet GetListByCache(string key, string sql)
+        {
+            DataSet ds = (DataSet)HttpRuntime.Cache["GetPublic|" + key];
+            if (ds == null)
+            {
+                ds = GetList(sql);
+                HttpRuntime.Cache.Insert("GetPublic|" + key, ds, null, System.DateTime.Now.AddMinutes(1), System.Web.Caching.Cache.NoSlidingExpiration);
+            }
+            return ds;
+        }
+
+        /// <summary>GetMember of the select, kept for a minute under the key; the third argument is not read.</summary>
+        public string GetMemberByCache(string sql, string field, string unused, string key)
+        {
+            string value = (string)HttpRuntime.Cache["GetPublic|" + key];
+            if (value == null)
+            {
+                value = GetMember(sql, field, "");
+                HttpRuntime.Cache.Insert("GetPublic|" + key, value, null, System.DateTime.Now.AddMinutes(1), System.Web.Caching.Cache.NoSlidingExpiration);
+            }
+            return value;
+        }
+
+        /// <summary>The text as a quoted LIKE pattern that finds it anywhere: '%text%'.</summary>
+        public string ToLikeSql(string text)
+        {
+            return "'%" + (text ?? "").Replace("'", "''") + "%'";
+        }
+
         /// <summary>GetMember as a whole number; 0 when there is no row or no value.</summary>
         public int GetNumber(string where, string field, string table)
         {

@@ -25,6 +25,12 @@ namespace PririVel
             return DbHelperSQL.QueryWhere("select " + (fields.Trim() == "" ? "*" : fields) + " from product", strWhere, orderBy);
         }
 
+        /// <summary>GetList of the columns named in a comma list, empty names left out.</summary>
+        public DataSet GetProList(string fields, string strWhere, string orderBy)
+        {
+            return GetList(string.Join(",", System.Array.FindAll(fields.Split(','), f => f.Trim() != "")), strWhere, orderBy);
+        }
+
         public int Add(LanleTec.product model)
         {
             string[] names = new string[Columns.Length];

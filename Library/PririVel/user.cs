@@ -6,6 +6,11 @@ namespace PririVel
     /// <summary>Shoppers' accounts (table user).</summary>
     public class user
     {
+        public DataSet GetList(string strWhere, string orderBy)
+        {
+            return DbHelperSQL.QueryWhere("select * from [user]", strWhere, orderBy);
+        }
+
         /// <summary>Checks the name and MD5 password; when they match, the account becomes SessionOprate.Shop.</summary>
         public bool Login(string username, string password)
         {

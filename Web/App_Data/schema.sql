@@ -1,6 +1,9 @@
 -- Tables of the shop, named as the code names them (T-SQL types; SQLite reads them by affinity).
 create table admin (id integer primary key, admins varchar(50), password varchar(50), Shortcuts varchar(200) default '');
-create table [user] (id integer primary key, username varchar(50), password varchar(50), vip int default 0, actiondate datetime);
+create table [user] (id integer primary key, username varchar(50), password varchar(50), vip int default 0, actiondate datetime, isdel int default 0,
+  groupid int generated always as (vip), WriteTime datetime generated always as (actiondate));
+create view userlist as select * from [user];
+create view MaterialsClass as select id as NomenclatureId, username as ClassMConName from [user];
 create table deposit (id integer primary key, username varchar(50), deposits money);
 create table Giftorder (id integer primary key, isPaid varchar(10));
 create table gift (id integer primary key, giftorder int, goodscount int);
@@ -29,10 +32,14 @@ create table product (id integer primary key, name varchar(200), mark varchar(10
   ishome int not null on conflict replace default 0, ishome2 int not null on conflict replace default 0, istuijian int not null on conflict replace default 0,
   IsChuang int not null on conflict replace default 0, Isflag int not null on conflict replace default 0, Newsyear int not null on conflict replace default 0,
   authenticate int default 0, mks float default 0, mkprice float default 0, jifen1 float default 0, jifen2 float default 0, jf1 float default 0, jf2 float default 0,
+  TitlePYM varchar(50) default '', KeyWords varchar(200) default '', paixuhao int default 0, num1 float default 1, Bullion float default 0, MinNum float default 1,
+  brand varchar(100) generated always as (mark), BarCode varchar(100) generated always as (grade), ShowImgPath varchar(100) generated always as (color),
+  LinkUrl varchar(100) generated always as (size),
   categoryid int generated always as (category), category_id int generated always as (category), scategoryid int generated always as (category), sortsid int generated always as (xtitle),
   Title varchar(200) generated always as (name), Source varchar(100) generated always as (grade), createtimed datetime generated always as (adddate),
   Img varchar(200) generated always as (photo), ImgCode varchar(500) generated always as (pic), ProductImage varchar(200) generated always as (photo), ProductImages6 varchar(500) generated always as (pic));
 create view elmevex_product as select * from product;
+create view Products as select *, name as Products_Name, price2 as Union_Price from product;
 create trigger elmevex_product_update instead of update on elmevex_product begin
   update product set discount=new.discount, mks=new.mks, mkprice=new.mkprice, jifen1=new.jifen1, jifen2=new.jifen2 where id=old.id;
 end;
@@ -47,7 +54,8 @@ create trigger ELMEVEX_NATURE_update instead of update on ELMEVEX_NATURE begin
   update ziduan set productmark=new.NATURENAME where ID=old.ID;
 end;
 -- Member groups; product column Price(n+3) is the price of the group in row n.
-create table grpclass (id integer primary key, name varchar(50), zhekou float default 1, code varchar(20) default '1');
+create table grpclass (id integer primary key, name varchar(50), zhekou float default 1, code varchar(20) default '1', groupzz int default 0);
+create view grouplist as select * from grpclass;
 create table zhekou (id integer primary key, category_id int, grp_id int, zhekous varchar(20), jiakuan float default 0, flag int default 0);
 create view Elmevex_Zhekou as select * from zhekou;
 create trigger Elmevex_Zhekou_update instead of update on Elmevex_Zhekou begin
@@ -97,3 +105,35 @@ create table helpclass (classid integer primary key, classs varchar(50));
 create table helparticle (helpid integer primary key, title varchar(200), content text, classid int);
 create table words (id integer primary key, username varchar(50), ip varchar(50), Words text, Reply text default '', State int default 0, sendtime datetime);
 create table banip (id integer primary key, banips varchar(50));
+-- Orders, one row a product line (OrderGoods is the order's number; writetime and Quantity its date
+-- and time). orderdetail gives them with the buyer's id, tuihuo the refunded ones (state 6), book
+-- the members' purchases.
+create table orders (id integer primary key, username varchar(50), productFields varchar(50) default '', number varchar(20) default '1', color varchar(100) default '',
+  size int default 0, OrderGoods varchar(50), price varchar(20) default '0', bianhao int default 0, title varchar(200) default '', realname varchar(50) default '',
+  recepit varchar(50) default '', address varchar(200) default '', postcode varchar(20) default '', usertel varchar(50) default '', useremail varchar(100) default '',
+  state int default 1, AddTime datetime default current_timestamp, writetime varchar(10) default (date('now')), Quantity varchar(8) default (time('now')));
+create view orderdetail as select o.*, o.OrderGoods as OrderNo, cast(ifnull(u.id, 0) as integer) as userID, o.bianhao as issue, cast(o.price as integer) as Union_Price
+  from orders o left join [user] u on u.username=o.username;
+create view tuihuo as select * from orderdetail where state=6;
+create view book as select u.id as id, u.id as hyid, cast(o.number as integer) as Numb, o.number * o.price as Paymoney, o.writetime as yeardi, o.writetime as yeargao
+  from orders o join [user] u on u.username=o.username;
+-- What the admin's order on a buyer's behalf reads: the buyer's product fields and open purchase.
+create table customproductfields (id integer primary key, username varchar(50), CustomProductField varchar(50));
+create table customproductfieldconfig (id integer primary key, CustomProductField varchar(50));
+create table cus_shop_config (id integer primary key, ShowProductField varchar(50) default '');
+create table custompurchaseproducts (id integer primary key, UserName varchar(50), ProductFields varchar(50), ProId int, OrderGoods varchar(50));
+-- Express companies, delivery methods, payment methods and their combinations, waybill layouts.
+create table exepress (classid integer primary key, classs varchar(50), helporder int default 0,
+  subject varchar(50) generated always as (classs), methord int generated always as (classid), deliveryid int generated always as (classid), exid int generated always as (classid));
+create table selectcart (cartid integer primary key, selectclass varchar(50));
+create table selectpayment (paymentid integer primary key, selectclass varchar(50));
+create table delivery (deliveryid integer primary key, classid int, categoryid int, sortsid int, deliveryidorder int default 0, price1 float default 0, price2 float default 0,
+  shoushuliang float default 0, methord int default 0, subject varchar(50) default '', fee float default 0, bank varchar(50) default '', exid int generated always as (classid));
+create table bg (id integer primary key, classs varchar(50) unique, hdwidth varchar(20) default '', hdheight varchar(20) default '',
+  f_namel int default 20, f_namet int default 50, f_youbianl int default 20, f_youbiant int default 70, f_addressl int default 20, f_addresst int default 90,
+  f_comcityl int default 20, f_comcityt int default 110, f_phonel int default 20, f_phonet int default 130, f_movephonel int default 20, f_movephonet int default 150,
+  f_companyl int default 20, f_companyt int default 170, s_namel int default 20, s_namet int default 190, s_youbianl int default 20, s_youbiant int default 190,
+  s_addressl int default 20, s_addresst int default 230, s_comcityl int default 20, s_comcityt int default 250, s_phonel int default 20, s_phonet int default 270,
+  s_movephonel int default 20, s_movephonet int default 290, s_companyl int default 20, s_companyt int default 310,
+  f_address int default 1, f_tel int default 1, f_zip int default 1, f_name int default 1, s_address int default 1, s_tel int default 1, s_zip int default 1,
+  s_name int default 1, s_phone int default 1);

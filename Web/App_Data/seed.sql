@@ -31,12 +31,12 @@ insert into ziduan (ID, productmark) values (0, '产品名称'), (1, '生产厂�
   (6, '库存'), (7, '其他'), (8, '会员价'), (9, 'VIP价'), (10, '备注'), (11, '详细说明');
 insert into grpclass (name, zhekou, code) values ('会员', 0.95, '0.95'), ('VIP会员', 0.9, '0.9');
 insert into pingpai (pingpainame, pingpaiphoto, pingpaiorder) values ('欧普照明', '/UpLoadFiles/UpPrize/opple.jpg', 1), ('雷士照明', '/UpLoadFiles/UpPrize/nvc.jpg', 2);
-insert into product (name, mark, grade, introduce, size, color, detail, category, xtitle, price2, stock, photo, pic, adddate, isfb, authenticate, Price3, Price4, Price5, Price6)
-  values ('水晶吊灯A1', '欧普照明', 'DD-001', '客厅水晶吊灯', '80cm', '金色', '<p>水晶吊灯</p>', 1, 1, 1200, 10, '/UpLoadFiles/Images/dd001_s.jpg', '/UpLoadFiles/Images/dd001.jpg', '2026-05-01 10:00:00', 1, 1, 1100, 1050, 1000, 900),
-  ('中式吊灯B2', '雷士照明', 'DD-002', '餐厅中式吊灯', '60cm', '红色', '<p>中式吊灯</p>', 1, 2, 800, 5, '', '', '2026-06-01 10:00:00', 1, 1, 760, 720, 700, 640),
-  ('护眼台灯C3', '欧普照明', 'TD-003', '学生护眼台灯', '40cm', '白色', '<p>护眼台灯</p>', 2, 3, 199, 30, '', '', '2026-07-01 10:00:00', 1, 1, 189, 180, 170, 160),
-  ('旧款壁灯D4', '雷士照明', 'BD-004', '下架壁灯', '20cm', '银色', '<p>壁灯</p>', 2, 3, 99, 0, '', '', '2026-02-01 10:00:00', 0, 2, 95, 90, 85, 80),
-  ('旧款吸顶灯E5', '欧普照明', 'XD-005', '下架吸顶灯', '50cm', '白色', '<p>吸顶灯</p>', 1, 1, 299, 0, '', '', '2026-03-01 10:00:00', 0, 2, 280, 270, 260, 240);
+insert into product (name, mark, grade, introduce, size, color, detail, category, xtitle, price2, stock, photo, pic, adddate, isfb, authenticate, Price3, Price4, Price5, Price6, price1)
+  values ('水晶吊灯A1', '欧普照明', 'DD-001', '客厅水晶吊灯', '80cm', '金色', '<p>水晶吊灯</p>', 1, 1, 1200, 10, '/UpLoadFiles/Images/dd001_s.jpg', '/UpLoadFiles/Images/dd001.jpg', '2026-05-01 10:00:00', 1, 1, 1100, 1050, 1000, 900, 1200),
+  ('中式吊灯B2', '雷士照明', 'DD-002', '餐厅中式吊灯', '60cm', '红色', '<p>中式吊灯</p>', 1, 2, 800, 5, '', '', '2026-06-01 10:00:00', 1, 1, 760, 720, 700, 640, 800),
+  ('护眼台灯C3', '欧普照明', 'TD-003', '学生护眼台灯', '40cm', '白色', '<p>护眼台灯</p>', 2, 3, 199, 30, '', '', '2026-07-01 10:00:00', 1, 1, 189, 180, 170, 160, 199),
+  ('旧款壁灯D4', '雷士照明', 'BD-004', '下架壁灯', '20cm', '银色', '<p>壁灯</p>', 2, 3, 99, 0, '', '', '2026-02-01 10:00:00', 0, 2, 95, 90, 85, 80, 99),
+  ('旧款吸顶灯E5', '欧普照明', 'XD-005', '下架吸顶灯', '50cm', '白色', '<p>吸顶灯</p>', 1, 1, 299, 0, '', '', '2026-03-01 10:00:00', 0, 2, 280, 270, 260, 240, 299);
 insert into zhekou (category_id, grp_id, zhekous, jiakuan, flag) values (2, 2, '0.95', 0, 1);
 insert into review (productids, Picture, UserName, review_date, istrue, content) values
   (1, '水晶吊灯A1', 'zhangsan', '2026-08-01 09:00:00', 0, '灯很亮，安装方便'), (3, '护眼台灯C3', 'lisi', '2026-08-02 09:00:00', 1, '广告链接 http://spam.example.com/');
@@ -48,3 +48,18 @@ insert into cj_num (transID, cjdate, cjurl, cjto, cjtime) values (1, '2099-12-31
 insert into jobpageCache (pageType, CacheType, jobID) values ('jobbrand', 1, '@SUPPLIER@/brand/list.js');
 insert into Elmevex_Company (ID, CompanyName, statuss, endtime, QPdomain) values (1, '华南灯具供应商', 0, '2099-12-31 00:00:00', '@SUPPLIER@/company/1'),
   (2, '过期供应商', 0, '2025-01-01 00:00:00', '@SUPPLIER@/company/2');
+-- Orders in several states and months; zhangsan's open purchase for orders placed on his behalf.
+insert into orders (username, number, color, OrderGoods, price, bianhao, title, realname, recepit, address, postcode, usertel, useremail, state, AddTime, writetime, Quantity) values
+  ('zhangsan', '1', '金色', 'DD20260502001', '1100', 1, '水晶吊灯A1', '张三', '张三', '广州市天河路1号', '510000', '13800000001', 'zhangsan@example.com', 2, '2026-05-02 10:00:00', '2026-05-02', '10:00:00'),
+  ('zhangsan', '2', '白色', 'DD20260615002', '189', 3, '护眼台灯C3', '张三', '李梅', '广州市天河路1号', '510000', '13800000001', 'zhangsan@example.com', 3, '2026-06-15 15:30:00', '2026-06-15', '15:30:00'),
+  ('lisi', '1', '红色', 'DD20260720003', '760', 2, '中式吊灯B2', '李四', '李四', '深圳市南山路8号', '518000', '13800000002', 'lisi@example.com', 5, '2026-07-20 09:15:00', '2026-07-20', '09:15:00'),
+  ('lisi', '1', '白色', 'DD20260803004', '189', 3, '护眼台灯C3', '李四', '王五', '深圳市南山路8号', '518000', '13800000002', 'lisi@example.com', 6, '2026-08-03 11:45:00', '2026-08-03', '11:45:00');
+insert into customproductfields (username, CustomProductField) values ('zhangsan', '标准');
+insert into customproductfieldconfig (id, CustomProductField) values (1, '标准');
+insert into cus_shop_config (id, ShowProductField) values (1, '');
+insert into custompurchaseproducts (UserName, ProductFields, ProId, OrderGoods) values ('zhangsan', '', 1, 'DD20260502001');
+insert into exepress (classs, helporder) values ('顺丰速运', 1), ('中通快递', 2);
+insert into selectcart (selectclass) values ('快递送货'), ('上门自提');
+insert into selectpayment (selectclass) values ('支付宝'), ('财付通'), ('银行汇款');
+insert into delivery (classid, categoryid, sortsid, deliveryidorder, price1, price2, shoushuliang) values (1, 1, 1, 1, 12, 8, 1);
+insert into bg (classs) values ('顺丰速运');

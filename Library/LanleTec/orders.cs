@@ -1,0 +1,7 @@
+namespace LanleTec
+{
+    /// <summary>An order line (table orders).</summary>
+    public class orders
+    {
+    }
+}

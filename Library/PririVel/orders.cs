@@ -1,0 +1,7 @@
+namespace PririVel
+{
+    /// <summary>Order lines (table orders).</summary>
+    public class orders
+    {
+    }
+}
