@@ -2,7 +2,8 @@
 # Starts the shop: builds it, builds Web/App_Data/shop.db when missing, and serves Web/ with
 # fastcgi-mono-server4 behind nginx on http://127.0.0.1:$PORT/ (8080 unless PORT is set).
 # Also serves the supplier site stand-in (stubs/SupplierSite) on 127.0.0.1:$SUPPLIER_PORT (PORT + 1000
-# unless set), which the seeded collection rows point at.
+# unless set) and a local mail server on 127.0.0.1:$SMTP_PORT (PORT + 2000 unless set) that writes what
+# it receives to $SCRATCH/mail.log; the seeded collection rows and mail settings point at them.
 # Runs in the foreground; Ctrl-C (or ending it) stops them all.
 set -euo pipefail
 cd "$(dirname "$0")"
@@ -11,9 +12,10 @@ PORT=${PORT:-8080}
 FCGI_PORT=${FCGI_PORT:-9000}
 SCRATCH=${SCRATCH:-/tmp/shop-$PORT}
 SUPPLIER_PORT=${SUPPLIER_PORT:-$((PORT + 1000))}
+SMTP_PORT=${SMTP_PORT:-$((PORT + 2000))}
 
 missing=()
-for p in mono-complete mono-fastcgi-server4 nginx-light sqlite3 fonts-wqy-microhei; do
+for p in mono-complete mono-fastcgi-server4 nginx-light sqlite3 fonts-wqy-microhei python3-aiosmtpd; do
     dpkg -s "$p" >/dev/null 2>&1 || missing+=("$p")
 done
 if [ ${#missing[@]} -gt 0 ]; then
@@ -24,7 +26,7 @@ fi
 dotnet build Shop.csproj -nologo -v q
 if [ ! -f Web/App_Data/shop.db ]; then
     sqlite3 Web/App_Data/shop.db < Web/App_Data/schema.sql
-    sed "s|@SUPPLIER@|http://127.0.0.1:$SUPPLIER_PORT|g" Web/App_Data/seed.sql | sqlite3 Web/App_Data/shop.db
+    sed -e "s|@SUPPLIER@|http://127.0.0.1:$SUPPLIER_PORT|g" -e "s|@SMTP_PORT@|$SMTP_PORT|g" Web/App_Data/seed.sql | sqlite3 Web/App_Data/shop.db
 fi
 
 mkdir -p "$SCRATCH"
@@ -33,6 +35,8 @@ sed -e "s|@PORT@|$PORT|g" -e "s|@FCGI_PORT@|$FCGI_PORT|g" -e "s|@SCRATCH@|$SCRAT
 nginx -c "$SCRATCH/nginx.conf" -p "$SCRATCH"
 python3 stubs/SupplierSite/supplier.py "$SUPPLIER_PORT" &
 supplier=$!
-trap 'nginx -c "$SCRATCH/nginx.conf" -p "$SCRATCH" -s stop 2>/dev/null || true; kill $supplier 2>/dev/null || true' EXIT
+/usr/bin/python3 -u -m aiosmtpd -n -l 127.0.0.1:"$SMTP_PORT" -c aiosmtpd.handlers.Debugging >> "$SCRATCH/mail.log" 2>&1 &
+mail=$!
+trap 'nginx -c "$SCRATCH/nginx.conf" -p "$SCRATCH" -s stop 2>/dev/null || true; kill $supplier $mail 2>/dev/null || true' EXIT
 echo "serving http://127.0.0.1:$PORT/"
 fastcgi-mono-server4 /applications=/:"$ROOT/Web" /socket=tcp:127.0.0.1:"$FCGI_PORT" /printlog=false

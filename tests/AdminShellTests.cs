@@ -42,8 +42,8 @@ public class AdminShellTests
         Assert.Contains("<a href='Content.aspx'>系统管理</a>", home);
         Assert.Contains("<a href='User/User_List.aspx' target='_self'>会员列表</a>", home);
         Assert.Contains("<span id=\"Manager\">admin</span>", home);
-        Assert.Contains("<span id=\"UserCount\">2</span>", home);
-        Assert.Contains("<span id=\"Deposits\">500</span>", home);
+        Assert.Contains("<span id=\"UserCount\">" + Site.Sql("select count(*) from [user]") + "</span>", home);
+        Assert.Contains("<span id=\"Deposits\">" + Site.Sql("select sum(deposits) from deposit") + "</span>", home);
         Assert.Contains("<span id=\"OrderSumPaid\">3</span>", home);
     }
 

@@ -22,7 +22,7 @@ public partial class Admin_Orders_AdminSearch : System.Web.UI.Page
     public string StrWhere = "";
     PririVel.product pro = new PririVel.product();
     GetPublic ge = new GetPublic();
-    grpclass gp = new grpclass();
+    PririVel.grpclass gp = new PririVel.grpclass();
     LoadTemplate.GetVar getvar = new LoadTemplate.GetVar();
     PririVel.orders order = new PririVel.orders();
     LanleTec.orders orderModel;

@@ -14,7 +14,7 @@ public partial class Admin_User_Advertising_User : System.Web.UI.Page
     {
         if (!bbll.VerifyLogin())
         {
-            Alert.AlertMsg("您没有登录,请登录!","/admin/00/default.aspx");
+            Alert.AlertMsg("您没有登录,请登录!","/Admin/Login.aspx");
         }
     }
 

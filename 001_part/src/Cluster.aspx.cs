@@ -10,7 +10,7 @@ public partial class Admin_Catalogue_Cluster : System.Web.UI.Page
         //=====判断是否登陆===========
         if (!hbpublic.VerifyLogin())
         {
-            Alert.AlertMsg("您还没有登陆或已退出,请先登陆", "../../LoginIn.aspx");
+            Alert.AlertMsg("您还没有登陆或已退出,请先登陆", "/Admin/Login.aspx");
         }
     }
     protected void Send_Click(object sender, EventArgs e)

@@ -24,7 +24,7 @@ public partial class Admin_User_Notice_Deposit : System.Web.UI.Page
     {
         if (!BllGp.VerifyLogin())
         {
-            Alert.AlertMsg("登录信息有误!", "../../Default.aspx");
+            Alert.AlertMsg("登录信息有误!", "/Admin/Login.aspx");
         }
         else
         {

@@ -21,7 +21,7 @@ public partial class Admin_User_Edit_User : System.Web.UI.Page
     {
         if (!aq.VerifyLogin())
         {
-            Alert.AlertMsg("请登录您的账户!", "default.aspx");
+            Alert.AlertMsg("请登录您的账户!", "/Admin/Login.aspx");
         }
         else
         {
@@ -59,7 +59,7 @@ public partial class Admin_User_Edit_User : System.Web.UI.Page
             postcode.Text = dsl.Tables[0].Rows[0]["postcode"].ToString();
             usertel.Text = dsl.Tables[0].Rows[0]["usertel"].ToString();
 
-            string retMethord = aq.GetMember("intshippMethodID=" + Convert.ToInt32(dsl.Tables[0].Rows[0]["shippMethodID"]), "dShippMethords", "singleShippMethodName");
+            string retMethord = aq.GetMember("intshippMethodID=" + Convert.ToInt32(dsl.Tables[0].Rows[0]["shippMethodID"]), "singleShippMethodName", "dShippMethords");
             if (retMethord == "")
             {
                 deliverymethord.Text = "未填写";
@@ -68,7 +68,7 @@ public partial class Admin_User_Edit_User : System.Web.UI.Page
             {
                 deliverymethord.Text = retMethord;
             }
-            string returnMethord = aq.GetMember("intpaymethodID=" + Convert.ToInt32(dsl.Tables[0].Rows[0]["payMethodID"]), "dpaymethorlist", "singlepaymethodname");
+            string returnMethord = aq.GetMember("intpaymethodID=" + Convert.ToInt32(dsl.Tables[0].Rows[0]["payMethodID"]), "singlepaymethodname", "dpaymethorlist");
             if (returnMethord == "")
             {
                 paymethord.Text = "未填写";
@@ -77,7 +77,7 @@ public partial class Admin_User_Edit_User : System.Web.UI.Page
             {
                 paymethord.Text = returnMethord;
             }
-            string retGrade = aq.GetMember("grpid=" + Convert.ToInt32(dsl.Tables[0].Rows[0]["Vip"]), "grpclass", "name");
+            string retGrade = aq.GetMember("grpid=" + Convert.ToInt32(dsl.Tables[0].Rows[0]["Vip"]), "name", "grpclass");
             Grade.Text = retGrade;
             DataSet dsb = new DataSet();
             dsb = tbllg.GetList("","");

@@ -13,7 +13,7 @@ public partial class Admin_Catalogue_EmailList : System.Web.UI.Page
         //=====判断是否登陆===========
         if (!hbpublic.VerifyLogin())
         {
-            Alert.AlertMsg("您还没有登陆或已退出,请先登陆", "../LoginIn.aspx");
+            Alert.AlertMsg("您还没有登陆或已退出,请先登陆", "/Admin/Login.aspx");
         }
         else
         {
@@ -30,7 +30,7 @@ public partial class Admin_Catalogue_EmailList : System.Web.UI.Page
         DataSet ds = new DataSet();
         // The list is always loaded with an empty filter, so the SqlWhere argument does not narrow
         // what is shown.
-        ds = email.GetList("");
+        ds = email.GetList(SqlWhere);
         // The pager is told the full row count so it can work out the number of pages; every row
         // is fetched on each bind.
         Pager.RecordCount = ds.Tables[0].Rows.Count;

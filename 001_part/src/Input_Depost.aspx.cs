@@ -17,7 +17,7 @@ public partial class Admin_User_Input_Depost : System.Web.UI.Page
     {
         if (!GetAdmin.VerifyLogin())
         {
-            Alert.AlertMsg("对不起，您没有登陆或者登陆时间太长！", "Login.aspx");
+            Alert.AlertMsg("对不起，您没有登陆或者登陆时间太长！", "/Admin/Login.aspx");
             return;
         }
         string userName = Request.QueryString["UserID"];

@@ -19,7 +19,7 @@ public partial class Admin_User_Note_Deposit : System.Web.UI.Page
     {
         if (!BllGp.VerifyLogin())
         {
-            Alert.AlertMsg("登录信息有误!", "../../Default.aspx");
+            Alert.AlertMsg("登录信息有误!", "/Admin/Login.aspx");
         }
         else
         {

@@ -25,7 +25,7 @@ public partial class Admin_User_Pre_Deposits : System.Web.UI.Page
         }
         else
         {
-            Alert.AlertMsg("请重新登陆", "../");
+            Alert.AlertMsg("请重新登陆", "/Admin/Login.aspx");
         }
     }
 
@@ -85,7 +85,7 @@ public partial class Admin_User_Pre_Deposits : System.Web.UI.Page
     {
         PageCount.Text = "-1";
         string username = realname.Text.ToString().Trim();
-        SqlStrWhere = "where uid in(select id from [user] where realname like  '%" + username.Replace("'", "''") + "%' and ischange=3)";
+        SqlStrWhere = "where id in(select id from [user] where realname like  '%" + username.Replace("'", "''") + "%')";
         Session["cx_pre_deposit"] = SqlStrWhere;
         DepositBind(SqlStrWhere);
     }

@@ -25,7 +25,7 @@ using Alerts;
         {
             if (Get_P.VerifyLogin() == false)//十分过期
             {
-                Alert.AlertMsg("您尚未登录或者已经过期！", "Admin_Login.aspx");
+                Alert.AlertMsg("您尚未登录或者已经过期！", "/Admin/Login.aspx");
             }
             else
             {
@@ -40,7 +40,7 @@ using Alerts;
                 else
                 {
                    
-                    SqlStrWhere = "union name='store_deposit' and username='" + UserName.Replace("'", "''") + "' order by id desc";
+                    SqlStrWhere = "name='store_deposit' and username='" + UserName.Replace("'", "''") + "' order by id desc";
                 }
 
 
@@ -59,7 +59,7 @@ using Alerts;
         public void DepositBind(string SqlWhere)
         {
             DataSet DepositDt = new DataSet();
-            DepositDt = depositB.GetList(SqlWhere, "id,time,store,user_money");
+            DepositDt = depositB.GetList(SqlWhere, "");
             PagedDataSource DepositPds = new PagedDataSource();
             DepositPds.DataSource = DepositDt.Tables[0].DefaultView;
             DepositPds.AllowPaging = true;

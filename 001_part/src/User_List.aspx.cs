@@ -11,14 +11,14 @@ using LanleTec;
 
 public partial class Admin_User_User_List : System.Web.UI.Page
 {
-    user Mymodel = new user();
+    PririVel.user Mymodel = new PririVel.user();
     GetPublic GetAdmin = new GetPublic();
     public string SqlStrWhere = "";
     protected void Page_Load(object sender, EventArgs e)
     {
         if (!GetAdmin.VerifyLogin())
         {
-            Alert.AlertMsg("对不起，您没有登陆或者登陆时间太长！", "Login.aspx");
+            Alert.AlertMsg("对不起，您没有登陆或者登陆时间太长！", "/Admin/Login.aspx");
             return;
         }
         if (!IsPostBack)

@@ -15,7 +15,7 @@ public partial class Admin_User_Reg_User_Set : System.Web.UI.Page
     {
         if (!BllGp.VerifyLogin())
         {
-            Alert.AlertMsg("登录信息有误!", "../../Default.aspx");
+            Alert.AlertMsg("登录信息有误!", "/Admin/Login.aspx");
         }
         else
         {

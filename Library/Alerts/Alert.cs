@@ -19,11 +19,17 @@ namespace Alerts
             response.End();
         }
 
-        /// <summary>Shows the message, then goes back to the previous page; ends the response.</summary>
+        /// <summary>Shows the message; the response goes on.</summary>
         public static void AlertMsg(string msg)
         {
+            HttpContext.Current.Response.Write("<script type=\"text/javascript\">alert('" + Js(msg) + "');</script>");
+        }
+
+        /// <summary>Closes the browser window; ends the response.</summary>
+        public static void WindowsClose()
+        {
             HttpResponse response = HttpContext.Current.Response;
-            response.Write("<script type=\"text/javascript\">alert('" + Js(msg) + "');history.go(-1);</script>");
+            response.Write("<script type=\"text/javascript\">window.close();</script>");
             response.End();
         }
 

@@ -5,5 +5,25 @@ namespace LanleTec
     {
         public string username { get; set; }
         public short vip { get; set; }
+        public int userid { get; set; }
+        public int sex { get; set; }
+        public string password { get; set; }
+        public string realname { get; set; }
+        public string useremail { get; set; }
+        public string mobile { get; set; }
+        public string userqq { get; set; }
+        public string quesion { get; set; }
+        public string answer { get; set; }
+        public string recepit { get; set; }
+        public string TPL_prov { get; set; }
+        public string TPL_city { get; set; }
+        public string address { get; set; }
+        public string postcode { get; set; }
+        public string usertel { get; set; }
+        public string degree { get; set; }
+        public string work { get; set; }
+        public string workwage { get; set; }
+        public string book { get; set; }
+        public string city { get; set; }
     }
 }

@@ -117,11 +117,12 @@ namespace PririVel
 
         /// <summary>
         /// Column <paramref name="field"/> of the first row: of <paramref name="where"/> itself when it is
-        /// a whole SELECT, else of "select field from table where ..."; "" when there is no row.
+        /// a whole SELECT (or DECLARE batch), else of "select field from table where ..."; "" when there is no row.
         /// </summary>
         public string GetMember(string where, string field, string table)
         {
-            string sql = where.TrimStart().StartsWith("select", System.StringComparison.OrdinalIgnoreCase) ? where
+            string sql = where.TrimStart().StartsWith("select", System.StringComparison.OrdinalIgnoreCase)
+                || where.TrimStart().StartsWith("declare", System.StringComparison.OrdinalIgnoreCase) ? where
                 : "select " + field + " from " + table + (where == "" ? "" : " where " + where);
             DataTable dt = DbHelperSQL.Query(sql).Tables[0];
             if (dt.Rows.Count == 0)

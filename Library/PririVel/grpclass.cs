@@ -10,5 +10,22 @@ namespace PririVel
         {
             return DbHelperSQL.QueryWhere("select * from grpclass", strWhere, orderBy);
         }
+
+        public int Add(LanleTec.grpclass model)
+        {
+            return DbHelperSQL.ExecuteSql("insert into grpclass (name, grporder, grpscore, grpstar, price, Grade) values (@0, @1, @2, @3, @4, @5)",
+                model.grpname, model.grporder, model.grpscore, model.grpstar, model.price, model.Grade);
+        }
+
+        public int Update(LanleTec.grpclass model)
+        {
+            return DbHelperSQL.ExecuteSql("update grpclass set name=@0, grporder=@1, grpscore=@2, grpstar=@3, price=@4, Grade=@5 where id=@6",
+                model.grpname, model.grporder, model.grpscore, model.grpstar, model.price, model.Grade, model.grpid);
+        }
+
+        public int Delete(int grpid)
+        {
+            return DbHelperSQL.ExecuteSql("delete from grpclass where id=@0", grpid);
+        }
     }
 }

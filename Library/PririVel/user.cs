@@ -11,6 +11,19 @@ namespace PririVel
             return DbHelperSQL.QueryWhere("select * from [user]", strWhere, orderBy);
         }
 
+        /// <summary>Saves the member's profile, password, answer and grade.</summary>
+        public int Update(LanleTec.user model)
+        {
+            return DbHelperSQL.ExecuteSql("update [user] set password=@0, realname=@1, useremail=@2, mobile=@3, userqq=@4, quesion=@5, answer=@6, sex=@7, recepit=@8, TPL_prov=@9, TPL_city=@10, address=@11, postcode=@12, usertel=@13, degree=@14, work=@15, workwage=@16, book=@17, vip=@18, city=@19 where id=@20",
+                model.password, model.realname, model.useremail, model.mobile, model.userqq, model.quesion, model.answer, model.sex, model.recepit, model.TPL_prov, model.TPL_city,
+                model.address, model.postcode, model.usertel, model.degree, model.work, model.workwage, model.book, model.vip, model.city, model.userid);
+        }
+
+        public int Delete(int id)
+        {
+            return DbHelperSQL.ExecuteSql("delete from [user] where id=@0", id);
+        }
+
         /// <summary>Checks the name and MD5 password; when they match, the account becomes SessionOprate.Shop.</summary>
         public bool Login(string username, string password)
         {

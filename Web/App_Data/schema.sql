@@ -1,10 +1,20 @@
 -- Tables of the shop, named as the code names them (T-SQL types; SQLite reads them by affinity).
 create table admin (id integer primary key, admins varchar(50), password varchar(50), Shortcuts varchar(200) default '');
 create table [user] (id integer primary key, username varchar(50), password varchar(50), vip int default 0, actiondate datetime, isdel int default 0,
-  groupid int generated always as (vip), WriteTime datetime generated always as (actiondate));
+  realname varchar(50) default '', nickname varchar(50) default '', useremail varchar(100) default '', mobile varchar(50) default '', userqq varchar(50) default '',
+  quesion varchar(100) default '', answer varchar(100) default '', sex int default 0, recepit varchar(50) default '', TPL_prov varchar(50) default '',
+  TPL_city varchar(50) default '', address varchar(200) default '', postcode varchar(20) default '', usertel varchar(50) default '', degree varchar(50) default '',
+  work varchar(50) default '', workwage varchar(50) default '', book text default '', city varchar(50) default '', shippMethodID int default 0,
+  payMethodID int default 0, adddate datetime, lastvst datetime, loginnum int default 0, recommender varchar(50) default '', findpassword int default 0,
+  groupid int generated always as (vip), memberid int generated always as (vip), userID int generated always as (id), WriteTime datetime generated always as (actiondate));
+-- Members' scores per grade: a column userfile<price> for each grade (the grade page adds and drops them).
+create table user_list (id integer primary key, username varchar(50), userfile3 int default 0, userfile4 int default 0);
 create view userlist as select * from [user];
 create view MaterialsClass as select id as NomenclatureId, username as ClassMConName from [user];
-create table deposit (id integer primary key, username varchar(50), deposits money);
+-- Deposits (prepayments, ischange 3) of a member (uid); substatut 1 once handled.
+create table deposit (id integer primary key, username varchar(50), deposits money, content text default '', actiondate varchar(50) default '', balance float default 0,
+  expense float default 0, goods varchar(200) default '', substatut int default 0, statut varchar(20) default '', uid int default 0, publicprice float default 0,
+  ischange int default 3, iscommit int default 1, name varchar(50) default 'store_deposit', paymoney money generated always as (deposits));
 create table Giftorder (id integer primary key, isPaid varchar(10));
 create table gift (id integer primary key, giftorder int, goodscount int);
 -- A column that pages read under other names gets each of them as a generated column; a table that
@@ -54,7 +64,10 @@ create trigger ELMEVEX_NATURE_update instead of update on ELMEVEX_NATURE begin
   update ziduan set productmark=new.NATURENAME where ID=old.ID;
 end;
 -- Member groups; product column Price(n+3) is the price of the group in row n.
-create table grpclass (id integer primary key, name varchar(50), zhekou float default 1, code varchar(20) default '1', groupzz int default 0);
+-- Member grades: price n means the product column Price<n> holds the grade's price.
+create table grpclass (id integer primary key, name varchar(50), zhekou float default 1, code varchar(20) default '1', groupzz int default 0,
+  grpscore varchar(50) default '', grporder int default 0, price int default 0, Grade int default 0, grpstar int default 0,
+  grpid int generated always as (id), grpname varchar(50) generated always as (name), prc int generated always as (price));
 create view grouplist as select * from grpclass;
 create table zhekou (id integer primary key, category_id int, grp_id int, zhekous varchar(20), jiakuan float default 0, flag int default 0);
 create view Elmevex_Zhekou as select * from zhekou;
@@ -90,8 +103,11 @@ create table ad (ggid integer primary key, pic1 varchar(200), pic2 varchar(200),
   tanchu varchar(1) default '0', tanurl varchar(200), tanwidth varchar(10), tanheight varchar(10), tanleft varchar(10), tantop varchar(10));
 create view indexadv as select * from ad;
 create table catpic (id integer primary key, catid int, photo varchar(200));
+-- Site settings; webbj5 to webbj9 the mail server, port, account, password and sender.
 create table config (id integer primary key, webname varchar(100), weblogo varchar(200), weburl varchar(200), title varchar(200), keywords varchar(200), content varchar(500),
-  Mark int default 1, TextContent varchar(100) default '', ImageMarkUrl varchar(200) default '');
+  Mark int default 1, TextContent varchar(100) default '', ImageMarkUrl varchar(200) default '',
+  webbj5 varchar(100) default '', webbj6 varchar(100) default '', webbj7 varchar(100) default '', webbj8 varchar(100) default '', webbj9 varchar(100) default '');
+create view emailform as select webbj5 as SMTP, webbj7 as Fromuser from config;
 -- Upload settings by name; the row identified as waterMarkConfig is the site's watermark choice
 -- (data-inputw3: 1 none, 2 image, 3 text; data-inputw1: the image or the text; data-inputw2: the font).
 create table uploadset (name varchar(50) primary key, imgsize int default 1, imgx varchar(10) default '', imgtype varchar(100) default '');
@@ -127,6 +143,8 @@ create table exepress (classid integer primary key, classs varchar(50), helporde
   subject varchar(50) generated always as (classs), methord int generated always as (classid), deliveryid int generated always as (classid), exid int generated always as (classid));
 create table selectcart (cartid integer primary key, selectclass varchar(50));
 create table selectpayment (paymentid integer primary key, selectclass varchar(50));
+create view dShippMethords as select cartid as intshippMethodID, selectclass as singleShippMethodName from selectcart;
+create view dpaymethorlist as select paymentid as intpaymethodID, selectclass as singlepaymethodname from selectpayment;
 create table delivery (deliveryid integer primary key, classid int, categoryid int, sortsid int, deliveryidorder int default 0, price1 float default 0, price2 float default 0,
   shoushuliang float default 0, methord int default 0, subject varchar(50) default '', fee float default 0, bank varchar(50) default '', exid int generated always as (classid));
 create table bg (id integer primary key, classs varchar(50) unique, hdwidth varchar(20) default '', hdheight varchar(20) default '',
@@ -137,3 +155,14 @@ create table bg (id integer primary key, classs varchar(50) unique, hdwidth varc
   s_movephonel int default 20, s_movephonet int default 290, s_companyl int default 20, s_companyt int default 310,
   f_address int default 1, f_tel int default 1, f_zip int default 1, f_name int default 1, s_address int default 1, s_tel int default 1, s_zip int default 1,
   s_name int default 1, s_phone int default 1);
+-- Which registration fields are required (one row).
+create table isuser (id integer primary key, isgender int default 0, istel int default 0, isaddress int default 0, isuseremail int default 0,
+  isrealname int default 0, isusertel int default 0, ismobile int default 0, isuserqq int default 0);
+create table Provinces (id integer primary key, provinces varchar(50));
+create table Citys (id integer primary key, city varchar(50), provinces varchar(50), prvsid int);
+-- The mailing list.
+create table email (id integer primary key, sname varchar(50), email varchar(100), 並sname varchar(50) generated always as (sname));
+-- Shopping carts.
+create table shoppingcart (id integer primary key, uname varchar(50), username varchar(50), freepackageitemcode varchar(50), freepackagename varchar(100),
+  itemcode varchar(50), itemname varchar(100), number int default 0, price float default 0, fenshuiprive float default 0, shipStatus varchar(20) default '未下单',
+  OrderPrice float default 0, statue int default 0);

@@ -1,12 +1,18 @@
 -- The rows the pages need to open. Admin account: admin / admin (password stored as MD5 hex).
 insert into admin (admins, password, Shortcuts) values ('admin', '21232F297A57A5A743894A0E4A801FC3', '1,2,3,4,5,6');
-insert into [user] (username, password, actiondate) values ('zhangsan', 'E10ADC3949BA59ABBE56E057F20F883E', '2026-01-05 10:00:00');
-insert into [user] (username, password, actiondate) values ('lisi', 'E10ADC3949BA59ABBE56E057F20F883E', '2026-02-10 09:30:00');
-insert into deposit (username, deposits) values ('zhangsan', 300);
-insert into deposit (username, deposits) values ('lisi', 200);
+-- Members (password 123456 as MD5; the answer 蓝色 as MD5).
+insert into [user] (username, password, actiondate, vip, realname, nickname, useremail, mobile, quesion, answer, address, postcode, usertel, adddate, TPL_prov, TPL_city) values
+  ('zhangsan', 'E10ADC3949BA59ABBE56E057F20F883E', '2026-01-05 10:00:00', 1, '张三', '小张', 'zhangsan@example.com', '13800000001', '您最喜欢的颜色？', '9C9AABAB3F7627FF4BB224B2738B26EA', '广州市天河路1号', '510000', '020-88880001', '2026-01-05 10:00:00', '广东省', '广州市'),
+  ('lisi', 'E10ADC3949BA59ABBE56E057F20F883E', '2026-02-10 09:30:00', 2, '李四', '小李', 'lisi@example.com', '13800000002', '您最喜欢的颜色？', '9C9AABAB3F7627FF4BB224B2738B26EA', '深圳市南山路8号', '518000', '0755-88880002', '2026-02-10 09:30:00', '广东省', '深圳市'),
+  ('wangwu', 'E10ADC3949BA59ABBE56E057F20F883E', '2026-03-15 14:00:00', 0, '王五', '', 'wangwu@example.com', '13800000003', '您最喜欢的颜色？', '9C9AABAB3F7627FF4BB224B2738B26EA', '杭州市西湖路3号', '310000', '', '2026-03-15 14:00:00', '浙江省', '杭州市');
+insert into user_list (username) values ('zhangsan'), ('lisi'), ('wangwu');
+insert into deposit (username, deposits, uid, content, actiondate) values ('zhangsan', 300, 1, '开户预存', '2026-03-01 10:00:00'), ('lisi', 200, 2, '开户预存', '2026-03-02 10:00:00');
+insert into deposit (username, deposits, uid, content, actiondate, substatut, statut) values ('zhangsan', 150, 1, '银行汇款', '2026-04-01 10:00:00', 1, '2');
 insert into Giftorder (isPaid) values ('true');
 insert into gift (giftorder, goodscount) values (1, 3);
-insert into config (id, webname, weburl, Mark, TextContent) values (1, '华灯灯饰商城', 'http://127.0.0.1:8080/', 3, '华灯灯饰');
+-- The mail server is the start script's local one: it puts its port in place of @SMTP_PORT@.
+insert into config (id, webname, weburl, Mark, TextContent, webbj5, webbj6, webbj7, webbj8, webbj9)
+  values (1, '华灯灯饰商城', 'http://127.0.0.1:8080/', 3, '华灯灯饰', '127.0.0.1', '@SMTP_PORT@', 'shop', '', 'shop@mail.example');
 insert into uploadset (name, imgsize, imgx, imgtype) values ('招聘简章', 1, '200', 'jpg'), ('注册企业产品', 1, '200', 'jpg'), ('相册大图', 1, '400', 'jpg');
 insert into category (categorys, categoryorder) values ('吊灯', 1);
 insert into category (categorys, categoryorder) values ('台灯', 2);
@@ -29,7 +35,7 @@ with recursive n(i) as (select 1 union all select i + 1 from n where i < 15)
   insert into words (username, ip, Words, sendtime) select 'zhangsan', '192.0.2.' || i, '留言内容' || i, datetime('2026-04-01', '+' || i || ' days') from n;
 insert into ziduan (ID, productmark) values (0, '产品名称'), (1, '生产厂家'), (2, '产品简介'), (3, '规格型号'), (4, '产品颜色'), (5, '价格'),
   (6, '库存'), (7, '其他'), (8, '会员价'), (9, 'VIP价'), (10, '备注'), (11, '详细说明');
-insert into grpclass (name, zhekou, code) values ('会员', 0.95, '0.95'), ('VIP会员', 0.9, '0.9');
+insert into grpclass (name, zhekou, code, grporder, price, Grade, grpscore) values ('会员', 0.95, '0.95', 1, 3, 1, '0'), ('VIP会员', 0.9, '0.9', 2, 4, 2, '1000');
 insert into pingpai (pingpainame, pingpaiphoto, pingpaiorder) values ('欧普照明', '/UpLoadFiles/UpPrize/opple.jpg', 1), ('雷士照明', '/UpLoadFiles/UpPrize/nvc.jpg', 2);
 insert into product (name, mark, grade, introduce, size, color, detail, category, xtitle, price2, stock, photo, pic, adddate, isfb, authenticate, Price3, Price4, Price5, Price6, price1)
   values ('水晶吊灯A1', '欧普照明', 'DD-001', '客厅水晶吊灯', '80cm', '金色', '<p>水晶吊灯</p>', 1, 1, 1200, 10, '/UpLoadFiles/Images/dd001_s.jpg', '/UpLoadFiles/Images/dd001.jpg', '2026-05-01 10:00:00', 1, 1, 1100, 1050, 1000, 900, 1200),
@@ -63,3 +69,7 @@ insert into selectcart (selectclass) values ('快递送货'), ('上门自提');
 insert into selectpayment (selectclass) values ('支付宝'), ('财付通'), ('银行汇款');
 insert into delivery (classid, categoryid, sortsid, deliveryidorder, price1, price2, shoushuliang) values (1, 1, 1, 1, 12, 8, 1);
 insert into bg (classs) values ('顺丰速运');
+insert into isuser (isgender, istel, isaddress, isuseremail, isrealname, isusertel, ismobile, isuserqq) values (0, 0, 1, 1, 1, 0, 1, 0);
+insert into Provinces (provinces) values ('广东省'), ('浙江省');
+insert into Citys (city, provinces, prvsid) values ('广州市', '广东省', 1), ('深圳市', '广东省', 1), ('杭州市', '浙江省', 2), ('宁波市', '浙江省', 2);
+insert into email (sname, email) values ('张三', 'zhangsan@example.com'), ('李四', 'lisi@example.com'), ('王五', 'wangwu@example.com');

@@ -1,0 +1,3 @@
+public partial class Admin_User_Advertising_User {
+    protected global::System.Web.UI.HtmlControls.HtmlTextArea book;
+}
