@@ -2,8 +2,9 @@
 # Starts the shop: builds it, builds Web/App_Data/shop.db when missing, and serves Web/ with
 # fastcgi-mono-server4 behind nginx on http://127.0.0.1:$PORT/ (8080 unless PORT is set).
 # Also serves the supplier site stand-in (stubs/SupplierSite) on 127.0.0.1:$SUPPLIER_PORT (PORT + 1000
-# unless set) and a local mail server on 127.0.0.1:$SMTP_PORT (PORT + 2000 unless set) that writes what
-# it receives to $SCRATCH/mail.log; the seeded collection rows and mail settings point at them.
+# unless set), a local mail server on 127.0.0.1:$SMTP_PORT (PORT + 2000 unless set) that writes what
+# it receives to $SCRATCH/mail.log, and the suggestion server stand-in (stubs/Suggest) on
+# 127.0.0.1:$SUGGEST_PORT (PORT + 3000 unless set); the seeded rows and settings point at them.
 # Runs in the foreground; Ctrl-C (or ending it) stops them all.
 set -euo pipefail
 cd "$(dirname "$0")"
@@ -13,6 +14,7 @@ FCGI_PORT=${FCGI_PORT:-9000}
 SCRATCH=${SCRATCH:-/tmp/shop-$PORT}
 SUPPLIER_PORT=${SUPPLIER_PORT:-$((PORT + 1000))}
 SMTP_PORT=${SMTP_PORT:-$((PORT + 2000))}
+SUGGEST_PORT=${SUGGEST_PORT:-$((PORT + 3000))}
 
 missing=()
 for p in mono-complete mono-fastcgi-server4 nginx-light sqlite3 fonts-wqy-microhei python3-aiosmtpd; do
@@ -28,6 +30,8 @@ if [ ! -f Web/App_Data/shop.db ]; then
     sqlite3 Web/App_Data/shop.db < Web/App_Data/schema.sql
     sed -e "s|@SUPPLIER@|http://127.0.0.1:$SUPPLIER_PORT|g" -e "s|@SMTP_PORT@|$SMTP_PORT|g" Web/App_Data/seed.sql | sqlite3 Web/App_Data/shop.db
 fi
+[ -f Web/template.xml ] || cp Web/Template/PcTemplate/template.xml Web/template.xml
+printf '<appSettings>\n  <add key="SuggestUrl" value="http://127.0.0.1:%s/Ajax/SendKJ.aspx" />\n</appSettings>\n' "$SUGGEST_PORT" > Web/App_Data/suggest.config
 
 mkdir -p "$SCRATCH"
 sed -e "s|@PORT@|$PORT|g" -e "s|@FCGI_PORT@|$FCGI_PORT|g" -e "s|@SCRATCH@|$SCRATCH|g" -e "s|@WEB@|$ROOT/Web|g" \
@@ -37,6 +41,8 @@ python3 stubs/SupplierSite/supplier.py "$SUPPLIER_PORT" &
 supplier=$!
 /usr/bin/python3 -u -m aiosmtpd -n -l 127.0.0.1:"$SMTP_PORT" -c aiosmtpd.handlers.Debugging >> "$SCRATCH/mail.log" 2>&1 &
 mail=$!
-trap 'nginx -c "$SCRATCH/nginx.conf" -p "$SCRATCH" -s stop 2>/dev/null || true; kill $supplier $mail 2>/dev/null || true' EXIT
+python3 stubs/Suggest/suggest.py "$SUGGEST_PORT" "$SCRATCH/suggestions.log" &
+suggest=$!
+trap 'nginx -c "$SCRATCH/nginx.conf" -p "$SCRATCH" -s stop 2>/dev/null || true; kill $supplier $mail $suggest 2>/dev/null || true' EXIT
 echo "serving http://127.0.0.1:$PORT/"
 fastcgi-mono-server4 /applications=/:"$ROOT/Web" /socket=tcp:127.0.0.1:"$FCGI_PORT" /printlog=false

@@ -5,7 +5,7 @@ set -euo pipefail
 cd "$(dirname "$0")"
 export PORT=8081 FCGI_PORT=9001 SCRATCH=/tmp/shop-test
 export CAPTCHA_CHARS=7   # the test host's captcha always shows 7777
-rm -f Web/App_Data/shop.db "$SCRATCH/mail.log"
+rm -f Web/App_Data/shop.db Web/template.xml "$SCRATCH/mail.log" "$SCRATCH/suggestions.log"
 setsid ./start.sh > "$SCRATCH.log" 2>&1 &
 host=$!
 stop() {
@@ -18,4 +18,4 @@ for i in $(seq 1 900); do   # a new machine installs the runtime first
     kill -0 "$host" 2>/dev/null || { cat "$SCRATCH.log"; exit 1; }
     sleep 1
 done
-SHOP_URL="http://127.0.0.1:$PORT/" SHOP_DB="$PWD/Web/App_Data/shop.db" SHOP_MAIL="$SCRATCH/mail.log" dotnet test tests/Shop.Tests.csproj -nologo
+SHOP_URL="http://127.0.0.1:$PORT/" SHOP_DB="$PWD/Web/App_Data/shop.db" SHOP_MAIL="$SCRATCH/mail.log" SHOP_SUGGESTIONS="$SCRATCH/suggestions.log" dotnet test tests/Shop.Tests.csproj -nologo

@@ -4,7 +4,7 @@ namespace Shop.Tests;
 public class AdminShellTests
 {
     // The test host draws its captcha from CAPTCHA_CHARS=7, so the code shown is 7777.
-    static async Task<string> LogIn(Site site, string name, string password, string code)
+    internal static async Task<string> LogIn(Site site, string name, string password, string code)
     {
         string page = await site.Get("Admin/Login.aspx");
         await site.Get("Captcha.ashx");

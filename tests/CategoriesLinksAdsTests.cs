@@ -3,7 +3,7 @@ namespace Shop.Tests;
 /// <summary>Categories, links and ads in the admin, and the pages they rebuild from the templates.</summary>
 public class CategoriesLinksAdsTests
 {
-    const string Html = "Template/Default/Html/";
+    const string Html = "Template/PcTemplate/Default/Html/";
 
     static string Alert(string text) => "alert('" + text + "')";
 

@@ -69,18 +69,18 @@ public class NewsHelpMessagesTests
         const string path = News + "NewsClass.aspx";
         string page = await site.Post(path, "category", "促销活动", "categoryorder", "3", "photo", "", "Add", "添加");
         Assert.Contains(Alert("添加成功！"), page);
-        Assert.Contains("<li>促销活动</li>", await site.Get("Template/Default/Html/newindexHtml.html"));
+        Assert.Contains("<li>促销活动</li>", await site.Get("Template/PcTemplate/Default/Html/newindexHtml.html"));
         Assert.Contains("<option value=\"3\">促销活动</option>", await site.Get(News + "News_Add.aspx"));
 
         string item = Site.Item(page, "促销活动");
         page = await site.Submit(path, page, item + "$category", "节日促销", item + "$categoryorder", "3", item + "$photo", "", item + "$Update", "修改");
         Assert.Contains("value=\"节日促销\"", page);
-        Assert.Contains("<li>节日促销</li>", await site.Get("Template/Default/Html/newindexHtml.html"));
+        Assert.Contains("<li>节日促销</li>", await site.Get("Template/PcTemplate/Default/Html/newindexHtml.html"));
 
         page = await site.Submit(path, page, Site.Item(page, "节日促销") + "$Delete", "删除");
         Assert.Contains(Alert("删除成功！"), page);
         Assert.DoesNotContain("节日促销", page);
-        Assert.DoesNotContain("节日促销", await site.Get("Template/Default/Html/newindexHtml.html"));
+        Assert.DoesNotContain("节日促销", await site.Get("Template/PcTemplate/Default/Html/newindexHtml.html"));
     }
 
     [Fact]

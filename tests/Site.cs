@@ -70,6 +70,13 @@ public sealed class Site
         return await Read(await client.PostAsync(path, form));
     }
 
+    /// <summary>The name/value pairs of the page's text boxes, as a browser posts them untouched.</summary>
+    public static string[] TextFields(string page)
+    {
+        return Regex.Matches(page, "<input type=\"text\" (?:value=\"([^\"]*)\" )?name=\"([^\"]+)\"")
+            .SelectMany(m => new[] { m.Groups[2].Value, WebUtility.HtmlDecode(m.Groups[1].Value) }).ToArray();
+    }
+
     /// <summary>A 24-bit BMP image of one colour.</summary>
     public static byte[] Bmp(int width, int height, byte red)
     {

@@ -23,7 +23,7 @@ using LanleTec;
         {
             if (Get_P.VerifyLogin() == false)//十分过期
             {
-                Alert.AlertMsg("您尚未登录或者已经过期！", "Admin_Login.aspx");
+                Alert.AlertMsg("您尚未登录或者已经过期！", "/Admin/Login.aspx");
             }
             else
             {

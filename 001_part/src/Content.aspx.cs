@@ -26,7 +26,7 @@ public partial class Admin_Content : System.Web.UI.Page
             //验证是否登陆
             if (!bll.VerifyLogin())
             {
-                Response.Redirect("login.aspx?forward=" + Request.RawUrl.Trim());//跳转链接
+                Response.Redirect("/Admin/Login.aspx?forward=" + Request.RawUrl.Trim());//跳转链接
                 return;
             }
         }else
@@ -34,7 +34,7 @@ public partial class Admin_Content : System.Web.UI.Page
             //验证是否登陆
             if (!bll.VerifyLogin())
             {
-                Alert.AlertMsg("请重新登录！", "login.aspx?forward=" + Request.RawUrl.Trim());//跳转链接
+                Alert.AlertMsg("请重新登录！", "/Admin/Login.aspx?forward=" + Request.RawUrl.Trim());//跳转链接
                 return;
             }
         }
@@ -44,7 +44,7 @@ public partial class Admin_Content : System.Web.UI.Page
     /// </summary>
     public string GetPendingOrder()
     {
-        string count = bll.GetMember("*", "订单", "会员状态<>2 and 订单状态=0");
+        string count = bll.GetMember("会员状态<>2 and 订单状态=0", "count(*)", "订单");
         return count;
     }
     /// <summary>
@@ -52,7 +52,7 @@ public partial class Admin_Content : System.Web.UI.Page
     /// </summary>
     public string GetNewUserCount()
     {
-        string count = bll.GetMember("*", "会员 as h left join 订单 as d on h.会员ID=d.会员ID", "");
+        string count = bll.GetMember("", "count(*)", "会员 as h left join 订单 as d on h.会员ID=d.会员ID");
         return count;
     }
     /// <summary>
@@ -60,7 +60,7 @@ public partial class Admin_Content : System.Web.UI.Page
     /// </summary>
     public string GetComments()
     {
-        string count = bll.GetMember("*", "评论", "状态='通过'");
+        string count = bll.GetMember("状态='通过'", "count(*)", "评论");
         return count;
     }
     /// <summary>
@@ -68,7 +68,7 @@ public partial class Admin_Content : System.Web.UI.Page
     /// </summary>
     public string GetNewWordsCount()
     {
-        string count = bll.GetMember("*", "留言", "");
+        string count = bll.GetMember("", "count(*)", "留言");
         return count;
     }
     /// <summary>
@@ -82,7 +82,7 @@ public partial class Admin_Content : System.Web.UI.Page
             Random rd = new Random(Environment.TickCount);//指定种子
             int num = rd.Next(1000, 9999);//定义随机数范围  
             string number = num.ToString();//转换为string类型
-            string baseUrl = "http://suggest.example/Ajax/SendKJ.aspx";//web服务器地址
+            string baseUrl = System.Configuration.ConfigurationManager.AppSettings["SuggestUrl"] ?? "http://suggest.example/Ajax/SendKJ.aspx";//web服务器地址
             string postData=string.Empty;
             postData = "memo="+ this.Suggestions.Value.ToString() + "&ip=" + ip + "&code=" + number;//提交的数据
             ///POST提交

@@ -35,7 +35,7 @@ public partial class Admin_User_Manage_User : System.Web.UI.Page
         }
         else
         {
-            Alert.AlertMsg("请重新登陆", "../");
+            Alert.AlertMsg("请重新登陆", "/Admin/Login.aspx");
         }
     }
     /// <summary>
@@ -57,7 +57,7 @@ public partial class Admin_User_Manage_User : System.Web.UI.Page
         doc.XmlResolver = null;
         try
         {
-            doc.Load(Server.MapPath("/admin/Menu.config"));
+            doc.Load(Server.MapPath("/Admin/Menu.config"));
             System.Xml.XmlElement elem = doc.DocumentElement;
             if (elem.GetAttribute("IsOn") == "True")
             {
@@ -110,7 +110,7 @@ public partial class Admin_User_Manage_User : System.Web.UI.Page
         doc.XmlResolver = null;
         try
         {
-            doc.Load(Server.MapPath("/admin/Menu.config"));
+            doc.Load(Server.MapPath("/Admin/Menu.config"));
             System.Xml.XmlElement elem = doc.DocumentElement;
             if (elem.GetAttribute("IsOn") == "True")
             {
@@ -194,7 +194,7 @@ public partial class Admin_User_Manage_User : System.Web.UI.Page
             if (SessionOprate.SessionOprate.Manage.admins.ToString() == txt_admins.Text.ToString())
             {
                 SessionOprate.SessionOprate.Manage = null;
-                Alert.AlertParent("请重新登录", "index.aspx");
+                Alert.AlertParent("请重新登录", "/Admin/Login.aspx");
             }
             else
             {
@@ -235,7 +235,7 @@ public partial class Admin_User_Manage_User : System.Web.UI.Page
             doc.XmlResolver = null;
             try
             {
-                doc.Load(Server.MapPath("/admin/Menu.config"));
+                doc.Load(Server.MapPath("/Admin/Menu.config"));
                 System.Xml.XmlElement elem = doc.DocumentElement;
                 if (elem.SelectSingleNode("FolderNode[@Key=" + row["Key"] + "]") != null)
                 {

@@ -25,7 +25,7 @@ public partial class Admin_SystemSet_Provice : System.Web.UI.Page
     {
         if (Ver.VerifyLogin() == false)
         {
-            Alerts.Alert.AlertMsg("您已经退出登陆！请重新登录！", "/Admin/Login/Login.aspx");
+            Alerts.Alert.AlertMsg("您已经退出登陆！请重新登录！", "/Admin/Login.aspx");
             return;
         }
         if (!IsPostBack)

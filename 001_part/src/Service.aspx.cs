@@ -23,7 +23,7 @@ public partial class Admin_SystemSet_Online_Service : System.Web.UI.Page
         // return stops any binding or event handling.
         if (!GetPublic_bll.VerifyLogin())
         {
-            Alert.AlertMsg("未登录或已超时","back");
+            Alert.AlertMsg("未登录或已超时","/Admin/Login.aspx");
             return;
         }
         if (!IsPostBack)

@@ -19,7 +19,7 @@ public partial class Admin_SystemSet_Pay_Set : System.Web.UI.Page
     {
         if (!GetPublic_bll.VerifyLogin())
         {
-            Alert.AlertMsg("未登录或已超时","back");
+            Alert.AlertMsg("未登录或已超时","/Admin/Login.aspx");
             return;
         }
         if (!IsPostBack)

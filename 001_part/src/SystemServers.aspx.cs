@@ -14,7 +14,7 @@ public partial class Admin_Statistics_SystemServers : System.Web.UI.Page
     {
         if (!bll.VerifyLogin())
         {
-            Alert.AlertMsg("你尚未登录, 请登录", "/login.aspx");
+            Alert.AlertMsg("你尚未登录, 请登录", "/Admin/Login.aspx");
         }
         else if (!IsPostBack)
         {

@@ -31,7 +31,7 @@ public partial class Admin_SystemSet_SystemSet : System.Web.UI.Page
         // handler runs for a logged-out user.
         if (!m.VerifyLogin())
         {
-            Alert.AlertMsg(m.RedUrlLogin(Request.Url.ToString()), "请重新登录");
+            Alert.AlertMsg("请重新登录", m.RedUrlLogin(Request.Url.ToString()));
             Response.End();
             return;
         }
@@ -197,10 +197,10 @@ public partial class Admin_SystemSet_SystemSet : System.Web.UI.Page
         model.bgclr8 = "";
 
 
-        // The home page is regenerated before the update, so the generated page is built from the
-        // settings stored before this save.
-        createhtml.CreateSortHtml(new GetVar().GetTem(), "index_g1.aspx?id=0");
+        // The home page is regenerated after the update, so the generated page is built from the
+        // settings just saved.
         bll.Update(model);
+        createhtml.CreateSortHtml(new GetVar().GetTem(), "index");
         // Rebinding reloads the saved values into the form before the success alert redirects.
         SystemSetBind();
         Alert.AlertRedirect("修改成功", this.Page);

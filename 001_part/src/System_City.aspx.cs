@@ -25,7 +25,7 @@ public partial class Admin_SystemSet_City : System.Web.UI.Page
     {
         if (!m.VerifyLogin())
         {
-            Alert.AlertMsg(m.RedUrlLogin(Request.Url.ToString()), "请重新登录");
+            Alert.AlertMsg("请重新登录", m.RedUrlLogin(Request.Url.ToString()));
             Response.End();
             return;
         }

@@ -23,7 +23,7 @@ public partial class Admin_SystemSet_Template : System.Web.UI.Page
         {
                // Stop here after the alert so nothing below runs for a visitor who is not logged
                // in.
-               Alert.AlertMsg("您没有登录或登录超时！请重新登录系统...","/Login.aspx");
+               Alert.AlertMsg("您没有登录或登录超时！请重新登录系统...","/Admin/Login.aspx");
             return;
         }
         Path = "/Template/PcTemplate";
@@ -84,7 +84,7 @@ public partial class Admin_SystemSet_Template : System.Web.UI.Page
         // Rebinding runs ItemDataBound again, so the buttons show the newly chosen template as
         // disabled.
         Bind(Path);
-        Response.Cookies["TNameT"].Value = "";
+        Response.Cookies["SkinDir"].Value = "";
         Alert.AlertRedirect("修改成功！", this.Page);
     }
     protected void ImageFile_ItemDataBound(object sender, DataListItemEventArgs e)

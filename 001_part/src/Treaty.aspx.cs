@@ -20,7 +20,7 @@ public partial class Admin_SystemSet_Registered_Treaty : System.Web.UI.Page
     {
         if (!GetPublic_bll.VerifyLogin())
         {
-            Alert.AlertMsg("未登录或已超时","back");
+            Alert.AlertMsg("未登录或已超时","/Admin/Login.aspx");
             return;
         }
         if (!IsPostBack)
@@ -36,7 +36,7 @@ public partial class Admin_SystemSet_Registered_Treaty : System.Web.UI.Page
     {
         // Reads the content column of the agreement row; the result is shown unchanged in the
         // rich-text editor.
-        string str = GetPublic_bll.GetMember("system", "name", "注册协议");
+        string str = GetPublic_bll.GetMember("name='注册协议'", "content", "system");
         FCKeditor1.Value = str;
     }
 

@@ -22,10 +22,10 @@ namespace LoadTemplate
                 try
                 {
                     //调用 XML
-                    xmlDoc.Load(HttpContext.Current.Server.MapPath("~/Template/Template.xml"));
+                    xmlDoc.Load(HttpContext.Current.Server.MapPath("~/template.xml"));
                     //读取 XML 文档的根节点
                     XmlElement root = xmlDoc.DocumentElement;
-                    XmlNode xt = root.SelectSingleNode("TemplateAddress");
+                    XmlNode xt = root.SelectSingleNode("template");
                     Tem = xt.InnerText;
                     //读取模板放入缓存
 

@@ -33,6 +33,14 @@ namespace Alerts
             response.End();
         }
 
+        /// <summary>Shows the message, then sends the parent frame to url; ends the response.</summary>
+        public static void AlertParent(string msg, string url)
+        {
+            HttpResponse response = HttpContext.Current.Response;
+            response.Write("<script type=\"text/javascript\">alert('" + Js(msg) + "');parent.location.href='" + Js(url) + "';</script>");
+            response.End();
+        }
+
         /// <summary>Goes back to the previous page; ends the response.</summary>
         public static void ReturnPage()
         {

@@ -4,10 +4,95 @@ namespace LanleTec
     public class config
     {
         public int id { get; set; }
+        public int Mark { get; set; }
+        public int musicid { get; set; }
+        public int installed { get; set; }
+        public int DEF_BBS_EmailMode { get; set; }
+        public int BoardStyle { get; set; }
         public string webbj5 { get; set; }
         public string webbj6 { get; set; }
         public string webbj7 { get; set; }
         public string webbj8 { get; set; }
         public string webbj9 { get; set; }
+        public string weburl { get; set; }
+        public string webname { get; set; }
+        public string webemail { get; set; }
+        public string address { get; set; }
+        public string postcode { get; set; }
+        public string tel { get; set; }
+        public string qq { get; set; }
+        public string copyright { get; set; }
+        public string webbj1 { get; set; }
+        public string webimg9 { get; set; }
+        public string webimg10 { get; set; }
+        public string title { get; set; }
+        public string keywords { get; set; }
+        public string content { get; set; }
+        public string keywords1 { get; set; }
+        public string keywords2 { get; set; }
+        public string keywords3 { get; set; }
+        public string keywords4 { get; set; }
+        public string keywords5 { get; set; }
+        public string weblogo { get; set; }
+        public string ImageMarkUrl { get; set; }
+        public string TextContent { get; set; }
+        public string SpName { get; set; }
+        public string keywords6 { get; set; }
+        public string webimg1 { get; set; }
+        public string webimg2 { get; set; }
+        public string webimg3 { get; set; }
+        public string webimg4 { get; set; }
+        public string webimg5 { get; set; }
+        public string webimg6 { get; set; }
+        public string webimg7 { get; set; }
+        public string webimg8 { get; set; }
+        public string webimg11 { get; set; }
+        public string webimg12 { get; set; }
+        public string webimg13 { get; set; }
+        public string webimg14 { get; set; }
+        public string webimg15 { get; set; }
+        public string webbj2 { get; set; }
+        public string webbj3 { get; set; }
+        public string webbj4 { get; set; }
+        public string wpd { get; set; }
+        public string wun { get; set; }
+        public string webbanner { get; set; }
+        public string transport { get; set; }
+        public string support { get; set; }
+        public string shouhou { get; set; }
+        public string secret { get; set; }
+        public string rule { get; set; }
+        public string process { get; set; }
+        public string peisong { get; set; }
+        public string paymethord { get; set; }
+        public string notify { get; set; }
+        public string musicurl { get; set; }
+        public string law { get; set; }
+        public string hqq { get; set; }
+        public string help1 { get; set; }
+        public string help2 { get; set; }
+        public string help3 { get; set; }
+        public string help4 { get; set; }
+        public string help5 { get; set; }
+        public string fh_youbian { get; set; }
+        public string fh_ren { get; set; }
+        public string fh_phone { get; set; }
+        public string fh_mobile { get; set; }
+        public string fh_company { get; set; }
+        public string fh_address { get; set; }
+        public string faq { get; set; }
+        public string deliveryfee { get; set; }
+        public string clause { get; set; }
+        public string caiqq { get; set; }
+        public string businesstime { get; set; }
+        public string bigbanner { get; set; }
+        public string bgclr1 { get; set; }
+        public string bgclr2 { get; set; }
+        public string bgclr3 { get; set; }
+        public string bgclr4 { get; set; }
+        public string bgclr5 { get; set; }
+        public string bgclr6 { get; set; }
+        public string bgclr7 { get; set; }
+        public string bgclr8 { get; set; }
     }
 }

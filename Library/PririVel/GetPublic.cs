@@ -31,6 +31,12 @@ namespace PririVel
                 && new user().Login(cookie["uName"], cookie["uPassWord"]);
         }
 
+        /// <summary>The admin log-in page, to come back to the given address after logging in.</summary>
+        public string RedUrlLogin(string url)
+        {
+            return "/Admin/Login.aspx?url=" + HttpUtility.UrlEncode(url);
+        }
+
         /// <summary>Runs the statement; the number of rows it changed.</summary>
         public int Execute(string sql)
         {
@@ -52,8 +58,8 @@ namespace PririVel
         }
 
         /// <summary>
-        /// The rows of a select; of "table where/order by ..." when the text is no select; else the
-        /// upload settings row of that name, or those that match the condition (identifier='...').
+        /// The rows of a select; of "table where/order by ..." or a table's name when the text is no select;
+        /// else the upload settings row of that name, or those that match the condition (identifier='...').
         /// </summary>
         public DataSet GetList(string sql)
         {
@@ -62,7 +68,7 @@ namespace PririVel
             {
                 return DbHelperSQL.Query(sql);
             }
-            if (System.Text.RegularExpressions.Regex.IsMatch(sql, @"^[\w\[\]]+\s"))
+            if (System.Text.RegularExpressions.Regex.IsMatch(sql, @"^[\w\[\]]+\s|^[A-Za-z_]\w*$"))
             {
                 return DbHelperSQL.Query("select * from " + sql);
             }

@@ -20,9 +20,34 @@ namespace PririVel
                 id = (int)row["id"],
                 admins = row["admins"].ToString(),
                 password = row["password"].ToString(),
-                Shortcuts = row["Shortcuts"].ToString()
+                Shortcuts = row["Shortcuts"].ToString(),
+                rank = (int)row["rank"],
+                menu = row["menu"].ToString()
             };
             return true;
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            return DbHelperSQL.QueryWhere("select * from admin", strWhere, "");
+        }
+
+        public int Add(LanleTec.admin model)
+        {
+            return DbHelperSQL.ExecuteSql("insert into admin (admins, password, rank, menu, Shortcuts, Problem, Answer) values (@0, @1, @2, @3, @4, @5, @6)",
+                model.admins, model.password, model.rank, model.menu, model.Shortcuts, model.Problem, model.Answer);
+        }
+
+        /// <summary>Saves the account; an empty password keeps the one it has.</summary>
+        public int Update(LanleTec.admin model)
+        {
+            return DbHelperSQL.ExecuteSql("update admin set admins=@0, password=case when @1='' then password else @1 end, rank=@2, menu=@3, Shortcuts=@4 where id=@5",
+                model.admins, model.password, model.rank, model.menu, model.Shortcuts, model.id);
+        }
+
+        public int Delete(int id)
+        {
+            return DbHelperSQL.ExecuteSql("delete from admin where id=@0", id);
         }
     }
 }

@@ -1,5 +1,7 @@
 -- Tables of the shop, named as the code names them (T-SQL types; SQLite reads them by affinity).
-create table admin (id integer primary key, admins varchar(50), password varchar(50), Shortcuts varchar(200) default '');
+-- Admin accounts: rank 1 may manage the others; menu and Shortcuts list the menus it sees.
+create table admin (id integer primary key, admins varchar(50), password varchar(50), Shortcuts varchar(200) default '', rank int default 1, menu varchar(500) default '',
+  Problem varchar(100) default '', Answer varchar(100) default '');
 create table [user] (id integer primary key, username varchar(50), password varchar(50), vip int default 0, actiondate datetime, isdel int default 0,
   realname varchar(50) default '', nickname varchar(50) default '', useremail varchar(100) default '', mobile varchar(50) default '', userqq varchar(50) default '',
   quesion varchar(100) default '', answer varchar(100) default '', sex int default 0, recepit varchar(50) default '', TPL_prov varchar(50) default '',
@@ -106,7 +108,10 @@ create table catpic (id integer primary key, catid int, photo varchar(200));
 -- Site settings; webbj5 to webbj9 the mail server, port, account, password and sender.
 create table config (id integer primary key, webname varchar(100), weblogo varchar(200), weburl varchar(200), title varchar(200), keywords varchar(200), content varchar(500),
   Mark int default 1, TextContent varchar(100) default '', ImageMarkUrl varchar(200) default '',
-  webbj5 varchar(100) default '', webbj6 varchar(100) default '', webbj7 varchar(100) default '', webbj8 varchar(100) default '', webbj9 varchar(100) default '');
+  webbj5 varchar(100) default '', webbj6 varchar(100) default '', webbj7 varchar(100) default '', webbj8 varchar(100) default '', webbj9 varchar(100) default '',
+  webemail varchar(100) default '', address varchar(200) default '', postcode varchar(20) default '', tel varchar(50) default '', qq varchar(50) default '',
+  copyright varchar(200) default '', webbj1 varchar(100) default '', webimg9 varchar(200) default '', webimg10 varchar(200) default '',
+  keywords1 varchar(100) default '', keywords2 varchar(100) default '', keywords3 varchar(100) default '', keywords4 varchar(100) default '', keywords5 varchar(100) default '');
 create view emailform as select webbj5 as SMTP, webbj7 as Fromuser from config;
 -- Upload settings by name; the row identified as waterMarkConfig is the site's watermark choice
 -- (data-inputw3: 1 none, 2 image, 3 text; data-inputw1: the image or the text; data-inputw2: the font).
@@ -158,11 +163,42 @@ create table bg (id integer primary key, classs varchar(50) unique, hdwidth varc
 -- Which registration fields are required (one row).
 create table isuser (id integer primary key, isgender int default 0, istel int default 0, isaddress int default 0, isuseremail int default 0,
   isrealname int default 0, isusertel int default 0, ismobile int default 0, isuserqq int default 0);
-create table Provinces (id integer primary key, provinces varchar(50));
-create table Citys (id integer primary key, city varchar(50), provinces varchar(50), prvsid int);
+-- Provinces and their cities (categoryid), under the names each page reads.
+create table provice (categoryid integer primary key, category varchar(50), categoryorder int default 0, first int default 0,
+  id int generated always as (categoryid), sort varchar(50) generated always as (category), provinces varchar(50) generated always as (category),
+  v_info varchar(50) generated always as (category));
+create view Provinces as select * from provice;
+create table city (id integer primary key, sort varchar(50), sortsorder int default 0, categoryid int, first varchar(10) default 'true',
+  sortsid int generated always as (id), city varchar(50) generated always as (sort), prvsid int generated always as (categoryid), v_info varchar(50) generated always as (sort));
+create view Citys as select c.*, p.category as provinces from city c left join provice p on p.categoryid=c.categoryid;
 -- The mailing list.
 create table email (id integer primary key, sname varchar(50), email varchar(100), 並sname varchar(50) generated always as (sname));
 -- Shopping carts.
 create table shoppingcart (id integer primary key, uname varchar(50), username varchar(50), freepackageitemcode varchar(50), freepackagename varchar(100),
   itemcode varchar(50), itemname varchar(100), number int default 0, price float default 0, fenshuiprive float default 0, shipStatus varchar(20) default '未下单',
   OrderPrice float default 0, statue int default 0);
+-- Payment settings (one row; pays holds four 0/1 switches) and payment methods.
+create table pay (id integer primary key, westid varchar(100) default '', westback varchar(200) default '', chinaid varchar(100) default '', chinakey varchar(100) default '',
+  chinaback varchar(200) default '', TenPayKey varchar(100) default '', alipay_partner varchar(100) default '', alipay_key varchar(100) default '',
+  seller_email varchar(100) default '', pays varchar(20) default '0,0,0,0', openpay int default 0, bank1 varchar(50) default '', bank2 varchar(50) default '',
+  bank3 varchar(50) default '', bank4 varchar(50) default '', bank5 varchar(50) default '', bank6 varchar(50) default '', bank7 varchar(50) default '',
+  bank8 varchar(50) default '', bank9 varchar(50) default '', bank10 varchar(50) default '', billback varchar(200) default '', billid varchar(100) default '',
+  billkey varchar(100) default '', epayid varchar(100) default '', epaykey varchar(100) default '', epaypwd varchar(100) default '', otherback varchar(200) default '',
+  otherid varchar(100) default '', otherkey varchar(100) default '', paypalback varchar(200) default '', paypalid varchar(100) default '',
+  securityCode varchar(100) default '', sellerEmail varchar(100) default '');
+create table paydelivery (id integer primary key, subject varchar(50), bank text default '', orders int default 0);
+-- How long products stay in the new, hot and brand lists (days; one row).
+create table showNum (id integer primary key, newProduct int default 7, HotPro int default 30, Brankpro int default 30);
+-- Online service contacts.
+create table online (id integer primary key, title varchar(50), type varchar(20), lnum varchar(50), ord int default 0);
+-- Texts of the site by name (注册协议 the registration agreement).
+create table system (id integer primary key, name varchar(50), content text default '');
+-- Member price rules of a product (ownerid) per grade (style 8).
+create table loadtemplate (id integer primary key, name varchar(50), style int default 8, ownerid int, pricestart float default 0, xprice float default 0,
+  price float default 0, jiajia float default 0);
+-- The dashboard's names for the orders, members, reviews and messages.
+create view 订单 as select o.*, ifnull(u.id, 0) as 会员ID, ifnull(u.isdel, 0) as 会员状态, case when o.state <= 2 then 0 else o.state end as 订单状态
+  from orders o left join [user] u on u.username=o.username;
+create view 会员 as select *, id as 会员ID from [user];
+create view 评论 as select *, case istrue when 0 then '通过' else '未通过' end as 状态 from review;
+create view 留言 as select * from words;

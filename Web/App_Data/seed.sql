@@ -13,6 +13,14 @@ insert into gift (giftorder, goodscount) values (1, 3);
 -- The mail server is the start script's local one: it puts its port in place of @SMTP_PORT@.
 insert into config (id, webname, weburl, Mark, TextContent, webbj5, webbj6, webbj7, webbj8, webbj9)
   values (1, '华灯灯饰商城', 'http://127.0.0.1:8080/', 3, '华灯灯饰', '127.0.0.1', '@SMTP_PORT@', 'shop', '', 'shop@mail.example');
+update config set title='华灯灯饰商城 - 专业灯具', keywords='灯具,吊灯,台灯', content='专业灯具网上商城', webemail='service@mail.example', address='广州市灯饰大道1号',
+  postcode='510000', tel='020-88886666', qq='10001', copyright='版权所有 华灯灯饰', keywords1='吊灯', keywords2='台灯', keywords3='壁灯' where id=1;
+insert into pay (id, pays, openpay, alipay_partner, seller_email) values (1, '1,1,0,0', 1, '2088000000000000', 'pay@mail.example');
+insert into paydelivery (subject, bank, orders) values ('银行汇款', '工商银行 6222 0000 0000 0000', 1), ('货到付款', '', 2);
+insert into showNum (newProduct, HotPro, Brankpro) values (7, 30, 30);
+insert into online (title, type, lnum, ord) values ('售前客服', 'QQ', '10001', 1), ('售后客服', 'QQ', '10002', 2);
+insert into system (name, content) values ('注册协议', '<p>欢迎注册华灯灯饰商城会员。</p>');
+insert into loadtemplate (name, ownerid, pricestart, xprice, price, jiajia) values ('会员', 1, 100, 1100, 1000, 2), ('VIP会员', 1, 200, 1050, 950, 1);
 insert into uploadset (name, imgsize, imgx, imgtype) values ('招聘简章', 1, '200', 'jpg'), ('注册企业产品', 1, '200', 'jpg'), ('相册大图', 1, '400', 'jpg');
 insert into category (categorys, categoryorder) values ('吊灯', 1);
 insert into category (categorys, categoryorder) values ('台灯', 2);
@@ -70,6 +78,6 @@ insert into selectpayment (selectclass) values ('支付宝'), ('财付通'), ('�
 insert into delivery (classid, categoryid, sortsid, deliveryidorder, price1, price2, shoushuliang) values (1, 1, 1, 1, 12, 8, 1);
 insert into bg (classs) values ('顺丰速运');
 insert into isuser (isgender, istel, isaddress, isuseremail, isrealname, isusertel, ismobile, isuserqq) values (0, 0, 1, 1, 1, 0, 1, 0);
-insert into Provinces (provinces) values ('广东省'), ('浙江省');
-insert into Citys (city, provinces, prvsid) values ('广州市', '广东省', 1), ('深圳市', '广东省', 1), ('杭州市', '浙江省', 2), ('宁波市', '浙江省', 2);
+insert into provice (category, categoryorder) values ('广东省', 1), ('浙江省', 2);
+insert into city (sort, sortsorder, categoryid) values ('广州市', 1, 1), ('深圳市', 2, 1), ('杭州市', 1, 2), ('宁波市', 2, 2);
 insert into email (sname, email) values ('张三', 'zhangsan@example.com'), ('李四', 'lisi@example.com'), ('王五', 'wangwu@example.com');

@@ -57,12 +57,12 @@ namespace DallaVo.SqlHelper
 
         /// <summary>
         /// "select ..." with the page's own where and order by text, each left out when empty. The pages
-        /// write either text with or without its keyword; a where text that is a whole select, or an
-        /// order by, stands for that.
+        /// write either text with or without its keyword (a where also as "and ..."); a where text that is
+        /// a whole select, or an order by, stands for that.
         /// </summary>
         public static DataSet QueryWhere(string select, string strWhere, string orderBy)
         {
-            strWhere = Clause(strWhere, "where");
+            strWhere = Clause(Clause(strWhere, "where"), "and");
             orderBy = Clause(orderBy, "order by");
             if (strWhere.StartsWith("select", StringComparison.OrdinalIgnoreCase))
             {

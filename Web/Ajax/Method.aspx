@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Method.aspx.cs" Inherits="Ajax_Method" %>

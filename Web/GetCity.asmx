@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="GetCity.asmx.cs" Class="GetCity" %>
