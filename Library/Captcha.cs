@@ -6,8 +6,8 @@ using System.Web;
 using System.Web.SessionState;
 
 /// <summary>
-/// The captcha image (PNG): draws a random code and keeps it in the session key that the
-/// log-in forms compare. CAPTCHA_CHARS (environment) sets the characters it draws from.
+/// The captcha image (PNG): draws a random code and keeps it in the session keys that the
+/// log-in forms compare (ValidationCode, CheckCode, captcha). CAPTCHA_CHARS (environment) sets the characters it draws from.
 /// </summary>
 public class Captcha : IHttpHandler, IRequiresSessionState
 {
@@ -23,7 +23,7 @@ public class Captcha : IHttpHandler, IRequiresSessionState
         {
             for (int i = 0; i < code.Length; i++) code[i] = chars[random.Next(chars.Length)];
         }
-        context.Session["ValidationCode"] = new string(code);
+        context.Session["ValidationCode"] = context.Session["CheckCode"] = context.Session["captcha"] = new string(code);
         using (Bitmap image = new Bitmap(70, 24))
         using (Graphics g = Graphics.FromImage(image))
         using (Font font = new Font(FontFamily.GenericSansSerif, 13, FontStyle.Bold))

@@ -29,6 +29,13 @@ public sealed class Site
         return this;
     }
 
+    /// <summary>Logs in as a shopper by the cookie the shopper log-in box writes (password as MD5).</summary>
+    public Site AsMember(string name, string md5 = "E10ADC3949BA59ABBE56E057F20F883E")
+    {
+        cookies.Add(Root, new Cookie("user", "uName=" + name + "&uPassWord=" + md5, "/"));
+        return this;
+    }
+
     public async Task<string> Get(string path)
     {
         return await Read(await client.GetAsync(path));

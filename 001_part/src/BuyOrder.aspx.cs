@@ -28,7 +28,7 @@ public partial class Controls_UpdatePassWord : System.Web.UI.UserControl
             else
             {
                 Session["RedirectLink"] = Request.RawUrl;
-                Response.Redirect("Userslogin.aspx");
+                Response.Redirect("Login.aspx");
                 Response.End();
             }
         }
@@ -53,7 +53,7 @@ public partial class Controls_UpdatePassWord : System.Web.UI.UserControl
             publicBll.Execute("update [user] set password='" + passwords1 + "'" + " where userName='" + safeUserName + "'");
             //退出登录 重新登录
             SessionOprate.SessionOprate.Shop = null;
-            Alert.AlertMsg("恭喜您密码修改成功，您需要重新登录才能生效！", "Userslogin.aspx?Action=ReLogin");
+            Alert.AlertMsg("恭喜您密码修改成功，您需要重新登录才能生效！", "Login.aspx?Action=ReLogin");
         }
 
     }

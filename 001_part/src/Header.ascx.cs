@@ -22,7 +22,7 @@ public class Controls_Header : System.Web.UI.UserControl
             if (SessionOprate.SessionOprate.Shop == null)
                 this.loginDiv.InnerHtml = "<a href='Login.aspx'>登录&nbsp;</a>&nbsp;<a href='Regual.aspx'>注册&nbsp;</a>";
             else
-                this.loginDiv.InnerHtml = "<a href='myDetail.aspx'>会员中心&nbsp;</a>&nbsp;<a href='Login.aspx'>退出&nbsp;</a>";
+                this.loginDiv.InnerHtml = "<a href='UserCenter.aspx?x=profile&url=profile'>会员中心&nbsp;</a>&nbsp;<a href='Login.aspx'>退出&nbsp;</a>";
         }
     }
     protected void linkBut_OnClick(object sender, EventArgs e)

@@ -132,7 +132,8 @@ public partial class Controls_Login : System.Web.UI.UserControl
     protected void linkBut_OnClick(object sender, EventArgs e)
     {
         SessionOprate.SessionOprate.Shop = null;
-        Response.Redirect("login.aspx");
+        Response.Cookies["user"].Expires = DateTime.Now.AddDays(-1);
+        Response.Redirect("Login.aspx");
     }
 
     private static string EscapeSql(string value)

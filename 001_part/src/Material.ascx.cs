@@ -25,7 +25,7 @@ public partial class Controls_Material : System.Web.UI.UserControl
         else
         {
             Session["url"] = Request.RawUrl;
-            Response.Redirect("/Elmevex.Net/Login.aspx?URL=User/Index.aspx");
+            Response.Redirect("/Login.aspx?URL=User/Index.aspx");
             Response.End();
         }
         if (!IsPostBack)

@@ -25,7 +25,7 @@ public partial class Controls_MyDepost : System.Web.UI.UserControl
         else
         {
             Session["returnurl"] = Request.RawUrl;
-            Response.Redirect("UserLogin.aspx");
+            Response.Redirect("Login.aspx");
             Response.End();
         }
         if (!IsPostBack)

@@ -22,7 +22,7 @@ public partial class Controls_MyOrderList : System.Web.UI.UserControl
         else
         {
             Session["ReturnUrl"] = Request.RawUrl;
-            Response.Redirect("login.aspx");
+            Response.Redirect("Login.aspx");
             Response.End();
         }
         if (!IsPostBack)

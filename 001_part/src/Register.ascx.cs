@@ -37,7 +37,7 @@ public partial class Controls_Register : System.Web.UI.UserControl
                 User.sex = Convert.ToInt32(Sex.SelectedValue);
 
                 User.TPL_prov = TPL_prov.SelectedValue.ToString().Trim();
-                User.TPL_city = getMember.GetMember("Citys" + TPL_city.SelectedValue.ToString().Trim(), "", "");
+                User.TPL_city = getMember.GetMember("id=" + TPL_city.SelectedValue.ToString().Trim(), "city", "Citys");
 
                 User.address = address.Text.ToString().Trim();
                 User.useremail = useremail.Text.ToString().Trim();

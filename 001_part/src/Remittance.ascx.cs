@@ -29,7 +29,7 @@ public partial class Controls_Remittance : System.Web.UI.UserControl
     /// 线下汇款中的用户名 
     /// </summary>
     public string UserName = "";
-    bg bgBll = new bg();
+    PririVel.bg bgBll = new PririVel.bg();
     /// <summary>
     /// 登录验证与支付方式查询用的公共类
     /// </summary>
@@ -45,7 +45,7 @@ public partial class Controls_Remittance : System.Web.UI.UserControl
         else
         {
             Session["LoginForward"] = Request.RawUrl;
-            Response.Redirect("/login.aspx");
+            Response.Redirect("/Login.aspx");
             Response.End();
         }
         if (string.IsNullOrEmpty(Request.QueryString["id"]))
@@ -64,7 +64,7 @@ public partial class Controls_Remittance : System.Web.UI.UserControl
     /// </summary>
     public void BillBind() { 
         DataSet ds = new DataSet();
-         ds = pub.GetList("PaymentID,PaymentName");
+         ds = pub.GetList("select PaymentID,PaymentName from payment");
          paymethord.DataSource = ds.Tables[0].DefaultView;
          paymethord.DataTextField = "PaymentName";
          paymethord.DataValueField = "PaymentID";

@@ -14,11 +14,11 @@ public partial class Controls_UserCenter : System.Web.UI.UserControl
         switch (f)
         {
             case "profile":
-                Control ProfileUser = this.ParseControl("Controls/UserProfile.ascx");
+                Control ProfileUser = this.LoadControl("~/Controls/Material.ascx");
                 UserCenter.Controls.Add(ProfileUser);
                 break;
             case "password":
-                Control PasswordUser = this.ParseControl("Controls/UserPassword.ascx");
+                Control PasswordUser = this.LoadControl("~/Controls/UpdatePassWord.ascx");
                 UserCenter.Controls.Add(PasswordUser);
                 break;
             case "newgoods":
@@ -26,7 +26,7 @@ public partial class Controls_UserCenter : System.Web.UI.UserControl
                 UserCenter.Controls.Add(NewGoodsUser);
                 break;
             case "soldout":
-                Control SoldOutUser = this.ParseControl("Controls/SoldOut.ascx");
+                Control SoldOutUser = this.LoadControl("~/Controls/SoldOut.ascx");
                 UserCenter.Controls.Add(SoldOutUser);
                 break;
             case "inshop":
@@ -38,7 +38,7 @@ public partial class Controls_UserCenter : System.Web.UI.UserControl
                 UserCenter.Controls.Add(DepositUser);
                 break;
             case "mydeposit":
-                Control MyDepositUser = this.ParseControl("Controls/MyDepost.ascx");
+                Control MyDepositUser = this.LoadControl("~/Controls/MyDepost.ascx");
                 UserCenter.Controls.Add(MyDepositUser);
                 break;
             case "collection":
@@ -54,11 +54,11 @@ public partial class Controls_UserCenter : System.Web.UI.UserControl
                 UserCenter.Controls.Add(AddSuggestUser);
                 break;
             case "chanepwd":
-                Control UserPassword = this.ParseControl("Controls/UserPassword.ascx");
+                Control UserPassword = this.LoadControl("~/Controls/UpdatePassWord.ascx");
                 UserCenter.Controls.Add(UserPassword);
                 break;
             case "order":
-                Control Order = this.ParseControl("Controls/Order.ascx");
+                Control Order = this.LoadControl("~/Controls/MyOrderList.ascx");
                 UserCenter.Controls.Add(Order);
                 break;
         }

@@ -53,7 +53,7 @@ public partial class Controls_VipLogin : System.Web.UI.UserControl
                         Session["returnurl"] = null;
                     }
                     else
-                        preURL = "UserCenter.aspx?x=profile";
+                        preURL = "UserCenter.aspx?x=profile&url=profile";
                     Response.Redirect(preURL);
                 }
                 else

@@ -7,6 +7,29 @@ namespace LanleTec
         public short vip { get; set; }
         public int userid { get; set; }
         public int sex { get; set; }
+        public int year { get; set; }
+        public int score { get; set; }
+        public int paymethord { get; set; }
+        public int month { get; set; }
+        public int loginnum { get; set; }
+        public int deliverymethord { get; set; }
+        public int day { get; set; }
+        public int deposit { get; set; }
+        public System.DateTime lastvst { get; set; }
+        public System.DateTime adddate { get; set; }
+        public string recommender { get; set; }
+        public string usertel2 { get; set; }
+        public string usertel3 { get; set; }
+        public string recepit2 { get; set; }
+        public string recepit3 { get; set; }
+        public string postcode2 { get; set; }
+        public string postcode3 { get; set; }
+        public string mobile2 { get; set; }
+        public string mobile3 { get; set; }
+        public string img { get; set; }
+        public string identify { get; set; }
+        public string address2 { get; set; }
+        public string address3 { get; set; }
         public string password { get; set; }
         public string realname { get; set; }
         public string useremail { get; set; }

@@ -31,6 +31,12 @@ namespace PririVel
                 && new user().Login(cookie["uName"], cookie["uPassWord"]);
         }
 
+        /// <summary>The connection string of the shop's database.</summary>
+        public string ConnectionString
+        {
+            get { return System.Configuration.ConfigurationManager.ConnectionStrings["ConnectionString"].ConnectionString; }
+        }
+
         /// <summary>The admin log-in page, to come back to the given address after logging in.</summary>
         public string RedUrlLogin(string url)
         {

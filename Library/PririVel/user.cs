@@ -19,6 +19,27 @@ namespace PririVel
                 model.address, model.postcode, model.usertel, model.degree, model.work, model.workwage, model.book, model.vip, model.city, model.userid);
         }
 
+        /// <summary>Adds a new member (registration).</summary>
+        public int Add(LanleTec.user model)
+        {
+            return DbHelperSQL.ExecuteSql("insert into [user] (username, password, quesion, answer, sex, TPL_prov, TPL_city, address, useremail, realname, usertel, mobile, userqq, vip, recommender, recepit, postcode, loginnum, lastvst, img, book, city, adddate, actiondate) values (@0, @1, @2, @3, @4, @5, @6, @7, @8, @9, @10, @11, @12, @13, @14, @15, @16, @17, @18, @19, @20, @21, @22, @22)",
+                model.username, model.password, model.quesion, model.answer, model.sex, model.TPL_prov, model.TPL_city, model.address, model.useremail, model.realname,
+                model.usertel, model.mobile, model.userqq, model.vip, model.recommender, model.recepit, model.postcode, model.loginnum, model.lastvst, model.img, model.book,
+                model.city, model.adddate);
+        }
+
+        public bool ExistsUserName(string username)
+        {
+            return DbHelperSQL.Query("select id from [user] where username=@0", username).Tables[0].Rows.Count > 0;
+        }
+
+        /// <summary>Saves what a member edits of his own profile.</summary>
+        public int UpdateMaterial(LanleTec.user model)
+        {
+            return DbHelperSQL.ExecuteSql("update [user] set useremail=@0, quesion=@1, answer=@2, realname=@3 where username=@4",
+                model.useremail, model.quesion, model.answer, model.realname, model.username);
+        }
+
         public int Delete(int id)
         {
             return DbHelperSQL.ExecuteSql("delete from [user] where id=@0", id);

@@ -8,7 +8,9 @@ create table [user] (id integer primary key, username varchar(50), password varc
   TPL_city varchar(50) default '', address varchar(200) default '', postcode varchar(20) default '', usertel varchar(50) default '', degree varchar(50) default '',
   work varchar(50) default '', workwage varchar(50) default '', book text default '', city varchar(50) default '', shippMethodID int default 0,
   payMethodID int default 0, adddate datetime, lastvst datetime, loginnum int default 0, recommender varchar(50) default '', findpassword int default 0,
-  groupid int generated always as (vip), memberid int generated always as (vip), userID int generated always as (id), WriteTime datetime generated always as (actiondate));
+  img varchar(200) default '',
+  groupid int generated always as (vip), memberid int generated always as (vip), GroupName int generated always as (vip), userID int generated always as (id),
+  WriteTime datetime generated always as (actiondate), addtime datetime generated always as (adddate), Question varchar(100) generated always as (quesion));
 -- Members' scores per grade: a column userfile<price> for each grade (the grade page adds and drops them).
 create table user_list (id integer primary key, username varchar(50), userfile3 int default 0, userfile4 int default 0);
 create view userlist as select * from [user];
@@ -16,7 +18,14 @@ create view MaterialsClass as select id as NomenclatureId, username as ClassMCon
 -- Deposits (prepayments, ischange 3) of a member (uid); substatut 1 once handled.
 create table deposit (id integer primary key, username varchar(50), deposits money, content text default '', actiondate varchar(50) default '', balance float default 0,
   expense float default 0, goods varchar(200) default '', substatut int default 0, statut varchar(20) default '', uid int default 0, publicprice float default 0,
-  ischange int default 3, iscommit int default 1, name varchar(50) default 'store_deposit', paymoney money generated always as (deposits));
+  ischange int default 3, iscommit int default 1, name varchar(50) default 'store_deposit', sender varchar(50) default '', payment varchar(100) default '',
+  tradenum varchar(100) default '', paymethord varchar(50) default '', flag int default 0, orderid int default 0,
+  paymoney money generated always as (deposits), depdate varchar(50) generated always as (actiondate));
+-- A member's offline remittance is a deposit record.
+create view bill as select *, deposits as money, actiondate as addtime from deposit;
+create trigger bill_update instead of update on bill begin
+  update deposit set flag=new.flag where id=old.id;
+end;
 create table Giftorder (id integer primary key, isPaid varchar(10));
 create table gift (id integer primary key, giftorder int, goodscount int);
 -- A column that pages read under other names gets each of them as a generated column; a table that
@@ -46,7 +55,7 @@ create table product (id integer primary key, name varchar(200), mark varchar(10
   authenticate int default 0, mks float default 0, mkprice float default 0, jifen1 float default 0, jifen2 float default 0, jf1 float default 0, jf2 float default 0,
   TitlePYM varchar(50) default '', KeyWords varchar(200) default '', paixuhao int default 0, num1 float default 1, Bullion float default 0, MinNum float default 1,
   brand varchar(100) generated always as (mark), BarCode varchar(100) generated always as (grade), ShowImgPath varchar(100) generated always as (color),
-  LinkUrl varchar(100) generated always as (size),
+  LinkUrl varchar(100) generated always as (size), ptitle varchar(200) generated always as (name),
   categoryid int generated always as (category), category_id int generated always as (category), scategoryid int generated always as (category), sortsid int generated always as (xtitle),
   Title varchar(200) generated always as (name), Source varchar(100) generated always as (grade), createtimed datetime generated always as (adddate),
   Img varchar(200) generated always as (photo), ImgCode varchar(500) generated always as (pic), ProductImage varchar(200) generated always as (photo), ProductImages6 varchar(500) generated always as (pic));
@@ -69,7 +78,9 @@ end;
 -- Member grades: price n means the product column Price<n> holds the grade's price.
 create table grpclass (id integer primary key, name varchar(50), zhekou float default 1, code varchar(20) default '1', groupzz int default 0,
   grpscore varchar(50) default '', grporder int default 0, price int default 0, Grade int default 0, grpstar int default 0,
-  grpid int generated always as (id), grpname varchar(50) generated always as (name), prc int generated always as (price));
+  grpid int generated always as (id), grpname varchar(50) generated always as (name), prc int generated always as (price),
+  gradename varchar(50) generated always as (name));
+create view uservip as select id, name as title from grpclass;
 create view grouplist as select * from grpclass;
 create table zhekou (id integer primary key, category_id int, grp_id int, zhekous varchar(20), jiakuan float default 0, flag int default 0);
 create view Elmevex_Zhekou as select * from zhekou;
@@ -132,8 +143,12 @@ create table banip (id integer primary key, banips varchar(50));
 create table orders (id integer primary key, username varchar(50), productFields varchar(50) default '', number varchar(20) default '1', color varchar(100) default '',
   size int default 0, OrderGoods varchar(50), price varchar(20) default '0', bianhao int default 0, title varchar(200) default '', realname varchar(50) default '',
   recepit varchar(50) default '', address varchar(200) default '', postcode varchar(20) default '', usertel varchar(50) default '', useremail varchar(100) default '',
-  state int default 1, AddTime datetime default current_timestamp, writetime varchar(10) default (date('now')), Quantity varchar(8) default (time('now')));
-create view orderdetail as select o.*, o.OrderGoods as OrderNo, cast(ifnull(u.id, 0) as integer) as userID, o.bianhao as issue, cast(o.price as integer) as Union_Price
+  state int default 0, AddTime datetime default current_timestamp, writetime varchar(10) default (date('now')), Quantity varchar(8) default (time('now')),
+  DetailID int default 0, tousername varchar(50) generated always as (recepit));
+-- A member's cart (shoppingcart, statue 0 while open) holds the order lines of its DetailID; detail gives them with their product (price) and count.
+create view detail as select DetailID as id, username, cast(number as integer) as productnum, bianhao as price from orders;
+create view orderdetail as select o.*, o.OrderGoods as OrderNo, cast(ifnull(u.id, 0) as integer) as userID, o.bianhao as issue, cast(o.price as integer) as Union_Price,
+  o.bianhao as ptype, o.state as sta
   from orders o left join [user] u on u.username=o.username;
 create view tuihuo as select * from orderdetail where state=6;
 create view book as select u.id as id, u.id as hyid, cast(o.number as integer) as Numb, o.number * o.price as Paymoney, o.writetime as yeardi, o.writetime as yeargao
@@ -176,7 +191,7 @@ create table email (id integer primary key, sname varchar(50), email varchar(100
 -- Shopping carts.
 create table shoppingcart (id integer primary key, uname varchar(50), username varchar(50), freepackageitemcode varchar(50), freepackagename varchar(100),
   itemcode varchar(50), itemname varchar(100), number int default 0, price float default 0, fenshuiprive float default 0, shipStatus varchar(20) default '未下单',
-  OrderPrice float default 0, statue int default 0);
+  OrderPrice float default 0, statue int default 0, detailid int generated always as (id));
 -- Payment settings (one row; pays holds four 0/1 switches) and payment methods.
 create table pay (id integer primary key, westid varchar(100) default '', westback varchar(200) default '', chinaid varchar(100) default '', chinakey varchar(100) default '',
   chinaback varchar(200) default '', TenPayKey varchar(100) default '', alipay_partner varchar(100) default '', alipay_key varchar(100) default '',
@@ -187,12 +202,14 @@ create table pay (id integer primary key, westid varchar(100) default '', westba
   otherid varchar(100) default '', otherkey varchar(100) default '', paypalback varchar(200) default '', paypalid varchar(100) default '',
   securityCode varchar(100) default '', sellerEmail varchar(100) default '');
 create table paydelivery (id integer primary key, subject varchar(50), bank text default '', orders int default 0);
+create view payment as select id as PaymentID, subject as PaymentName from paydelivery;
 -- How long products stay in the new, hot and brand lists (days; one row).
 create table showNum (id integer primary key, newProduct int default 7, HotPro int default 30, Brankpro int default 30);
 -- Online service contacts.
 create table online (id integer primary key, title varchar(50), type varchar(20), lnum varchar(50), ord int default 0);
 -- Texts of the site by name (注册协议 the registration agreement).
 create table system (id integer primary key, name varchar(50), content text default '');
+create view def as select content as SysCon from system where name='注册协议';
 -- Member price rules of a product (ownerid) per grade (style 8).
 create table loadtemplate (id integer primary key, name varchar(50), style int default 8, ownerid int, pricestart float default 0, xprice float default 0,
   price float default 0, jiajia float default 0);

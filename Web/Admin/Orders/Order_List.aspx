@@ -15,7 +15,7 @@
  <asp:Label ID="Label6" runat="server" Text="订单号" /> <asp:TextBox ID="goods" runat="server" />
  <asp:Label ID="Label11" runat="server" Text="收货人" /> <asp:TextBox ID="recepit" runat="server" />
  <asp:Label ID="Label12" runat="server" Text="状态" /> <asp:DropDownList ID="state" runat="server">
-<asp:ListItem Value="">全部</asp:ListItem><asp:ListItem Value="1">未付款</asp:ListItem><asp:ListItem Value="2">已付款</asp:ListItem>
+<asp:ListItem Value="">全部</asp:ListItem><asp:ListItem Value="0">未付款</asp:ListItem><asp:ListItem Value="2">已付款</asp:ListItem>
 <asp:ListItem Value="3">已发货</asp:ListItem><asp:ListItem Value="4">已收货</asp:ListItem><asp:ListItem Value="5">完成</asp:ListItem><asp:ListItem Value="6">退款</asp:ListItem>
 </asp:DropDownList></p>
 <p><asp:Label ID="Label13" runat="server" Text="下单时间" /> <asp:TextBox ID="AjaxDateFrom" runat="server" />

@@ -1,0 +1,3 @@
+public partial class Controls_MyDepost {
+    protected global::System.Web.UI.WebControls.Repeater MyDepostList;
+}

@@ -1,0 +1,3 @@
+public partial class Controls_UserCenter {
+    protected global::System.Web.UI.WebControls.PlaceHolder UserCenter;
+}

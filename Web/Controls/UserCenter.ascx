@@ -1,0 +1,2 @@
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="UserCenter.ascx.cs" Inherits="Controls_UserCenter" %>
+<asp:PlaceHolder ID="UserCenter" runat="server" />
