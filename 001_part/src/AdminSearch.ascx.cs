@@ -41,7 +41,7 @@ public partial class Controls_AdminSearch : System.Web.UI.UserControl
         {
             case "Search":
                 this.value = Request.QueryString["Search"].ToString();
-                StrWhere = "Name" + gpublic.ToLikeSql(this.value) + " or keywords" + gpublic.ToLikeSql(this.value) + " or samllintro" + gpublic.ToLikeSql(this.value) + " or label" + gpublic.ToLikeSql(this.value) + " ";
+                StrWhere = "Name like " + gpublic.ToLikeSql(this.value) + " or keywords like " + gpublic.ToLikeSql(this.value) + " or samllintro like " + gpublic.ToLikeSql(this.value) + " or label like " + gpublic.ToLikeSql(this.value) + " ";
                 break;
             case "Brand":
                 this.value = Request.QueryString["Brand"].ToString();
@@ -49,7 +49,7 @@ public partial class Controls_AdminSearch : System.Web.UI.UserControl
                 break;
         }
         DataSet ds = new DataSet();
-        ds = pro.GetProList("Product", StrWhere,"addtime desc");
+        ds = pro.GetProList("*", StrWhere,"addtime desc");
         Pager.RecordCount = ds.Tables[0].Rows.Count;
         PagedDataSource p = new PagedDataSource();
         p.DataSource = ds.Tables[0].DefaultView;
@@ -183,7 +183,7 @@ public partial class Controls_AdminSearch : System.Web.UI.UserControl
                 model.detailid = Convert.ToInt32(getIntegral);
                 model.username = SessionOprate.SessionOprate.Shop.username.ToString();
                 ordbll.Add(model);
-                Alert.AlertMsg("已成功加入您的购物车！", "Admin.aspx?page=Order");
+                Alert.AlertMsg("已成功加入您的购物车！", "ShoppingCart.aspx");
             }
         }
         else

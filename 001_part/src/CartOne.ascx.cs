@@ -29,7 +29,7 @@ public partial class Controls_CartOne : System.Web.UI.UserControl
         else
         {
             Session["FromURL"] = Request.RawUrl;
-            Response.Redirect("login.aspx");//转移链接          
+            Response.Redirect("Login.aspx");//转移链接          
             Response.End();
         }
         if (!IsPostBack)
@@ -88,7 +88,7 @@ public partial class Controls_CartOne : System.Web.UI.UserControl
             DataRowView Item = (DataRowView)e.Item.DataItem;
             ThisDs = bll.GetList("select * from product where ID=" + Item["SortID"] + "");
             HyperLink Titel = (HyperLink)e.Item.FindControl("Titel");
-            Titel.NavigateUrl = "Net/ReadContent.aspx?ProID=" + Item["SortID"].ToString();
+            Titel.NavigateUrl = "Product.aspx?ID=" + Item["SortID"].ToString();
             //价格
             Label name = (Label)e.Item.FindControl("name");
             Label imgurlone = (Label)e.Item.FindControl("imgurlone");

@@ -18,8 +18,8 @@ using LanleTec;
 public partial class Controls_CartThird : System.Web.UI.UserControl
 {
     GetPublic g = new GetPublic();
-    orders Order = new orders();
-    grpclass gc = new grpclass();
+    PririVel.orders Order = new PririVel.orders();
+    PririVel.grpclass gc = new PririVel.grpclass();
     public string UserName = "";
     public string Address = "";
     public int DetailID = 0;
@@ -78,7 +78,7 @@ public partial class Controls_CartThird : System.Web.UI.UserControl
             ds = g.GetList("select * from product where detailID=" + drview["proid"]);
 
             HyperLink ChangUrl = (HyperLink)e.Item.FindControl("GoodUrl");
-            ChangUrl.NavigateUrl = "/cart.aspx?action=edit&id=" + drview["id"].ToString();
+            ChangUrl.NavigateUrl = "/ShoppingCart.aspx?action=edit&id=" + drview["id"].ToString();
 
             Label ProductGUID = (Label)e.Item.FindControl("ProductGUID");
             ProductGUID.Text = ds.Tables[0].Rows[0]["UNID"].ToString();

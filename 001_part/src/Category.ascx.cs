@@ -43,7 +43,7 @@ public class Controls_Category : System.Web.UI.UserControl
     public void ProImageBind(int CateID)
     { 
        //直接定义大类名
-        string CateName = PublicMethod.GetMember(" select classname from grpclass where classid=" + CateID, "classname", PublicMethod.ConnectionString);
+        string CateName = PublicMethod.GetMember(" select classname from category where classid=" + CateID, "classname", PublicMethod.ConnectionString);
         ClassName.Text = CateName;
         SortsName.Text = CateName;
         string strTem = GVar.GetTem();
@@ -67,7 +67,7 @@ public class Controls_Category : System.Web.UI.UserControl
             StrTeam = "Price" + (tempCount+2) + "";
         }
         //根据字段显示什么级价格
-        DS = BanProduct.GetList( StrTeam,"SortID="+CateID,"");
+        DS = BanProduct.GetList("", "SortID="+CateID,"");
         Pager.RecordCount = DS.Tables[0].Rows.Count;
         PagedDataSource pds = new PagedDataSource();
         pds.DataSource = DS.Tables[0].DefaultView;
@@ -162,7 +162,7 @@ public class Controls_Category : System.Web.UI.UserControl
             short lv = SessionOprate.SessionOprate.Shop.vip;
             int tempCount = Convert.ToInt32(lv.ToString());
             //根据用户返回相应的字段
-            DisDS = BanProduct.GetList("Commission" + (tempCount + 2) + "", "id="+Myid+"","");
+            DisDS = BanProduct.GetList("Commission" + (tempCount + 2) + ",Score", "id="+Myid+"","");
             if (DisDS.Tables[0].Rows[0]["Commission" + (tempCount + 2) + ""].ToString().Trim()=="")
             {
                 dissprice = 0;
@@ -181,7 +181,7 @@ public class Controls_Category : System.Web.UI.UserControl
                 PublicMethod.Execute("create table " + CarTable(SessionOprate.SessionOprate.Shop.username) + "(id int primary key identity (1,1) not null,productid int,productnum int,score int, style nvarchar(50),paid decimal(8, 2),goods nvarchar(255))");
             }
             //判断是否有该订单存在，有，直接返回购物提示。没有，创建新添加。
-            string LogUrl = PublicMethod.GetMember("SELECT min([id]) as CountId FROM " + CarTable(SessionOprate.SessionOprate.Shop.username) + " ", "CountId", PublicMethod.ConnectionString);
+            string LogUrl = PublicMethod.GetMember("SELECT min([id]) as CountId FROM [user] where username='" + SessionOprate.SessionOprate.Shop.username.Replace("'", "''") + "'", "CountId", PublicMethod.ConnectionString);
             string tempStr;
             if (Convert.ToString(MySize.Trim()) == "")
             {
@@ -213,7 +213,7 @@ public class Controls_Category : System.Web.UI.UserControl
                 bllOrder.Add(myorder);
                 
                 //跳到购物车页面：
-                Response.Redirect("View-ShopCar.aspx");
+                Response.Redirect("ShoppingCart.aspx");
             }
         }
         else

@@ -30,9 +30,9 @@ public partial class Controls_Class : System.Web.UI.UserControl
     }
     public void ProImageBind(int ClassID)
     {
-        string SortsName = Tool.GetMember("select sortszw from grpclass where id=" + ClassID, "sortszw", null);
-        string GrpClassID = Tool.GetMember("select parentid from grpclass where id=" + ClassID, "parentid", null);
-        string ParentName = Tool.GetMember("select sortszw from grpclass where id=" + GrpClassID, "sortszw", null);
+        string SortsName = Tool.GetMember("select sortszw from sorts where id=" + ClassID, "sortszw", null);
+        string GrpClassID = Tool.GetMember("select parentid from sorts where id=" + ClassID, "parentid", null);
+        string ParentName = Tool.GetMember("select sortszw from category where id=" + GrpClassID, "sortszw", null);
         ClassName.Text = ParentName;
         ClassName.NavigateUrl = "Class.aspx?ClassID=" + GrpClassID;
         ChildName.Text = SortsName;
@@ -52,9 +52,9 @@ public partial class Controls_Class : System.Web.UI.UserControl
         {
             short score = Convert.ToInt16(SessionOprate.SessionOprate.Shop.vip);
             int intnum = Convert.ToInt32(score.ToString());
-            StrTeam = "gsm=" + (intnum + 2) + " order by ord, id desc";
+            StrTeam = "gsm<=" + (intnum + 2) + " order by ord, id desc";
         }
-        ds2 = bll.GetList(StrTeam, "sortfirst=" + ClassID, "select id,ptitle,tupian,Detail,[Date],Price1,Price2,Price3,Price4,Price5,Price6,Product_Style,Product_Size,c1 from product where sid<>4 and ");
+        ds2 = bll.GetList("id,ptitle,tupian,Detail,[Date],Price1,Price2,Price3,Price4,Price5,Price6,Product_Style,Product_Size,c1", "sid<>4 and sortfirst=" + ClassID + " and " + StrTeam, "");
         Pager.RecordCount = ds2.Tables[0].Rows.Count;
         PagedDataSource pds = new PagedDataSource();
         pds.DataSource = ds2.Tables[0].DefaultView;
@@ -122,7 +122,7 @@ public partial class Controls_Class : System.Web.UI.UserControl
             DataSet dopts = new DataSet();
             short score = Convert.ToInt16(SessionOprate.SessionOprate.Shop.vip);
             int intnum = Convert.ToInt32(score.ToString());
-            dopts = bll.GetList("select price" + (intnum + 2) + ",score,c1 from product where ", "id=" + cpid, "");
+            dopts = bll.GetList("price" + (intnum + 2) + ",score,c1", "id=" + cpid, "");
             if (dopts.Tables[0].Rows[0]["price" + (intnum + 2) + ""].ToString().Trim() == "")
             {
                 gex = 0;
@@ -134,13 +134,13 @@ public partial class Controls_Class : System.Web.UI.UserControl
             int kjf = Convert.ToInt32(dopts.Tables[0].Rows[0]["score"].ToString());
             string userName = SessionOprate.SessionOprate.Shop.username.ToString().Replace("'", "''");
             DataSet ds1 = new DataSet();
-            ds1 = Tool.GetList("select * from grpclass where sortszw = 'B2C客户' and parentid ='"+ userName + "'");
+            ds1 = Tool.GetList("select * from [user] where username ='"+ userName + "'");
             if (!(ds1.Tables[0].Rows.Count > 0))
             {
                 Tool.Execute("insert into grpclass (parentid,sortszw,sortsfirst,orders,sortjs,sorte,ant1,ant2,ant3) values ('1','" + userName + "','150','10','0','1','0','0','0')");
             }
 
-            string class_id = Tool.GetMember("select id from grpclass where sortszw = 'B2C客户'and parentid ='" + userName + "'" ,"id", null);
+            string class_id = Tool.GetMember("select id from [user] where username ='" + userName + "'" ,"id", null);
 
             string sql1;
             if ((kuanshi.Trim()) == "")
@@ -169,7 +169,7 @@ public partial class Controls_Class : System.Web.UI.UserControl
                 modelOrders.detailid = Convert.ToInt32(class_id);
                 modelOrders.username = SessionOprate.SessionOprate.Shop.username.ToString();
                 bllorders.Add(modelOrders);
-                Alert.AlertMsg("添加到购物车成功！", "mytrolley.aspx");
+                Alert.AlertMsg("添加到购物车成功！", "ShoppingCart.aspx");
             }
         }
         else

@@ -36,7 +36,7 @@ public partial class Controls_Message : System.Web.UI.UserControl
     public void NoticeListBind()
     {
         DataSet ThisDs = new DataSet();
-        ThisDs = bll.GetList("*", "Applyed='定制'");
+        ThisDs = bll.GetList("Applyed='定制'", "");
         Pager.RecordCount = ThisDs.Tables[0].Rows.Count;
        
         PagedDataSource ps = new PagedDataSource();

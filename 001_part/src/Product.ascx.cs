@@ -99,7 +99,7 @@ public class Controls_Product : System.Web.UI.UserControl
     public void RelatedsProductBind(string sortsid, string ID)
     {
         DataSet Ds = new DataSet();
-        Ds = Product.GetProList("Commend desc", " sortsID=" + sortsid + " and ID <>" + ID, "ID,ProImg,ProName,price ");
+        Ds = Product.GetProList("*", " sortsID=" + sortsid + " and ID <>" + ID, "Commend desc");
         foreach (DataRow dr in Ds.Tables[0].Rows)
         {
             P_Price = P_Price + dr["price"].ToString() + ",";
@@ -154,11 +154,11 @@ public class Controls_Product : System.Web.UI.UserControl
             proDetail.Text = Ds.Tables[0].Rows[0]["ProDetail"].ToString();
             proContent.Text = Ds.Tables[0].Rows[0]["ProContent"].ToString();
 
-            string name1 = GetPublic.GetMember("ID=" + Ds.Tables[0].Rows[0]["SortsID"].ToString(), "SortsName", "grpclass");
+            string name1 = GetPublic.GetMember("ID=" + Ds.Tables[0].Rows[0]["SortsID"].ToString(), "SortsName", "sorts");
             ClassName.Text = name1;
             ClassName.NavigateUrl = "/Sorts.aspx";
 
-            string name2 = GetPublic.GetMember("ID=" + Ds.Tables[0].Rows[0]["BigClassID"].ToString(), "SortsName", "grpclass");
+            string name2 = GetPublic.GetMember("ID=" + Ds.Tables[0].Rows[0]["BigClassID"].ToString(), "SortsName", "category");
             ChildName.Text = name2;
             ChildName.NavigateUrl = "/Sorts.aspx";
 
@@ -235,7 +235,7 @@ public class Controls_Product : System.Web.UI.UserControl
                 strwhere = "ProID=" + ProID + " and detailid=" + detailid + "";
             }
             DataSet ds2 = new DataSet();
-            ds2 = GetPublic.GetList(strwhere);
+            ds2 = GetPublic.GetList("select * from orders where " + strwhere);
             if (ds2.Tables[0].Rows.Count > 0)
             {
                 Alert.AlertRedirect("商品已经存在订单中，可到购物车中修改商品数量", this.Page);
@@ -253,7 +253,7 @@ public class Controls_Product : System.Web.UI.UserControl
                 Order.detailid = Convert.ToInt32(detailid);
                 Order.username = SessionOprate.SessionOprate.Shop.username.ToString();
                 Orders.Add(Order);
-                Response.Redirect("/Mycart.aspx");
+                Response.Redirect("/ShoppingCart.aspx");
             }
 
         }

@@ -99,10 +99,10 @@ public partial class Controls_ProductXj : System.Web.UI.UserControl
             //产品参数
             proDetail.Text = dataset.Tables[0].Rows[0]["Detail"].ToString();
             proContent.Text = dataset.Tables[0].Rows[0]["Content"].ToString();
-            string classname = publicBll.GetMember("select * from grpclass where id=" + dataset.Tables[0].Rows[0]["sortid"].ToString(), "name", "");
+            string classname = publicBll.GetMember("select * from category where id=" + dataset.Tables[0].Rows[0]["sortid"].ToString(), "name", "");
             ClassName.Text = classname;
             ClassName.NavigateUrl = "";
-            string childname = publicBll.GetMember("select * from grpclass where id=" + dataset.Tables[0].Rows[0]["sortsid"].ToString(), "name", "");
+            string childname = publicBll.GetMember("select * from sorts where id=" + dataset.Tables[0].Rows[0]["sortsid"].ToString(), "name", "");
             ChildName.Text = childname;
             ChildName.NavigateUrl = "";
             ThisName.Text = dataset.Tables[0].Rows[0]["Name"].ToString();
@@ -131,6 +131,16 @@ public partial class Controls_ProductXj : System.Web.UI.UserControl
                 P_Price.Text = System.Convert.ToString(rowv["Price" + (vips + 2)].ToString());
             }
         }
+    }
+    protected void AddReview_Click(object sender, EventArgs e)//发表评论
+    {
+        if (ReviewContent.Text.Trim() == "")
+        {
+            Alert.AlertRedirect("请填写评论内容！", this.Page);
+            return;
+        }
+        reviewBll.Add(System.Convert.ToInt32(ID.Value), publicBll.VerifyUserLogin() ? SessionOprate.SessionOprate.Shop.username : "游客", ReviewContent.Text.Trim());
+        Alert.AlertMsg("评论成功！", Request.RawUrl);
     }
     protected void AddCat_Click(object sender, EventArgs e)//加入购物车
     {

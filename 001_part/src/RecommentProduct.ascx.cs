@@ -51,7 +51,7 @@ public partial class Controls_RecommentProduct : System.Web.UI.UserControl
     public void RecommentProductBind()
     {
         DataSet ds = new DataSet();
-        config gg = new config();
+        PririVel.config gg = new PririVel.config();
         if (SessionOprate.SessionOprate.Shop == null)
         {
            StrTeam = "where recommend=1 and display=1 and depotnum>0 limit 0," + gg.GetProductTop("ProductTop") + "";
@@ -60,7 +60,7 @@ public partial class Controls_RecommentProduct : System.Web.UI.UserControl
         {
             short status = SessionOprate.SessionOprate.Shop.vip;
             int sta = Convert.ToInt32(status.ToString());
-            StrTeam = "where recommend=1 and depotnum > '0' and display = 1 limit 0," + gg.GetProductTop("ProductTop") + " order by Price" + (sta + 2) + " desc";
+            StrTeam = "where recommend=1 and depotnum > '0' and display = 1 order by Price" + (sta + 2) + " desc limit 0," + gg.GetProductTop("ProductTop");
         }
         ds = pd.GetListByCache(StrTeam, "proid,ImgUrl,oldPrice,Price,keywords,introduction,name,bookid", "", "");
        

@@ -81,13 +81,13 @@ public partial class Controls_Search : System.Web.UI.UserControl
         {
             case "Search":
                 q = Request.QueryString["Search"].ToString();
-                StrWhere = "b.grpname like '%" + g.ToLikeSql(q) + "%' or a.title like '%" + g.ToLikeSql(q) + "%' or a.name like '%" + g.ToLikeSql(q) + "%' or a.abbreviation like '%" + g.ToLikeSql(q) + "%'";
+                StrWhere = "a.brand like " + g.ToLikeSql(q) + " or a.title like " + g.ToLikeSql(q) + " or a.name like " + g.ToLikeSql(q) + " or a.abbreviation like " + g.ToLikeSql(q);
                 break;
             case "Brand":
                 q = Request.QueryString["Brand"].ToString();
                 int brandId;
                 int.TryParse(q, out brandId);
-                StrWhere = "b.id=" + brandId + "";
+                StrWhere = "a.brand=(select pingpainame from pingpai where id=" + brandId + ")";
                 break;
         }
         DataSet ds = new DataSet();
@@ -140,7 +140,7 @@ public partial class Controls_Search : System.Web.UI.UserControl
                 bool bvip = gc.ExistsGrade(SeUserGrade);
                 if (bvip)
                 {
-                    Price.Text = g.GetMember("select * from [detail] where id=" + rowView["id"], "price" + ShowPrice, "");
+                    Price.Text = g.GetMember("select * from [product] where id=" + rowView["id"], "price" + ShowPrice, "");
 
                 }
                 else
@@ -197,7 +197,7 @@ public partial class Controls_Search : System.Web.UI.UserControl
                 bool bvip = gc.ExistsGrade(SeUserGrade);
                 if (bvip)
                 {
-                    Price = Convert.ToSingle(g.GetMember("select * from [detail] where id=" + proid, "price" + (SeUserGrade + 2), ""));
+                    Price = Convert.ToSingle(g.GetMember("select * from [product] where id=" + proid, "price" + (SeUserGrade + 2), ""));
                 }
                 else
                 {
@@ -217,11 +217,11 @@ public partial class Controls_Search : System.Web.UI.UserControl
             string detailID = g.GetMember("SELECT TOP 1 detailid  FROM [shoppingcart] WHERE statue=0 and [username]='" + EscapeSql(SessionOprate.SessionOprate.Shop.username) + "' order by detailid desc", "detailid", "");
             if (Convert.ToString(color.Trim()) == "")
             {
-                sql = "select [id],[productnum],[score],[style],[paid],[goods],[detailid] from [orders] WHERE id=" + proid + "  AND [style]='" + EscapeSql(color) + "' AND detailid=" + detailID + " AND statue=0";
+                sql = "select [id],[productnum],[score],[style],[paid],[goods],[detailid] from [orders] WHERE proid=" + proid + "  AND [style]='" + EscapeSql(color) + "' AND detailid=" + detailID + " AND statue=0";
             }
             else
             {
-                sql = "select [id],[productnum],[score],[style],[paid],[goods],[detailid] from [orders] WHERE id=" + proid + "  AND detailid=" + detailID + " AND statue=0";
+                sql = "select [id],[productnum],[score],[style],[paid],[goods],[detailid] from [orders] WHERE proid=" + proid + "  AND detailid=" + detailID + " AND statue=0";
             }
             DataSet ds2 = new DataSet();
             ds2 = g.GetList(sql);
@@ -241,12 +241,12 @@ public partial class Controls_Search : System.Web.UI.UserControl
             order.detailid = Convert.ToInt32(detailID);
             order.username = SessionOprate.SessionOprate.Shop.username.ToString(); ;
             o.Add(order);
-            Alert.AlertMsg("将商品添加进购物车操作已经成功，如需更改数量、颜色、规格，请到购物车页面进行设置", "transaction.aspx");
+            Alert.AlertMsg("将商品添加进购物车操作已经成功，如需更改数量、颜色、规格，请到购物车页面进行设置", "ShoppingCart.aspx");
 
         }
         else
         {
-            Alert.AlertMsg("添加购物车失败！请检查你的浏览器是否禁止收获cookie或请先登录再进行添加操作！", "self.location='login.aspx'");
+            Alert.AlertMsg("添加购物车失败！请检查你的浏览器是否禁止收获cookie或请先登录再进行添加操作！", "Login.aspx");
             Response.End();
         }
 

@@ -13,8 +13,8 @@ using Alerts;
 public partial class Controls_ShoppingCart : System.Web.UI.UserControl
 {
     private GetPublic getPublic = new GetPublic();
-    private orders ordersBll = new orders();
-    private grpclass gradeBll = new grpclass();//vip等级判断
+    private PririVel.orders ordersBll = new PririVel.orders();
+    private PririVel.grpclass gradeBll = new PririVel.grpclass();//vip等级判断
     public string UserName = "";//用户名
     private GetVar getVar = new GetVar();
     protected void Page_Load(object sender, EventArgs e)
@@ -56,7 +56,7 @@ public partial class Controls_ShoppingCart : System.Web.UI.UserControl
         //取出用户VIP等级
         int grade = getPublic.GetNumber("select vip from member where userName='" + safeName + "'", "userName", "cache720");
         DataSet ds = new DataSet();
-        ds = ordersBll.GetList("categoryid=" + categoryid, " number>0 and userName='" + grade + "'");
+        ds = ordersBll.GetList("categoryid=" + categoryid, " number>0 and userName='" + safeName + "'");
         CartList.DataSource = ds.Tables[0].DefaultView;
         CartList.DataBind();
     }
@@ -71,9 +71,9 @@ public partial class Controls_ShoppingCart : System.Web.UI.UserControl
             if (goods != null && goods.Tables[0].Rows.Count > 0)
             {
                 HyperLink goodslist = (HyperLink)e.Item.FindControl("goodslist");
-                goodslist.NavigateUrl = "" + row["sortid"];//商品详细
+                goodslist.NavigateUrl = "Product.aspx?ID=" + row["sortid"];//商品详细
                 HyperLink ProductName = (HyperLink)e.Item.FindControl("goodslist1");
-                ProductName.NavigateUrl = "" + row["sortid"];//商品详细
+                ProductName.NavigateUrl = "Product.aspx?ID=" + row["sortid"];//商品详细
                 
                 //生成商品链接
                 ProductName.ToolTip = goods.Tables[0].Rows[0]["sortsname"].ToString();
@@ -90,7 +90,7 @@ public partial class Controls_ShoppingCart : System.Web.UI.UserControl
                 bool issuccess = gradeBll.ExistsGrade(Thenumber);
                 if (issuccess)
                 {
-                    Price.Text = "￥" + getPublic.GetMember("select price from sortsinfo where sortssmallname=" + row["sortid"], "vip" + (Thenumber + 2) + "", "cache180") + "元";//ShopPrice
+                    Price.Text = "￥" + getPublic.GetMember("select * from sortsinfo where sortssmallname=" + row["sortid"], "vip" + (Thenumber + 2) + "", "cache180") + "元";//ShopPrice
                 }
                 else
                 {

@@ -82,7 +82,7 @@ public partial class Controls_SoldOut : System.Web.UI.UserControl
         }
 
         DataSet ds = new DataSet();
-        ds = bll.GetListByCache("proname,proimg,price,prouse,proid,proname", StrWhere, "addtime desc", FileName);
+        ds = bll.GetListByCache(StrWhere, FileName, "proname,proimg,price,prouse,proid,proname,procolor", "addtime desc");
         Pager.RecordCount = ds.Tables[0].Rows.Count;
         PagedDataSource pds = new PagedDataSource();
         pds.DataSource = ds.Tables[0].DefaultView;
@@ -126,7 +126,7 @@ public partial class Controls_SoldOut : System.Web.UI.UserControl
                 }
                 else
                 {
-                    LabelPrice.Text = bll_public.GetMember("and a.proname='" + rowv["proname"].ToString().Replace("'", "''"), "select price*(" + (vip + 2), ")");
+                    LabelPrice.Text = bll_public.GetMember("a.proname='" + rowv["proname"].ToString().Replace("'", "''") + "'", "price" + (vip + 2), "product a");
                 }
             }
 

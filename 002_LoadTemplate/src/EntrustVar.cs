@@ -183,11 +183,12 @@ namespace LoadTemplate
 
             if (openpay == "1")
             {
+                // pays holds one 0/1 switch per gateway, in the order of the payment settings page (3 财付通, 4 支付宝).
                 string[] banks_arr = pays.Split(',');
                 for (int i = 0; i < banks_arr.Length; i++)
                 {
                     
-                    if (banks_arr[i].ToString().Trim() == "3")
+                    if (i == 2 && banks_arr[i].ToString().Trim() == "1")
                     {
                         string spid = "YOUR_TENPAY_BARGAINOR_ID";
                         string spkey = TenPayKey;
@@ -216,7 +217,7 @@ namespace LoadTemplate
                         banks += " </tr>";
                         banks += "</table></td></tr>";
                     }
-                    if (banks_arr[i].ToString().Trim() == "4")
+                    if (i == 3 && banks_arr[i].ToString().Trim() == "1")
                     {
                         AlipayClass.AlipayConfig Config = new AlipayClass.AlipayConfig();
                         string partner = Config.Partner;

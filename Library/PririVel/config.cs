@@ -11,6 +11,12 @@ namespace PririVel
             return DbHelperSQL.QueryWhere("select * from config", strWhere, "");
         }
 
+        /// <summary>How the product lists show: the number set under that name.</summary>
+        public int GetProductTop(string name)
+        {
+            return new DallaVo.config().GetProductTop(name);
+        }
+
         /// <summary>Saves the settings that the site settings page edits.</summary>
         public int Update(LanleTec.config model)
         {

@@ -11,6 +11,12 @@ namespace PririVel
             return DbHelperSQL.QueryWhere("select * from grpclass", strWhere, orderBy);
         }
 
+        /// <summary>True when a member grade has this number (a member's vip).</summary>
+        public bool ExistsGrade(int grade)
+        {
+            return DbHelperSQL.Query("select id from grpclass where Grade=@0", grade).Tables[0].Rows.Count > 0;
+        }
+
         public int Add(LanleTec.grpclass model)
         {
             return DbHelperSQL.ExecuteSql("insert into grpclass (name, grporder, grpscore, grpstar, price, Grade) values (@0, @1, @2, @3, @4, @5)",

@@ -11,6 +11,14 @@ namespace PririVel
             return DbHelperSQL.QueryWhere("select * from (select n.*, c.category from news n left join newclass c on c.categoryid=n.categoryid) news", strWhere, orderBy);
         }
 
+        /// <summary>The first <paramref name="top"/> articles that match (all when it is 0 or blank); the condition may end in an order by.</summary>
+        public DataSet GetNewsList(string top, string strWhere)
+        {
+            int count;
+            int.TryParse(top, out count);
+            return DbHelperSQL.QueryWhere(count > 0 ? "select top " + count + " * from news" : "select * from news", strWhere, "");
+        }
+
         public int Add(LanleTec.news model)
         {
             return DbHelperSQL.ExecuteSql("insert into news (newsname, addname, newscontent, categoryid, adddate, viewnum) values (@0, @1, @2, @3, @4, @5)",

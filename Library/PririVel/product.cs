@@ -1,28 +1,44 @@
 using System.Data;
+using System.Web;
 using DallaVo.SqlHelper;
 
 namespace PririVel
 {
-    /// <summary>Products (table product). A model's categoryid and sortsid are stored as category and xtitle, the columns the product list moves.</summary>
+    /// <summary>
+    /// Products (table product, as "a"). A model's categoryid and sortsid are stored as category and xtitle, the columns the
+    /// product list moves; the attribute labels and the zero price1 of the product form are kept in ziduan and price2 alone.
+    /// </summary>
     public class product
     {
         static readonly string[] Columns = { "name", "mark", "grade", "introduce", "size", "color", "detail", "category", "xtitle", "zhongliang", "price2", "myprice", "stock",
-            "photo", "pic", "content", "indextj", "iscx", "istj", "recommend", "isfb", "prename", "company", "other", "intro", "prosize", "procolor", "price", "prestock",
-            "description", "adddate", "addlink", "amount", "discount", "graph", "graph2", "link", "makein", "predate", "pretype", "price1", "productdate", "rank", "ranknum",
+            "photo", "pic", "content", "indextj", "iscx", "istj", "recommend", "isfb",
+            "adddate", "addlink", "amount", "discount", "graph", "graph2", "link", "makein", "predate", "pretype", "productdate", "rank", "ranknum",
             "remarks", "score", "sj_id", "solded", "type", "viewnum", "vipprice", "wid", "zhu_id" };
 
         static object[] Values(LanleTec.product m)
         {
             return new object[] { m.name, m.mark, m.grade, m.introduce, m.size, m.color, m.detail, m.categoryid, m.sortsid, m.zhongliang, m.price2, m.myprice, m.stock,
-                m.photo, m.pic, m.content, m.indextj, m.iscx, m.istj, m.recommend, m.isfb, m.prename, m.company, m.other, m.intro, m.prosize, m.procolor, m.price, m.prestock,
-                m.description, m.adddate, m.addlink, m.amount, m.discount, m.graph, m.graph2, m.link, m.makein, m.predate, m.pretype, m.price1, m.productdate, m.rank, m.ranknum,
+                m.photo, m.pic, m.content, m.indextj, m.iscx, m.istj, m.recommend, m.isfb,
+                m.adddate, m.addlink, m.amount, m.discount, m.graph, m.graph2, m.link, m.makein, m.predate, m.pretype, m.productdate, m.rank, m.ranknum,
                 m.remarks, m.score, m.sjid, m.solded, m.type, m.viewnum, m.vipprice, m.wid, m.zhu_id };
         }
 
         /// <summary>The given columns ("" for all) of the products that match.</summary>
         public DataSet GetList(string fields, string strWhere, string orderBy)
         {
-            return DbHelperSQL.QueryWhere("select " + (fields.Trim() == "" ? "*" : fields) + " from product", strWhere, orderBy);
+            return DbHelperSQL.QueryWhere("select " + (fields.Trim() == "" ? "*" : fields) + " from product a", strWhere, orderBy);
+        }
+
+        /// <summary>GetList kept for a minute under the key.</summary>
+        public DataSet GetListByCache(string strWhere, string key, string fields, string orderBy)
+        {
+            DataSet ds = (DataSet)HttpRuntime.Cache["product|" + key];
+            if (ds == null)
+            {
+                ds = GetList(fields, strWhere, orderBy);
+                HttpRuntime.Cache.Insert("product|" + key, ds, null, System.DateTime.Now.AddMinutes(1), System.Web.Caching.Cache.NoSlidingExpiration);
+            }
+            return ds;
         }
 
         /// <summary>GetList of the columns named in a comma list, empty names left out.</summary>

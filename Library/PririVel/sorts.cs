@@ -11,6 +11,13 @@ namespace PririVel
             return DbHelperSQL.QueryWhere("select * from sorts", strWhere, orderBy);
         }
 
+        /// <summary>The given columns of the sub-categories that match, by their order; the condition may begin with "top n".</summary>
+        public DataSet GetSortList(string strWhere, string fields)
+        {
+            System.Text.RegularExpressions.Match top = System.Text.RegularExpressions.Regex.Match(strWhere, @"^\s*top\s+\d+\s+", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            return DbHelperSQL.QueryWhere("select " + top.Value.Trim() + " " + fields + " from sorts", strWhere.Substring(top.Length), "sortsorder");
+        }
+
         public int Add(LanleTec.sorts model)
         {
             return DbHelperSQL.ExecuteSql("insert into sorts (sort, sortsorder, first, categoryid) values (@0, @1, @2, @3)",

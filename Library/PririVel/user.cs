@@ -48,7 +48,7 @@ namespace PririVel
         /// <summary>Checks the name and MD5 password; when they match, the account becomes SessionOprate.Shop.</summary>
         public bool Login(string username, string password)
         {
-            DataTable dt = DbHelperSQL.Query("select username, vip from [user] where username=@0 and password=@1", username, password).Tables[0];
+            DataTable dt = DbHelperSQL.Query("select username, vip, realname from [user] where username=@0 and password=@1", username, password).Tables[0];
             if (dt.Rows.Count == 0)
             {
                 return false;
@@ -56,7 +56,8 @@ namespace PririVel
             SessionOprate.SessionOprate.Shop = new LanleTec.user
             {
                 username = dt.Rows[0]["username"].ToString(),
-                vip = System.Convert.ToInt16(dt.Rows[0]["vip"])
+                vip = System.Convert.ToInt16(dt.Rows[0]["vip"]),
+                realname = dt.Rows[0]["realname"].ToString()
             };
             return true;
         }

@@ -10,10 +10,16 @@ create table [user] (id integer primary key, username varchar(50), password varc
   payMethodID int default 0, adddate datetime, lastvst datetime, loginnum int default 0, recommender varchar(50) default '', findpassword int default 0,
   img varchar(200) default '',
   groupid int generated always as (vip), memberid int generated always as (vip), GroupName int generated always as (vip), userID int generated always as (id),
-  WriteTime datetime generated always as (actiondate), addtime datetime generated always as (adddate), Question varchar(100) generated always as (quesion));
+  WriteTime datetime generated always as (actiondate), addtime datetime generated always as (adddate), Question varchar(100) generated always as (quesion),
+  gouwujifen int generated always as (id));
 -- Members' scores per grade: a column userfile<price> for each grade (the grade page adds and drops them).
 create table user_list (id integer primary key, username varchar(50), userfile3 int default 0, userfile4 int default 0);
 create view userlist as select * from [user];
+-- A member's cart is the member's id (categoryid, hui_shops, grpcart); its lines carry no discount.
+create view member as select *, id as categoryid, 0 as discount from [user];
+create view hui_shops as select id as ID, username from [user];
+create view grpcart as select id, username as userid, 0 as usageid, 4 as conid from [user];
+create view Elmevex_User as select *, book as MsgBook from [user];
 create view MaterialsClass as select id as NomenclatureId, username as ClassMConName from [user];
 -- Deposits (prepayments, ischange 3) of a member (uid); substatut 1 once handled.
 create table deposit (id integer primary key, username varchar(50), deposits money, content text default '', actiondate varchar(50) default '', balance float default 0,
@@ -33,20 +39,25 @@ create table gift (id integer primary key, giftorder int, goodscount int);
 create table category (categoryid integer primary key, categorys varchar(50), photo varchar(200) default '', categoryorder int default 0, topmenushow bit default 1, indexsortsshow bit default 1, first int default 0,
   id int generated always as (categoryid), category varchar(50) generated always as (categorys), catname varchar(50) generated always as (categorys),
   name varchar(50) generated always as (categorys), title varchar(50) generated always as (categorys), cname1 varchar(50) generated always as (categorys),
-  path varchar(50) generated always as (categoryid));
+  path varchar(50) generated always as (categoryid), classid int generated always as (categoryid), classname varchar(50) generated always as (categorys),
+  sortszw varchar(50) generated always as (categorys), SortsName varchar(50) generated always as (categorys),
+  ForeColor varchar(20) default '', BackColor varchar(20) default '', photoshow int default 1, titleshow int default 1);
 create view ELMEVEX_CATEGORY as select * from category;
 create view scategory as select * from category;
 create table sorts (sortsid integer primary key, sort varchar(50), sortsorder int default 0, first varchar(50) default '', categoryid int,
   id int generated always as (sortsid), name varchar(50) generated always as (sort), title varchar(50) generated always as (sort),
-  cateid int generated always as (categoryid), Sid int generated always as (categoryid), Xid int generated always as (sortsorder));
+  cateid int generated always as (categoryid), Sid int generated always as (categoryid), Xid int generated always as (sortsorder),
+  sortsplace int default 1, sortsshow int default 1, sortspic varchar(200) default '', sortsbrand varchar(50) default '', editor varchar(50) default '',
+  sortszw varchar(50) generated always as (sort), SortsName varchar(50) generated always as (sort),
+  sortssmallname varchar(50) generated always as (sort), parentid int generated always as (categoryid), sortscategoryid int generated always as (categoryid),
+  sortorder int generated always as (sortsorder));
 -- Flags that the product list sets to null read as 0.
 create table product (id integer primary key, name varchar(200), mark varchar(100) default '', grade varchar(100) default '', introduce varchar(500) default '',
   size varchar(100) default '', color varchar(100) default '', detail text default '', category int default 0, xtitle int default 0,
   zhongliang float default 0, price2 money default 0, myprice int default 0, stock int default 0, photo varchar(200) default '', pic varchar(500) default '', content text default '',
   indextj int default 0, iscx int default 0, istj int default 0, recommend int default 0, isfb int default 0,
-  prename varchar(50), company varchar(50), other varchar(50), intro varchar(50), prosize varchar(50), procolor varchar(50), price varchar(50), prestock varchar(50), description varchar(50),
   adddate datetime, addlink varchar(200) default '', amount int default 0, discount float default 0, graph varchar(200) default '', graph2 varchar(200) default '',
-  link varchar(200) default '', makein varchar(100) default '', predate varchar(50) default '', pretype varchar(50) default '', price1 money default 0, productdate varchar(50) default '',
+  link varchar(200) default '', makein varchar(100) default '', predate varchar(50) default '', pretype varchar(50) default '', productdate varchar(50) default '',
   rank int default 0, ranknum int default 0, remarks varchar(200) default '', score int default 0, sj_id int default 0, solded int default 0, type varchar(50) default '',
   viewnum int default 0, vipprice money default 0, wid int default 0, zhu_id int default 0,
   Price3 money default 0, Price4 money default 0, Price5 money default 0, Price6 money default 0,
@@ -54,11 +65,32 @@ create table product (id integer primary key, name varchar(200), mark varchar(10
   IsChuang int not null on conflict replace default 0, Isflag int not null on conflict replace default 0, Newsyear int not null on conflict replace default 0,
   authenticate int default 0, mks float default 0, mkprice float default 0, jifen1 float default 0, jifen2 float default 0, jf1 float default 0, jf2 float default 0,
   TitlePYM varchar(50) default '', KeyWords varchar(200) default '', paixuhao int default 0, num1 float default 1, Bullion float default 0, MinNum float default 1,
+  gsm int default 1, sid int default 0, c1 varchar(50) default '', Webshow int default 0,
   brand varchar(100) generated always as (mark), BarCode varchar(100) generated always as (grade), ShowImgPath varchar(100) generated always as (color),
   LinkUrl varchar(100) generated always as (size), ptitle varchar(200) generated always as (name),
   categoryid int generated always as (category), category_id int generated always as (category), scategoryid int generated always as (category), sortsid int generated always as (xtitle),
   Title varchar(200) generated always as (name), Source varchar(100) generated always as (grade), createtimed datetime generated always as (adddate),
-  Img varchar(200) generated always as (photo), ImgCode varchar(500) generated always as (pic), ProductImage varchar(200) generated always as (photo), ProductImages6 varchar(500) generated always as (pic));
+  Img varchar(200) generated always as (photo), ImgCode varchar(500) generated always as (pic), ProductImage varchar(200) generated always as (photo), ProductImages6 varchar(500) generated always as (pic),
+  price money generated always as (price2), price1 money generated always as (price2), detailPrice money generated always as (price2), marketprice money generated always as (price2),
+  Commission2 money generated always as (price2), Commission3 money generated always as (Price3), Commission4 money generated always as (Price4),
+  Commission5 money generated always as (Price5), Commission6 money generated always as (Price6),
+  SortID int generated always as (category), BigClassID int generated always as (category), sortfirst int generated always as (xtitle),
+  proid int generated always as (id), detailID int generated always as (id), ProName varchar(200) generated always as (name), BrandID varchar(100) generated always as (mark),
+  UNID varchar(100) generated always as (grade), tupian varchar(200) generated always as (photo), ProImg varchar(200) generated always as (photo),
+  ProPicture varchar(200) generated always as (photo), ImgUrl varchar(200) generated always as (photo), imgurlone varchar(200) generated always as (photo),
+  Date datetime generated always as (adddate), addtime datetime generated always as (adddate),
+  Product_Style varchar(100) generated always as (color), colorIds varchar(100) generated always as (color), colorpic varchar(100) generated always as (color),
+  procolor varchar(100) generated always as (color), Product_Size varchar(100) generated always as (size), prouse varchar(100) generated always as (size),
+  ProDetail text generated always as (detail), ProContent text generated always as (content), SomeIntro varchar(500) generated always as (introduce),
+  samllintro varchar(500) generated always as (introduce), introduction varchar(500) generated always as (introduce), abbreviation varchar(50) generated always as (TitlePYM),
+  label varchar(200) generated always as (KeyWords), jifen int generated always as (myprice), weights float generated always as (zhongliang),
+  depotnum int generated always as (stock), ord int generated always as (paixuhao), Commend int generated always as (recommend),
+  isrecommend int generated always as (recommend), isnewpro int generated always as (Newsyear), isbargainnpro int generated always as (istj),
+  isclearance int generated always as (iscx), display int generated always as (authenticate <> 2));
+-- Grade prices and product facts under the names of the cart and the search.
+create view price as select * from product;
+create view sortsinfo as select id as sortssmallname, xtitle as sortsid, photo as sortspic, name as sortsname, grade as editor, price2 as price,
+  price2 as vip2, Price3 as vip3, Price4 as vip4, Price5 as vip5, Price6 as vip6 from product;
 create view elmevex_product as select * from product;
 create view Products as select *, name as Products_Name, price2 as Union_Price from product;
 create trigger elmevex_product_update instead of update on elmevex_product begin
@@ -106,7 +138,7 @@ create table cj_num (id integer primary key, transID int, cjdate datetime, cjurl
 create table jobpageCache (id integer primary key, pageType varchar(50), CacheType int, jobID varchar(200));
 create table Elmevex_Company (ID integer primary key, CompanyName varchar(100), statuss int default 0, endtime datetime, QPdomain varchar(200));
 create table review (Id integer primary key, productids int default 0, Picture varchar(200) default '', UserName varchar(50), review_date datetime, istrue int default 0,
-  content text, reply text default '');
+  content text, reply text default '', gopayID int generated always as (productids));
 create table links (linkid integer primary key, linkname varchar(50), linkurl varchar(200), linkorder int default 0);
 create table imglinks (linkid integer primary key, linkname varchar(50), linkurl varchar(200), linkimg varchar(200), linkorder int default 0);
 create table ad (ggid integer primary key, pic1 varchar(200), pic2 varchar(200), pic3 varchar(200), pic4 varchar(200),
@@ -132,23 +164,43 @@ create view uploadsetting as
   union all select '', 'waterMarkConfig', 1, '', '', case Mark when 2 then ImageMarkUrl else TextContent end, '宋体', Mark from config;
 create view WebSite_AspNet as select weblogo as WebTemplate from config;
 create table newclass (categoryid integer primary key, category varchar(50), categoryorder int default 0, photo varchar(200) default '', first int default 0);
-create table news (newsid integer primary key, newsname varchar(200), addname varchar(50), newscontent text, categoryid int, adddate datetime, viewnum int default 0);
-create table helpclass (classid integer primary key, classs varchar(50));
-create table helparticle (helpid integer primary key, title varchar(200), content text, classid int);
-create table words (id integer primary key, username varchar(50), ip varchar(50), Words text, Reply text default '', State int default 0, sendtime datetime);
+-- News of category 96 are the site's notices; adminid 0: published by the site itself.
+create table news (newsid integer primary key, newsname varchar(200), addname varchar(50), newscontent text, categoryid int, adddate datetime, viewnum int default 0,
+  adminid int default 0, sortsID int generated always as (categoryid), addtime datetime generated always as (adddate));
+create view notice as select newsid as ID, newsname as Title, newscontent as Content, adddate from news where categoryid=96;
+create table helpclass (classid integer primary key, classs varchar(50), id int generated always as (classid));
+create table helparticle (helpid integer primary key, title varchar(200), content text, classid int, id int generated always as (helpid), aid int generated always as (classid));
+-- Messages; a custom-site request (Applyed 定制) also has the contact details of its form.
+create table words (id integer primary key, username varchar(50), ip varchar(50), Words text, Reply text default '', State int default 0, sendtime datetime,
+  email varchar(100) default '', city varchar(50) default '', web varchar(200) default '', qq varchar(50) default '', sex varchar(10) default '',
+  title varchar(50) default '', uc varchar(50) default '', admin int default 0, Applyed varchar(10) default '');
 create table banip (id integer primary key, banips varchar(50));
 -- Orders, one row a product line (OrderGoods is the order's number; writetime and Quantity its date
 -- and time). orderdetail gives them with the buyer's id, tuihuo the refunded ones (state 6), book
--- the members' purchases.
+-- the members' purchases. A product put into the cart is an unpaid line (state 0) whose DetailID is the
+-- member's id (the cart, which shoppingcart rows name in detailid); cart gives its quantities and totals.
 create table orders (id integer primary key, username varchar(50), productFields varchar(50) default '', number varchar(20) default '1', color varchar(100) default '',
   size int default 0, OrderGoods varchar(50), price varchar(20) default '0', bianhao int default 0, title varchar(200) default '', realname varchar(50) default '',
   recepit varchar(50) default '', address varchar(200) default '', postcode varchar(20) default '', usertel varchar(50) default '', useremail varchar(100) default '',
   state int default 0, AddTime datetime default current_timestamp, writetime varchar(10) default (date('now')), Quantity varchar(8) default (time('now')),
-  DetailID int default 0, tousername varchar(50) generated always as (recepit));
--- A member's cart (shoppingcart, statue 0 while open) holds the order lines of its DetailID; detail gives them with their product (price) and count.
+  DetailID int default 0, tousername varchar(50) generated always as (recepit),
+  score int default 0, paid float default 0, discount float default 0, isvalid int default 0, DeliverType varchar(50) default '', DeliverMoney float default 0,
+  ordergroupid int default 0, vipprice float default 0, Payments int default 0, OrderRemark varchar(200) default '',
+  productid int generated always as (bianhao), proid int generated always as (bianhao), sortid int generated always as (bianhao), product int generated always as (bianhao),
+  productnum int generated always as (cast(number as integer)), num int generated always as (cast(number as integer)), userbuy int generated always as (cast(number as integer)),
+  style varchar(100) generated always as (color), attr varchar(100) generated always as (replace(replace(replace(color, '/', ','), '♂', ','), '|', ',') || ','),
+  goods int generated always as (DetailID), data int generated always as (DetailID), class_id int generated always as (DetailID), categoryid int generated always as (DetailID),
+  statue int generated always as (state), paystatus int generated always as (state), q_paid int generated always as (state), mid int generated always as (id),
+  Receive varchar(50) generated always as (recepit), Email varchar(100) generated always as (useremail), Telephone varchar(50) generated always as (usertel),
+  zipcode varchar(20) generated always as (postcode));
+create view cart as select id, number as userbuy, paid as total from orders;
+create trigger cart_update instead of update on cart begin
+  update orders set number=new.userbuy, paid=new.total where id=old.id;
+end;
+-- detail gives a cart's lines with their product (price) and count.
 create view detail as select DetailID as id, username, cast(number as integer) as productnum, bianhao as price from orders;
 create view orderdetail as select o.*, o.OrderGoods as OrderNo, cast(ifnull(u.id, 0) as integer) as userID, o.bianhao as issue, cast(o.price as integer) as Union_Price,
-  o.bianhao as ptype, o.state as sta
+  o.bianhao as ptype, o.state as sta, (select sum(x.paid) from orders x where x.DetailID=o.DetailID and x.state=0) as paids
   from orders o left join [user] u on u.username=o.username;
 create view tuihuo as select * from orderdetail where state=6;
 create view book as select u.id as id, u.id as hyid, cast(o.number as integer) as Numb, o.number * o.price as Paymoney, o.writetime as yeardi, o.writetime as yeargao
@@ -188,10 +240,13 @@ create table city (id integer primary key, sort varchar(50), sortsorder int defa
 create view Citys as select c.*, p.category as provinces from city c left join provice p on p.categoryid=c.categoryid;
 -- The mailing list.
 create table email (id integer primary key, sname varchar(50), email varchar(100), 並sname varchar(50) generated always as (sname));
--- Shopping carts.
+-- Shopping carts; detailid is the member's id, the cart that the order lines name.
 create table shoppingcart (id integer primary key, uname varchar(50), username varchar(50), freepackageitemcode varchar(50), freepackagename varchar(100),
   itemcode varchar(50), itemname varchar(100), number int default 0, price float default 0, fenshuiprive float default 0, shipStatus varchar(20) default '未下单',
-  OrderPrice float default 0, statue int default 0, detailid int generated always as (id));
+  OrderPrice float default 0, statue int default 0, detailid int);
+create trigger shoppingcart_cart after insert on shoppingcart begin
+  update shoppingcart set detailid=(select id from [user] where username=new.username) where id=new.id;
+end;
 -- Payment settings (one row; pays holds four 0/1 switches) and payment methods.
 create table pay (id integer primary key, westid varchar(100) default '', westback varchar(200) default '', chinaid varchar(100) default '', chinakey varchar(100) default '',
   chinaback varchar(200) default '', TenPayKey varchar(100) default '', alipay_partner varchar(100) default '', alipay_key varchar(100) default '',
@@ -203,8 +258,10 @@ create table pay (id integer primary key, westid varchar(100) default '', westba
   securityCode varchar(100) default '', sellerEmail varchar(100) default '');
 create table paydelivery (id integer primary key, subject varchar(50), bank text default '', orders int default 0);
 create view payment as select id as PaymentID, subject as PaymentName from paydelivery;
+create view subject as select id as detailid, subject as Payments from paydelivery;
 -- How long products stay in the new, hot and brand lists (days; one row).
-create table showNum (id integer primary key, newProduct int default 7, HotPro int default 30, Brankpro int default 30);
+-- ProductTop: how many recommended products show; m: the condition on the newest of the new products (1: any).
+create table showNum (id integer primary key, newProduct int default 7, HotPro int default 30, Brankpro int default 30, ProductTop int default 8, m int default 1);
 -- Online service contacts.
 create table online (id integer primary key, title varchar(50), type varchar(20), lnum varchar(50), ord int default 0);
 -- Texts of the site by name (注册协议 the registration agreement).

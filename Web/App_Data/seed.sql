@@ -15,7 +15,7 @@ insert into config (id, webname, weburl, Mark, TextContent, webbj5, webbj6, webb
   values (1, '华灯灯饰商城', 'http://127.0.0.1:8080/', 3, '华灯灯饰', '127.0.0.1', '@SMTP_PORT@', 'shop', '', 'shop@mail.example');
 update config set title='华灯灯饰商城 - 专业灯具', keywords='灯具,吊灯,台灯', content='专业灯具网上商城', webemail='service@mail.example', address='广州市灯饰大道1号',
   postcode='510000', tel='020-88886666', qq='10001', copyright='版权所有 华灯灯饰', keywords1='吊灯', keywords2='台灯', keywords3='壁灯' where id=1;
-insert into pay (id, pays, openpay, alipay_partner, seller_email) values (1, '1,1,0,0', 1, '2088000000000000', 'pay@mail.example');
+insert into pay (id, pays, openpay, alipay_partner, seller_email) values (1, '0,0,1,1', 1, '2088000000000000', 'pay@mail.example');
 insert into paydelivery (subject, bank, orders) values ('银行汇款', '工商银行 6222 0000 0000 0000', 1), ('货到付款', '', 2);
 insert into showNum (newProduct, HotPro, Brankpro) values (7, 30, 30);
 insert into online (title, type, lnum, ord) values ('售前客服', 'QQ', '10001', 1), ('售后客服', 'QQ', '10002', 2);
@@ -33,6 +33,8 @@ insert into ad (ggid, pic1, pic2, pic3, pic4, pic1_lnk, pic2_lnk, pic3_lnk, pic4
   values (1, 'ad/1.jpg', 'ad/2.jpg', 'ad/3.jpg', 'ad/4.jpg', '/', '/', '/', '/', '新品上市', '水晶吊灯', '节能台灯', '庭院灯', '0', 'ad/piao.gif', '/', '0', '/Notice.aspx', '400', '300', '100', '100');
 insert into newclass (category, categoryorder) values ('公司新闻', 1);
 insert into newclass (category, categoryorder) values ('行业动态', 2);
+insert into newclass (categoryid, category, categoryorder) values (96, '网站公告', 3);
+insert into news (newsname, addname, newscontent, categoryid, adddate) values ('国庆假期发货安排', '编辑部', '<p>10月1日至7日的订单于10月8日起发货。</p>', 96, '2026-09-25 10:00:00');
 with recursive n(i) as (select 1 union all select i + 1 from n where i < 15)
   insert into news (newsname, addname, newscontent, categoryid, adddate) select '灯饰新闻' || i, '编辑部', '新闻内容' || i, 1 + i % 2, datetime('2026-03-01', '+' || i || ' days') from n;
 insert into helpclass (classs) values ('购物指南');
@@ -45,12 +47,14 @@ insert into ziduan (ID, productmark) values (0, '产品名称'), (1, '生产厂�
   (6, '库存'), (7, '其他'), (8, '会员价'), (9, 'VIP价'), (10, '备注'), (11, '详细说明');
 insert into grpclass (name, zhekou, code, grporder, price, Grade, grpscore) values ('会员', 0.95, '0.95', 1, 3, 1, '0'), ('VIP会员', 0.9, '0.9', 2, 4, 2, '1000');
 insert into pingpai (pingpainame, pingpaiphoto, pingpaiorder) values ('欧普照明', '/UpLoadFiles/UpPrize/opple.jpg', 1), ('雷士照明', '/UpLoadFiles/UpPrize/nvc.jpg', 2);
-insert into product (name, mark, grade, introduce, size, color, detail, category, xtitle, price2, stock, photo, pic, adddate, isfb, authenticate, Price3, Price4, Price5, Price6, price1)
-  values ('水晶吊灯A1', '欧普照明', 'DD-001', '客厅水晶吊灯', '80cm', '金色', '<p>水晶吊灯</p>', 1, 1, 1200, 10, '/UpLoadFiles/Images/dd001_s.jpg', '/UpLoadFiles/Images/dd001.jpg', '2026-05-01 10:00:00', 1, 1, 1100, 1050, 1000, 900, 1200),
-  ('中式吊灯B2', '雷士照明', 'DD-002', '餐厅中式吊灯', '60cm', '红色', '<p>中式吊灯</p>', 1, 2, 800, 5, '', '', '2026-06-01 10:00:00', 1, 1, 760, 720, 700, 640, 800),
-  ('护眼台灯C3', '欧普照明', 'TD-003', '学生护眼台灯', '40cm', '白色', '<p>护眼台灯</p>', 2, 3, 199, 30, '', '', '2026-07-01 10:00:00', 1, 1, 189, 180, 170, 160, 199),
-  ('旧款壁灯D4', '雷士照明', 'BD-004', '下架壁灯', '20cm', '银色', '<p>壁灯</p>', 2, 3, 99, 0, '', '', '2026-02-01 10:00:00', 0, 2, 95, 90, 85, 80, 99),
-  ('旧款吸顶灯E5', '欧普照明', 'XD-005', '下架吸顶灯', '50cm', '白色', '<p>吸顶灯</p>', 1, 1, 299, 0, '', '', '2026-03-01 10:00:00', 0, 2, 280, 270, 260, 240, 299);
+insert into product (name, mark, grade, introduce, size, color, detail, category, xtitle, price2, stock, photo, pic, adddate, isfb, authenticate, Price3, Price4, Price5, Price6)
+  values ('水晶吊灯A1', '欧普照明', 'DD-001', '客厅水晶吊灯', '80cm', '金色', '<p>水晶吊灯</p>', 1, 1, 1200, 10, '/UpLoadFiles/Images/dd001_s.jpg', '/UpLoadFiles/Images/dd001.jpg', '2026-05-01 10:00:00', 1, 1, 1100, 1050, 1000, 900),
+  ('中式吊灯B2', '雷士照明', 'DD-002', '餐厅中式吊灯', '60cm', '红色', '<p>中式吊灯</p>', 1, 2, 800, 5, '', '', '2026-06-01 10:00:00', 1, 1, 760, 720, 700, 640),
+  ('护眼台灯C3', '欧普照明', 'TD-003', '学生护眼台灯', '40cm', '白色', '<p>护眼台灯</p>', 2, 3, 199, 30, '', '', '2026-07-01 10:00:00', 1, 1, 189, 180, 170, 160),
+  ('旧款壁灯D4', '雷士照明', 'BD-004', '下架壁灯', '20cm', '银色', '<p>壁灯</p>', 2, 3, 99, 0, '', '', '2026-02-01 10:00:00', 0, 2, 95, 90, 85, 80),
+  ('旧款吸顶灯E5', '欧普照明', 'XD-005', '下架吸顶灯', '50cm', '白色', '<p>吸顶灯</p>', 1, 1, 299, 0, '', '', '2026-03-01 10:00:00', 0, 2, 280, 270, 260, 240);
+update product set recommend=1, Newsyear=1 where id=1;
+update product set istj=1, iscx=1 where id=2;
 insert into zhekou (category_id, grp_id, zhekous, jiakuan, flag) values (2, 2, '0.95', 0, 1);
 insert into review (productids, Picture, UserName, review_date, istrue, content) values
   (1, '水晶吊灯A1', 'zhangsan', '2026-08-01 09:00:00', 0, '灯很亮，安装方便'), (3, '护眼台灯C3', 'lisi', '2026-08-02 09:00:00', 1, '广告链接 http://spam.example.com/');

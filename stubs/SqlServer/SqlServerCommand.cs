@@ -1,5 +1,6 @@
 // Stand-in for SQL Server's command: rewrites the T-SQL that SQLite cannot read (TOP n,
-// DECLARE/SET variables, DELETE without FROM), runs it on SQLite and answers integers as Int32.
+// DECLARE/SET variables, DELETE without FROM, information_schema.tables, IDENTITY(1,1)), runs it
+// on SQLite and answers integers as Int32.
 using System;
 using System.Data;
 using System.Data.Common;
@@ -86,6 +87,8 @@ namespace SqlServer
 
         static readonly Regex Declare = new Regex(@"^\s*declare\s+(@\w+)\s+\w+(\s*\([^)]*\))?\s+set\s+\1\s*=\s*('(?:[^']|'')*'|[^\s;]+)\s*;?", RegexOptions.IgnoreCase);
         static readonly Regex DeleteWithoutFrom = new Regex(@"^(\s*delete\s+)(?!from\b)(?=[\w\[])", RegexOptions.IgnoreCase);
+        static readonly Regex Tables = new Regex(@"\[?information_schema\]?\.\[?tables\]?", RegexOptions.IgnoreCase);
+        static readonly Regex Identity = new Regex(@"\bidentity\s*\(\s*\d+\s*,\s*\d+\s*\)", RegexOptions.IgnoreCase);
         static readonly Regex Top = new Regex(@"\bselect\s+(distinct\s+)?top\s+\(?(\d+)\)?\s", RegexOptions.IgnoreCase);
 
         /// <summary>Rewrites the T-SQL that SQLite cannot read.</summary>
@@ -98,6 +101,8 @@ namespace SqlServer
                 sql = Regex.Replace(rest, Regex.Escape(declare.Groups[1].Value) + @"\b", declare.Groups[3].Value.Replace("$", "$$"), RegexOptions.IgnoreCase);
             }
             sql = DeleteWithoutFrom.Replace(sql, "$1from ");
+            sql = Tables.Replace(sql, "(select name as TABLE_NAME from sqlite_master where type='table')");
+            sql = Identity.Replace(sql, "");
             MatchCollection tops = Top.Matches(sql);
             for (int m = tops.Count - 1; m >= 0; m--)
             {

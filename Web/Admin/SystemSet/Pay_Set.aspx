@@ -6,8 +6,8 @@
 <form id="form1" runat="server">
 <h2>支付设置</h2>
 <p>在线支付 <asp:RadioButton ID="openpayYes" runat="server" GroupName="openpay" Text="开启" /> <asp:RadioButton ID="openpayNo" runat="server" GroupName="openpay" Text="关闭" /></p>
-<p>支付接口 <asp:CheckBox ID="Pay1" runat="server" Text="支付宝" /> <asp:CheckBox ID="Pay2" runat="server" Text="网银在线" />
- <asp:CheckBox ID="Pay3" runat="server" Text="财付通" /> <asp:CheckBox ID="Pay4" runat="server" Text="西部支付" /></p>
+<p>支付接口 <asp:CheckBox ID="Pay1" runat="server" Text="西部支付" /> <asp:CheckBox ID="Pay2" runat="server" Text="网银在线" />
+ <asp:CheckBox ID="Pay3" runat="server" Text="财付通" /> <asp:CheckBox ID="Pay4" runat="server" Text="支付宝" /></p>
 <p>支付宝合作者ID <asp:TextBox ID="alipay_partner" runat="server" /> 密钥 <asp:TextBox ID="alipay_key" runat="server" /> 卖家账号 <asp:TextBox ID="seller_email" runat="server" /></p>
 <p>网银在线商户号 <asp:TextBox ID="chinaid" runat="server" /> 密钥 <asp:TextBox ID="chinakey" runat="server" /> 返回地址 <asp:TextBox ID="chinaback" runat="server" /></p>
 <p>财付通密钥 <asp:TextBox ID="TenPayKey" runat="server" /></p>

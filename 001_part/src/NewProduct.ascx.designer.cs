@@ -1,0 +1,4 @@
+public partial class Controls_NewProduct {
+    protected global::System.Web.UI.WebControls.HyperLink NewMore;
+    protected global::System.Web.UI.WebControls.Repeater NewProduct;
+}

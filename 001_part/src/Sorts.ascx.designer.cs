@@ -1,0 +1,3 @@
+public partial class Controls_Sorts {
+    protected global::System.Web.UI.WebControls.Repeater Sorts;
+}
