@@ -70,7 +70,7 @@ public class NewsHelpMessagesTests
         string page = await site.Post(path, "category", "促销活动", "categoryorder", "3", "photo", "", "Add", "添加");
         Assert.Contains(Alert("添加成功！"), page);
         Assert.Contains("<li>促销活动</li>", await site.Get("Template/PcTemplate/Default/Html/newindexHtml.html"));
-        Assert.Contains("<option value=\"3\">促销活动</option>", await site.Get(News + "News_Add.aspx"));
+        Assert.Contains("<option value=\"" + Site.Sql("select categoryid from newclass where category='促销活动'") + "\">促销活动</option>", await site.Get(News + "News_Add.aspx"));
 
         string item = Site.Item(page, "促销活动");
         page = await site.Submit(path, page, item + "$category", "节日促销", item + "$categoryorder", "3", item + "$photo", "", item + "$Update", "修改");

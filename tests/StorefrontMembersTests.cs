@@ -56,7 +56,7 @@ public class StorefrontMembersTests
         var site = new Site();
         string page = await site.Get("Regual.aspx");
         Assert.Contains("<div id=\"UserAgreement_userAgrDiv\">" + Site.Sql("select content from system where name='注册协议'") + "</div>", page);
-        Assert.Contains("地址（必填）", page);
+        Assert.Equal(Site.Sql("select isaddress from isuser") == "1", page.Contains("地址（必填）"));
         page = await site.Submit("Regual.aspx", page, "Register$username", "qianba", "Register$PassWord", "secret8", "Register$Question", "您的出生地？",
             "Register$Answer", "杭州", "Register$Sex", "1", "Register$TPL_prov", "2", "Register$TPL_city", "3", "Register$address", "杭州市西湖路9号",
             "Register$realname", "钱八", "Register$CheckBox1", "on", "Register$Register", "注册");

@@ -42,6 +42,7 @@ public class UploadsCollectionTests
     [Fact]
     public async Task ManyImagesAreSavedWithTheWatermarkAndTheirThumbnailsWrittenBack()
     {
+        Site.Sql("update config set Mark=3, TextContent='华灯灯饰'");
         var site = new Site().AsAdmin();
         string page = await site.Upload(Dir + "Uploads.aspx", "Upload", ("File1", "a.bmp", Site.Bmp(320, 240, 10)), ("File4", "b.bmp", Site.Bmp(320, 240, 20)));
         var thumbs = Regex.Matches(page, "src=\"../../attfile/users/thumb/thumb_([0-9]+\\.bmp)\"");

@@ -88,7 +88,7 @@ public partial class Controls_CartOne : System.Web.UI.UserControl
             DataRowView Item = (DataRowView)e.Item.DataItem;
             ThisDs = bll.GetList("select * from product where ID=" + Item["SortID"] + "");
             HyperLink Titel = (HyperLink)e.Item.FindControl("Titel");
-            Titel.NavigateUrl = "Product.aspx?ID=" + Item["SortID"].ToString();
+            Titel.NavigateUrl = "~/Product.aspx?ID=" + Item["SortID"].ToString();
             //价格
             Label name = (Label)e.Item.FindControl("name");
             Label imgurlone = (Label)e.Item.FindControl("imgurlone");

@@ -71,9 +71,9 @@ public partial class Controls_ShoppingCart : System.Web.UI.UserControl
             if (goods != null && goods.Tables[0].Rows.Count > 0)
             {
                 HyperLink goodslist = (HyperLink)e.Item.FindControl("goodslist");
-                goodslist.NavigateUrl = "Product.aspx?ID=" + row["sortid"];//商品详细
+                goodslist.NavigateUrl = "~/Product.aspx?ID=" + row["sortid"];//商品详细
                 HyperLink ProductName = (HyperLink)e.Item.FindControl("goodslist1");
-                ProductName.NavigateUrl = "Product.aspx?ID=" + row["sortid"];//商品详细
+                ProductName.NavigateUrl = "~/Product.aspx?ID=" + row["sortid"];//商品详细
                 
                 //生成商品链接
                 ProductName.ToolTip = goods.Tables[0].Rows[0]["sortsname"].ToString();

@@ -6,20 +6,20 @@ namespace PririVel
 {
     /// <summary>
     /// Products (table product, as "a"). A model's categoryid and sortsid are stored as category and xtitle, the columns the
-    /// product list moves; the attribute labels and the zero price1 of the product form are kept in ziduan and price2 alone.
+    /// product list moves; its colour and price labels and its zero price1 are not kept (price, procolor and price1 read color and price2).
     /// </summary>
     public class product
     {
         static readonly string[] Columns = { "name", "mark", "grade", "introduce", "size", "color", "detail", "category", "xtitle", "zhongliang", "price2", "myprice", "stock",
-            "photo", "pic", "content", "indextj", "iscx", "istj", "recommend", "isfb",
-            "adddate", "addlink", "amount", "discount", "graph", "graph2", "link", "makein", "predate", "pretype", "productdate", "rank", "ranknum",
+            "photo", "pic", "content", "indextj", "iscx", "istj", "recommend", "isfb", "prename", "company", "other", "intro", "prosize", "prestock",
+            "description", "adddate", "addlink", "amount", "discount", "graph", "graph2", "link", "makein", "predate", "pretype", "productdate", "rank", "ranknum",
             "remarks", "score", "sj_id", "solded", "type", "viewnum", "vipprice", "wid", "zhu_id" };
 
         static object[] Values(LanleTec.product m)
         {
             return new object[] { m.name, m.mark, m.grade, m.introduce, m.size, m.color, m.detail, m.categoryid, m.sortsid, m.zhongliang, m.price2, m.myprice, m.stock,
-                m.photo, m.pic, m.content, m.indextj, m.iscx, m.istj, m.recommend, m.isfb,
-                m.adddate, m.addlink, m.amount, m.discount, m.graph, m.graph2, m.link, m.makein, m.predate, m.pretype, m.productdate, m.rank, m.ranknum,
+                m.photo, m.pic, m.content, m.indextj, m.iscx, m.istj, m.recommend, m.isfb, m.prename, m.company, m.other, m.intro, m.prosize, m.prestock,
+                m.description, m.adddate, m.addlink, m.amount, m.discount, m.graph, m.graph2, m.link, m.makein, m.predate, m.pretype, m.productdate, m.rank, m.ranknum,
                 m.remarks, m.score, m.sjid, m.solded, m.type, m.viewnum, m.vipprice, m.wid, m.zhu_id };
         }
 

@@ -56,6 +56,7 @@ create table product (id integer primary key, name varchar(200), mark varchar(10
   size varchar(100) default '', color varchar(100) default '', detail text default '', category int default 0, xtitle int default 0,
   zhongliang float default 0, price2 money default 0, myprice int default 0, stock int default 0, photo varchar(200) default '', pic varchar(500) default '', content text default '',
   indextj int default 0, iscx int default 0, istj int default 0, recommend int default 0, isfb int default 0,
+  prename varchar(50), company varchar(50), other varchar(50), intro varchar(50), prosize varchar(50), prestock varchar(50), description varchar(50),
   adddate datetime, addlink varchar(200) default '', amount int default 0, discount float default 0, graph varchar(200) default '', graph2 varchar(200) default '',
   link varchar(200) default '', makein varchar(100) default '', predate varchar(50) default '', pretype varchar(50) default '', productdate varchar(50) default '',
   rank int default 0, ranknum int default 0, remarks varchar(200) default '', score int default 0, sj_id int default 0, solded int default 0, type varchar(50) default '',

@@ -33,10 +33,11 @@ insert into ad (ggid, pic1, pic2, pic3, pic4, pic1_lnk, pic2_lnk, pic3_lnk, pic4
   values (1, 'ad/1.jpg', 'ad/2.jpg', 'ad/3.jpg', 'ad/4.jpg', '/', '/', '/', '/', '新品上市', '水晶吊灯', '节能台灯', '庭院灯', '0', 'ad/piao.gif', '/', '0', '/Notice.aspx', '400', '300', '100', '100');
 insert into newclass (category, categoryorder) values ('公司新闻', 1);
 insert into newclass (category, categoryorder) values ('行业动态', 2);
-insert into newclass (categoryid, category, categoryorder) values (96, '网站公告', 3);
-insert into news (newsname, addname, newscontent, categoryid, adddate) values ('国庆假期发货安排', '编辑部', '<p>10月1日至7日的订单于10月8日起发货。</p>', 96, '2026-09-25 10:00:00');
 with recursive n(i) as (select 1 union all select i + 1 from n where i < 15)
   insert into news (newsname, addname, newscontent, categoryid, adddate) select '灯饰新闻' || i, '编辑部', '新闻内容' || i, 1 + i % 2, datetime('2026-03-01', '+' || i || ' days') from n;
+-- Category 96 holds the site's notices.
+insert into newclass (categoryid, category, categoryorder) values (96, '网站公告', 3);
+insert into news (newsname, addname, newscontent, categoryid, adddate) values ('国庆假期发货安排', '编辑部', '<p>10月1日至7日的订单于10月8日起发货。</p>', 96, '2026-09-25 10:00:00');
 insert into helpclass (classs) values ('购物指南');
 insert into helpclass (classs) values ('配送方式');
 with recursive n(i) as (select 1 union all select i + 1 from n where i < 15)
