@@ -40,9 +40,11 @@ public class CategoriesLinksAdsTests
         Assert.Contains(Alert("添加成功"), await site.Submit(path, page, "Category", "2", "sort", "书桌台灯", "sortsorder", "3", "Add", "添加"));
         Assert.Contains("<li>台灯<ul><li>护眼台灯</li><li>书桌台灯</li></ul></li>", await site.Get(Html + "SmallSortHtml.html"));
 
-        page = await site.Submit(path, await site.Get(path), "__EVENTTARGET", "Category", "Category", "2");
+        // Edited from the first view (全部), it stays in its category.
+        page = await site.Get(path);
         string item = Site.Item(page, "书桌台灯");
-        Assert.Contains(Alert("修改成功"), await site.Submit(path, page, "Category", "2", item + "$sortTxt", "卧室台灯", item + "$sortssort", "4", item + "$Update", "修改"));
+        Assert.Contains(Alert("修改成功"), await site.Submit(path, page, item + "$sortTxt", "卧室台灯", item + "$sortssort", "4", item + "$Update", "修改"));
+        Assert.Contains("<li>台灯<ul><li>护眼台灯</li><li>卧室台灯</li></ul></li>", await site.Get(Html + "SmallSortHtml.html"));
         page = await site.Submit(path, await site.Get(path), "__EVENTTARGET", "Category", "Category", "2");
         Assert.Contains("value=\"卧室台灯\"", page);
 
@@ -64,12 +66,13 @@ public class CategoriesLinksAdsTests
         string item = Site.Item(page, "灯具论坛");
         page = await site.Submit(path, page, item + "$linkname", "灯具社区", item + "$linkurl", "http://bbs.example.com/", item + "$linkorder", "3", item + "$Update", "修改");
         Assert.Contains("value=\"灯具社区\"", page);
-        Assert.Contains(">灯具社区</a>", await site.Get(Html + "admin/sitecfg/links.aspxHtml.html"));
+        Assert.Contains(">灯具社区</a>", await site.Get(Html + "links.aspxHtml.html"));
+        Assert.DoesNotContain("灯具论坛", await site.Get(Html + "links.aspxHtml.html"));
 
         page = await site.Submit(path, page, Site.Item(page, "灯具社区") + "$Delete", "删除");
         Assert.Contains(Alert("删除成功！"), page);
         Assert.DoesNotContain("灯具社区", page);
-        Assert.DoesNotContain("灯具社区", await site.Get(Html + "admin/sitecfg/links.aspxHtml.html"));
+        Assert.DoesNotContain("灯具社区", await site.Get(Html + "links.aspxHtml.html"));
     }
 
     [Fact]
@@ -89,7 +92,7 @@ public class CategoriesLinksAdsTests
         page = await site.Submit(path, page, Site.Item(page, "照明设计") + "$Delete", "删除");
         Assert.Contains(Alert("删除成功！"), page);
         Assert.DoesNotContain("照明设计", page);
-        Assert.DoesNotContain("照明设计", await site.Get(Html + "admin/links/Picture_Links.aspxHtml.html"));
+        Assert.DoesNotContain("照明设计", await site.Get(Html + "links.aspxHtml.html"));
     }
 
     [Fact]
@@ -102,7 +105,7 @@ public class CategoriesLinksAdsTests
         page = await site.Get(path);
         Assert.Contains("value=\"ad/sale.jpg\"", page);
         Assert.Contains("value=\"年终特卖\"", page);
-        Assert.Contains("<a href=\"/sale.aspx\"><img src=\"/upload/ad/sale.jpg\" alt=\"年终特卖\" /></a>", await site.Get(Html + "IndexHtml.html"));
+        Assert.Contains("<a href=\"/sale.aspx\"><img src=\"/upload/ad/sale.jpg\" alt=\"年终特卖\" /></a>", await site.Get(Html + "indexHtml.html"));
     }
 
     [Fact]
@@ -156,6 +159,8 @@ public class CategoriesLinksAdsTests
         string page = await new Site().Get(path);
         Assert.Contains(Alert(message), page);
         Assert.DoesNotContain("<form", page);
+        string target = System.Text.RegularExpressions.Regex.Match(page, "location.href='([^']*)'").Groups[1].Value;
+        Assert.NotEmpty(await new Site().Bytes(new Uri(new Uri(Site.Root, path), target).AbsolutePath));
     }
 
     [Fact]

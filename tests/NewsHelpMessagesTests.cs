@@ -22,7 +22,9 @@ public class NewsHelpMessagesTests
     {
         var site = new Site().AsAdmin();
         string page = await site.Post(News + "News_Add.aspx", "newsname", "展会快讯", "addname", "小李", "FCKeditor1", "<p>广州灯展开幕</p>", "category", "2", "Save", "保存");
-        Assert.Contains(Alert("恭喜您，添加新闻成功"), page);
+        Assert.Contains(Alert("恭喜您，添加新闻成功") + ";location.href='NewsList.aspx'", page);
+        await site.Post(News + "News_Add.aspx", "Remove", "取消");
+        Assert.EndsWith("/Admin/News/NewsList.aspx", site.Location.AbsolutePath);
         string edit = await site.Get(News + "News_Edit.aspx?id=" + Site.Sql("select newsid from news where newsname='展会快讯'"));
         Assert.Contains("value=\"小李\"", edit);
         Assert.Contains("&lt;p&gt;广州灯展开幕&lt;/p&gt;</textarea>", edit);
@@ -38,6 +40,10 @@ public class NewsHelpMessagesTests
         Assert.Contains(Alert("修改成功!"), await site.Post(path, "newsname", "灯饰新闻五", "addname", "编辑部", "FCKeditor1", "改过的内容", "category", "1", "Save", "保存"));
         Assert.Contains("改过的内容</textarea>", await site.Get(path));
         Assert.Matches("灯饰新闻五</a>\\s*\\[<span[^>]*>公司新闻</span>\\]", await site.Get(News + "NewsList.aspx"));
+        await site.Post(path, "Remove", "取消");
+        Assert.EndsWith("/Admin/News/NewsList.aspx", site.Location.AbsolutePath);
+        await site.Get(News + "News_Edit.aspx?id=");
+        Assert.EndsWith("/Admin/News/NewsList.aspx", site.Location.AbsolutePath);
     }
 
     [Fact]
@@ -191,5 +197,9 @@ public class NewsHelpMessagesTests
         Assert.Contains(Alert(message), page);
         Assert.DoesNotContain("<form", page);
         Assert.Equal("1", Site.Sql("select count(*) from words where id=1"));
+        // The garbled targets stay as they are.
+        string target = Regex.Match(page, "location.href='([^']*)'").Groups[1].Value;
+        if (!message.StartsWith("a"))
+            Assert.NotEmpty(await new Site().Bytes(new Uri(new Uri(Site.Root, News + path), target).AbsolutePath));
     }
 }

@@ -28,7 +28,7 @@ public partial class Admin_Links_Picture_Links : System.Web.UI.Page
     {
         if (getpublic.VerifyLogin() == false)
         {
-            Alert.AlertMsg("网站账号不对！", "index.aspx");  //提示信息并跳转到指定页
+            Alert.AlertMsg("网站账号不对！", "/Admin/Login.aspx");  //提示信息并跳转到指定页
         }
         else
         {
@@ -84,7 +84,7 @@ public partial class Admin_Links_Picture_Links : System.Web.UI.Page
 
         linksimg.Delete(linkid);
         ImgLinkBind();
-        temhtml.CreateSortHtml(new GetVar().GetTem(), "admin/links/Picture_Links.aspx");
+        temhtml.CreateSortHtml(new GetVar().GetTem(), "links.aspx");
         Alert.AlertRedirect("删除成功！", this.Page);
     }
     protected void Update_Click(object sender, EventArgs e)

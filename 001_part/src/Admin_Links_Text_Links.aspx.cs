@@ -27,7 +27,7 @@ public partial class Admin_Links_Text_Links : System.Web.UI.Page
     {
         if (getpublic.VerifyLogin() == false)
         {
-            Alert.AlertMsg("网站账号不对！", "index.aspx");  //提示信息并跳转到指定页
+            Alert.AlertMsg("网站账号不对！", "/Admin/Login.aspx");  //提示信息并跳转到指定页
         }
         else
         {
@@ -82,7 +82,7 @@ public partial class Admin_Links_Text_Links : System.Web.UI.Page
         _link.linkorder = Convert.ToInt32(Linkorder.Text.ToString().Trim());
         links.Update(_link);
         LinkBind();
-        temhtml.CreateSortHtml(new GetVar().GetTem(), "admin/sitecfg/links.aspx");
+        temhtml.CreateSortHtml(new GetVar().GetTem(), "links.aspx");
         Alert.AlertRedirect("修改成功！", this.Page);
     }
     #endregion
@@ -92,7 +92,7 @@ public partial class Admin_Links_Text_Links : System.Web.UI.Page
         int linkid = Convert.ToInt32(Link.DataKeys[e.Item.ItemIndex]);
         links.Delete(linkid);
         LinkBind();
-        temhtml.CreateSortHtml(new GetVar().GetTem(), "admin/sitecfg/links.aspx");
+        temhtml.CreateSortHtml(new GetVar().GetTem(), "links.aspx");
         Alert.AlertRedirect("删除成功！", this.Page);
     }
     #endregion

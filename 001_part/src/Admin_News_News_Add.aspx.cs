@@ -19,7 +19,7 @@ public partial class Admin_News_News_Add : System.Web.UI.Page
         ////=====判断是否登陆===========
         if (!hbpublic.VerifyLogin())
         {
-            Alert.AlertMsg("您还没有登陆或已退出,请先登陆", "../../LoginIn.aspx");
+            Alert.AlertMsg("您还没有登陆或已退出,请先登陆", "/Admin/Login.aspx");
         }
         else
         {
@@ -82,13 +82,13 @@ public partial class Admin_News_News_Add : System.Web.UI.Page
             model.adddate = System.DateTime.Now;
             model.viewnum = 0;
             bs.Add(model);
-            Alert.AlertMsg("恭喜您，添加新闻成功", "News.aspx");
+            Alert.AlertMsg("恭喜您，添加新闻成功", "NewsList.aspx");
         }
     }
 
     protected void Remove_Click(object sender, EventArgs e)
     {
-        Response.Redirect("News.aspx");
+        Response.Redirect("NewsList.aspx");
     }
 
     protected void ReturnPage_Click(object sender, EventArgs e)

@@ -25,7 +25,7 @@ public partial class Admin_Sorts_Big_Sorts : System.Web.UI.Page
     {
         if (!getPublic.VerifyLogin())
         {
-            Alert.AlertMsg("非法操作,请先登录","login.aspx");
+            Alert.AlertMsg("非法操作,请先登录","/Admin/Login.aspx");
         }
         else
         {

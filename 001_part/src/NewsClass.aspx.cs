@@ -18,7 +18,7 @@ public partial class Admin_News_NewsClass : System.Web.UI.Page
     {
         if (!bllPu.VerifyLogin())
         {
-            Alert.AlertMsg("您无权进行此操作！", "Login.aspx");
+            Alert.AlertMsg("您无权进行此操作！", "/Admin/Login.aspx");
             return;
         }
         if (!IsPostBack)

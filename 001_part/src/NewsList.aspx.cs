@@ -15,7 +15,7 @@ public partial class Admin_News_NewsList : System.Web.UI.Page
     {
         if (!bllgp.VerifyLogin())
         {
-            Alert.AlertMsg("您无权进行此操作！", "Login.aspx");
+            Alert.AlertMsg("您无权进行此操作！", "/Admin/Login.aspx");
             return;
         }
         if (!IsPostBack)

@@ -19,7 +19,7 @@ public partial class Admin_News_News_Edit : System.Web.UI.Page
     {
         if (!bllPu.VerifyLogin())
         {
-            Alert.AlertMsg("您无权进行此操作！", "Login.aspx");
+            Alert.AlertMsg("您无权进行此操作！", "/Admin/Login.aspx");
             return;
         }
         // Convert.ToString turns a missing "id" into an empty string, so a request without the
@@ -27,7 +27,7 @@ public partial class Admin_News_News_Edit : System.Web.UI.Page
         String id = Convert.ToString(Request.QueryString["id"]);
         if (id == "")
         {
-            Alert.AlertRedirect("configsys/News/NewsList.aspx", this.Page);
+            Response.Redirect("NewsList.aspx");
             return;
         }
         if (!IsPostBack)
@@ -81,7 +81,7 @@ public partial class Admin_News_News_Edit : System.Web.UI.Page
 
     protected void Remove_Click(object sender, EventArgs e)
     {
-        Response.Redirect("configsys/News/NewsList.aspx");
+        Response.Redirect("NewsList.aspx");
     }
     protected void ReturnPage_Click(object sender, EventArgs e)
     {

@@ -45,7 +45,7 @@ public class Admin_Poster_Rotation_Ad : System.Web.UI.Page
     {
         if (!hy.VerifyLogin())//判断是否登陆
         {
-            Alert.AlertMsg("登陆超时，请重新登陆系统", "/login.aspx");
+            Alert.AlertMsg("登陆超时，请重新登陆系统", "/Admin/Login.aspx");
         }
         else
         {
@@ -96,7 +96,7 @@ public class Admin_Poster_Rotation_Ad : System.Web.UI.Page
         AdBind();//绑定信息
         // The homepage is regenerated after the update so the static page picks up the new
         // pictures; a failure here throws before the success message appears.
-        cre.CreateSortHtml(new GetVar().GetTem(), "Index");//生成首页
+        cre.CreateSortHtml(new GetVar().GetTem(), "index");//生成首页
         Alert.AlertRedirect("图片轮发广告保存成功！", this.Page);
     }
 }

@@ -31,7 +31,7 @@ public class Admin_Poster_ShowyAd : System.Web.UI.Page
     {
         if (!hy.VerifyLogin())//判断是否登陆
         {
-            Alert.AlertMsg("登陆超时，请重新登陆系统", "/login.aspx");
+            Alert.AlertMsg("登陆超时，请重新登陆系统", "/Admin/Login.aspx");
         }
         else
         {

@@ -97,8 +97,8 @@ public partial class Admin_Sorts_Small_Sorts : System.Web.UI.Page
         // 32767.
         sortsModel.sortsorder = Convert.ToInt16(sortssort.Text);
         sortsModel.first = "";
-        // The section comes from the dropdown's current value, not from the row being edited.
-        sortsModel.categoryid = Convert.ToInt32(Category.SelectedValue);
+        // The row keeps its own category, whichever the dropdown shows.
+        sortsModel.categoryid = Convert.ToInt32(((HiddenField)e.Item.FindControl("sortsCategory")).Value);
         sortsbll.Update(sortsModel);
 
         this.SqlStrWhere = "categoryid=" + Convert.ToInt32(Category.SelectedValue);

@@ -11,7 +11,7 @@
 <HeaderTemplate>名称 / 排序</HeaderTemplate>
 <ItemTemplate>
 <asp:TextBox ID="sortTxt" runat="server" Text='<%# Eval("sort") %>' />
-<asp:TextBox ID="sortssort" runat="server" Text='<%# Eval("sortsorder") %>' />
+<asp:TextBox ID="sortssort" runat="server" Text='<%# Eval("sortsorder") %>' /><asp:HiddenField ID="sortsCategory" runat="server" Value='<%# Eval("categoryid") %>' />
 <asp:Button ID="Update" runat="server" CommandName="update" Text="修改" />
 <asp:Button ID="Delete" runat="server" CommandName="delete" Text="删除" />
 </ItemTemplate>
