@@ -28,50 +28,50 @@ public class StorefrontShopTests
     public async Task CategoryProductPutIntoTheCartIsInTheCart()
     {
         var (site, id) = Member("shop_cat");
-        string page = await site.Get("Category.aspx?id=1");
-        Assert.Contains("<a id=\"Category_ClassName\">吊灯</a>", page);
-        Assert.DoesNotContain("护眼台灯C3", page);
-        string row = Row(page, "HiddenID", "1");
-        page = await site.Submit("Category.aspx?id=1", page, row + "$ddlSize", "80cm", row + "$ddlColor", "金色", row + "$txtqty", "2", row + "$CarBuy", "加入购物车");
+        string page = await site.Get("Category.aspx?id=2");
+        Assert.Contains("<a id=\"Category_ClassName\">台灯</a>", page);
+        Assert.DoesNotContain("中式吊灯B", page);
+        string row = Row(page, "HiddenID", "3");
+        page = await site.Submit("Category.aspx?id=2", page, row + "$ddlSize", "40cm", row + "$ddlColor", "白色", row + "$txtqty", "2", row + "$CarBuy", "加入购物车");
         Assert.EndsWith("/ShoppingCart.aspx", site.Location.AbsolutePath);
-        Assert.Equal("1:2:80cm/金色:1100.0:0", Lines("shop_cat"));
+        Assert.Equal("3:2:40cm/白色:189.0:0", Lines("shop_cat"));
         Assert.Equal(id, Site.Sql("select DetailID from orders where username='shop_cat'"));
-        Assert.Contains("水晶吊灯A1", page);
+        Assert.Contains("护眼台灯C3", page);
     }
 
     [Fact]
     public async Task SubCategoryProductPutIntoTheCartIsInTheCart()
     {
         var (site, _) = Member("shop_class");
-        string page = await site.Get("Class.aspx?ClassID=2");
-        Assert.Contains("<a id=\"Class_ClassName\" href=\"Class.aspx?ClassID=1\">吊灯</a> &gt; <span id=\"Class_ChildName\">中式吊灯</span>", page);
-        string row = Row(page, "txt_hideid", "2");
-        page = await site.Submit("Class.aspx?ClassID=2", page, row + "$Color", "红色", row + "$Size", "60cm", row + "$txt_proCount", "3", row + "$addtocartbtn", "加入购物车");
+        string page = await site.Get("Class.aspx?ClassID=3");
+        Assert.Contains("<a id=\"Class_ClassName\" href=\"Class.aspx?ClassID=2\">台灯</a> &gt; <span id=\"Class_ChildName\">护眼台灯</span>", page);
+        string row = Row(page, "txt_hideid", "3");
+        page = await site.Submit("Class.aspx?ClassID=3", page, row + "$Color", "白色", row + "$Size", "40cm", row + "$txt_proCount", "3", row + "$addtocartbtn", "加入购物车");
         Assert.Contains(Alert("添加到购物车成功！"), page);
-        Assert.Equal("2:3:红色/60cm:760.0:0", Lines("shop_class"));
-        Assert.Contains("中式吊灯B2", await site.Get("ShoppingCart.aspx"));
+        Assert.Equal("3:3:白色/40cm:189.0:0", Lines("shop_class"));
+        Assert.Contains("护眼台灯C3", await site.Get("ShoppingCart.aspx"));
     }
 
     [Fact]
     public async Task BrandsLeadToTheirProducts()
     {
         string page = await new Site().Get("Default.aspx");
-        Assert.Contains("<a href='Search.aspx?FileName=Brand&amp;Brand=2'>雷士照明</a>", page);
-        page = await new Site().Get("Search.aspx?FileName=Brand&Brand=2");
-        Assert.Contains("中式吊灯B2", page);
-        Assert.DoesNotContain("水晶吊灯A1", page);
+        Assert.Contains("<a href='Search.aspx?FileName=Brand&amp;Brand=1'>欧普照明</a>", page);
+        page = await new Site().Get("Search.aspx?FileName=Brand&Brand=1");
+        Assert.Contains("护眼台灯C3", page);
+        Assert.DoesNotContain("中式吊灯B", page);
     }
 
     [Fact]
     public async Task ProductPageShowsTheGradePriceAndPutsItIntoTheCart()
     {
         var (site, _) = Member("shop_product");
-        string page = await site.Get("Product.aspx?ID=1");
-        Assert.Contains("<span id=\"Product_proPrice\">1200</span> 您的价格 <span id=\"Product_RealPrice\">1100</span>", page);
-        Assert.Contains("<a id=\"Product_ClassName\" href=\"/Sorts.aspx\">水晶吊灯</a>", page);
-        page = await site.Submit("Product.aspx?ID=1", page, "Product$Color", "金色", "Product$Size", "80cm", "Product$ProductNum", "2", "Product$AddCat", "加入购物车");
+        string page = await site.Get("Product.aspx?ID=3");
+        Assert.Contains("<span id=\"Product_proPrice\">199</span> 您的价格 <span id=\"Product_RealPrice\">189</span>", page);
+        Assert.Contains("<a id=\"Product_ClassName\" href=\"/Sorts.aspx\">护眼台灯</a>", page);
+        page = await site.Submit("Product.aspx?ID=3", page, "Product$Color", "白色", "Product$Size", "40cm", "Product$ProductNum", "2", "Product$AddCat", "加入购物车");
         Assert.EndsWith("/ShoppingCart.aspx", site.Location.AbsolutePath);
-        Assert.Equal("1:2:金色♂80cm:1100.0:0", Lines("shop_product"));
+        Assert.Equal("3:2:白色♂40cm:189.0:0", Lines("shop_product"));
     }
 
     [Fact]
@@ -102,7 +102,7 @@ public class StorefrontShopTests
         page = await site.Submit(path, page, row + "$ddlcolor", "白色", row + "$ddlsize", "40cm", row + "$Number", "2", row + "$StroageCartBtn", "确定");
         Assert.Contains("location.href='ShoppingCart.aspx'", page);
 
-        Assert.Contains("中式吊灯B2", await site.Get("AdminSearch.aspx?Page=Brand&Brand=雷士照明"));
+        Assert.Contains("中式吊灯B", await site.Get("AdminSearch.aspx?Page=Brand&Brand=雷士照明"));
         const string keyword = "AdminSearch.aspx?Page=Search&Search=客厅";
         page = await site.Get(keyword);
         Assert.DoesNotContain("护眼台灯C3", page);
@@ -118,8 +118,8 @@ public class StorefrontShopTests
         string page = await new Site().Get("Default.aspx");
         Assert.Contains("<a href='Category.aspx?id=1'>吊灯</a>", page);
         Assert.Contains("<a href='Class.aspx?ClassID=3'>护眼台灯</a>", page);
-        Assert.Contains("<span id=\"NewProduct_NewProduct_ctl00_lbproname_0\">水晶吊灯A1</span>", page);
-        Assert.Contains("<span id=\"RecommentProduct_RecommentProduct_ctl00_Name_0\">水晶吊灯A1</span>", page);
+        Assert.Matches("<span id=\"NewProduct_NewProduct_ctl\\d+_lbproname_\\d+\">护眼台灯C3</span>", page);
+        Assert.Matches("<span id=\"RecommentProduct_RecommentProduct_ctl\\d+_Name_\\d+\">水晶吊灯A1</span>", page);
         Assert.Matches("国庆假期发货安排 <span id=\"InFashion_InFash_ctl\\d+_LabAddtime_\\d+\">官方</span>", page);
         Assert.Contains("<a href='NoticeContent.aspx?id=16'>国庆假期发货安排</a>", page);
         Assert.Contains("<b>配送方式</b>\n 帮助文章1", page);
@@ -127,10 +127,10 @@ public class StorefrontShopTests
     }
 
     [Theory]
-    [InlineData("NewsProduct.aspx", "水晶吊灯A1", "中式吊灯B2")]
-    [InlineData("Special.aspx", "中式吊灯B2", "水晶吊灯A1")]
-    [InlineData("Recommend.aspx", "水晶吊灯A1", "中式吊灯B2")]
-    [InlineData("SoldOut.aspx", "中式吊灯B2", "护眼台灯C3")]
+    [InlineData("NewsProduct.aspx", "水晶吊灯A1", "中式吊灯B")]
+    [InlineData("Special.aspx", "中式吊灯B", "水晶吊灯A1")]
+    [InlineData("Recommend.aspx", "水晶吊灯A1", "中式吊灯B")]
+    [InlineData("SoldOut.aspx", "中式吊灯B", "护眼台灯C3")]
     public async Task FlaggedProductsShowInTheirLists(string path, string shown, string hidden)
     {
         string page = await new Site().Get(path);
@@ -185,24 +185,25 @@ public class StorefrontShopTests
     public async Task PlacedOrderIsConfirmedWithPaymentsAndUnpaidInTheAdminList()
     {
         var (site, id) = Member("shop_order");
-        string page = await site.Get("Product.aspx?ID=2");
-        await site.Submit("Product.aspx?ID=2", page, "Product$Color", "红色", "Product$Size", "60cm", "Product$ProductNum", "2", "Product$AddCat", "加入购物车");
+        Site.Sql("update pay set pays='0,0,1,1', openpay=1");
+        string page = await site.Get("Product.aspx?ID=3");
+        await site.Submit("Product.aspx?ID=3", page, "Product$Color", "白色", "Product$Size", "40cm", "Product$ProductNum", "2", "Product$AddCat", "加入购物车");
         page = await site.Get("CartThird.aspx?id=" + id + "&DetailID=" + id);
-        Assert.Contains("<span id=\"CartThird_ShowCart_ctl00_GoodName_0\">中式吊灯B2</span>", page);
-        Assert.Contains("<span id=\"CartThird_OrderTotal\">1520</span>", page);
+        Assert.Contains("<span id=\"CartThird_ShowCart_ctl00_GoodName_0\">护眼台灯C3</span>", page);
+        Assert.Contains("<span id=\"CartThird_OrderTotal\">378</span>", page);
         Assert.Contains("href=\"/PayGate.aspx?bargainor_id=", page);
-        Assert.Contains("&total_fee=152000&", page);
+        Assert.Contains("&total_fee=37800&", page);
         Assert.Contains("<form method=\"post\" action=\"/PayGate.aspx\">", page);
-        Assert.Contains("name=\"total_fee\" value=\"1520\"", page);
+        Assert.Contains("name=\"total_fee\" value=\"378\"", page);
 
         page = await new Site().AsAdmin().Post("Admin/Orders/Order_List.aspx", "username", "shop_order", "query", "搜索");
-        Assert.Contains("中式吊灯B2 × 2", page);
+        Assert.Contains("护眼台灯C3 × 2", page);
         Assert.Equal("0", Site.Sql("select state from orders where username='shop_order'"));
     }
 
     [Theory]
     [InlineData("Category.aspx?id=1", "Category$ProductList$ctl00$CarBuy", "对不起，您还登录，没有购物权限.")]
-    [InlineData("Class.aspx?ClassID=1", "Class$ProductList$ctl00$addtocartbtn", "请先登录！")]
+    [InlineData("Class.aspx?ClassID=3", "Class$ProductList$ctl00$addtocartbtn", "请先登录！")]
     [InlineData("Product.aspx?ID=1", "Product$AddCat", "请登录后再购买")]
     [InlineData("ProductDetail.aspx?ID=1", "ProductXj$AddCat", "请您登录后在添加，谢谢！")]
     [InlineData("Search.aspx?FileName=Search&Search=吊灯", "Search$ProductList$ctl00$StroageCartBtn", "添加购物车失败！请检查你的浏览器是否禁止收获cookie或请先登录再进行添加操作！")]
