@@ -46,9 +46,9 @@ public class StorefrontShopTests
         string page = await site.Get("Class.aspx?ClassID=3");
         Assert.Contains("<a id=\"Class_ClassName\" href=\"Class.aspx?ClassID=2\">台灯</a> &gt; <span id=\"Class_ChildName\">护眼台灯</span>", page);
         string row = Row(page, "txt_hideid", "3");
-        page = await site.Submit("Class.aspx?ClassID=3", page, row + "$Color", "白色", row + "$Size", "40cm", row + "$txt_proCount", "3", row + "$addtocartbtn", "加入购物车");
+        page = await site.Submit("Class.aspx?ClassID=3", page, row + "$Color", "白色", row + "$Size", "40cm", row + "$txt_proCount", "4", row + "$addtocartbtn", "加入购物车");
         Assert.Contains(Alert("添加到购物车成功！"), page);
-        Assert.Equal("3:3:白色/40cm:189.0:0", Lines("shop_class"));
+        Assert.Equal("3:4:白色/40cm:189.0:0", Lines("shop_class"));
         Assert.Contains("护眼台灯C3", await site.Get("ShoppingCart.aspx"));
     }
 
