@@ -127,14 +127,15 @@ public class StorefrontShopTests
     }
 
     [Theory]
-    [InlineData("NewsProduct.aspx", "水晶吊灯A1", "中式吊灯B")]
-    [InlineData("Special.aspx", "中式吊灯B", "水晶吊灯A1")]
-    [InlineData("Recommend.aspx", "水晶吊灯A1", "中式吊灯B")]
-    [InlineData("SoldOut.aspx", "中式吊灯B", "护眼台灯C3")]
-    public async Task FlaggedProductsShowInTheirLists(string path, string shown, string hidden)
+    [InlineData("NewsProduct.aspx", "Newsyear", "中式吊灯B")]
+    [InlineData("Special.aspx", "istj", "水晶吊灯A1")]
+    [InlineData("Recommend.aspx", "recommend", "中式吊灯B")]
+    [InlineData("SoldOut.aspx", "iscx", "水晶吊灯A1")]
+    public async Task FlaggedProductsShowInTheirLists(string path, string flag, string hidden)
     {
+        Site.Sql("update product set " + flag + "=1 where id=3");
         string page = await new Site().Get(path);
-        Assert.Contains(shown, page);
+        Assert.Contains("护眼台灯C3", page);
         Assert.DoesNotContain(hidden, page);
     }
 
