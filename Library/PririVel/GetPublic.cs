@@ -85,13 +85,7 @@ namespace PririVel
         /// <summary>GetList of the select, kept for a minute under the key.</summary>
         public DataSet GetListByCache(string key, string sql)
         {
-            DataSet ds = (DataSet)HttpRuntime.Cache["GetPublic|" + key];
-            if (ds == null)
-            {
-                ds = GetList(sql);
-                HttpRuntime.Cache.Insert("GetPublic|" + key, ds, null, System.DateTime.Now.AddMinutes(1), System.Web.Caching.Cache.NoSlidingExpiration);
-            }
-            return ds;
+            return DbHelperSQL.Cached("GetPublic|" + key, () => GetList(sql));
         }
 
         /// <summary>GetMember of the select, kept for a minute under the key; the third argument is not read.</summary>

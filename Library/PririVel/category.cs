@@ -19,13 +19,7 @@ namespace PririVel
         /// <summary>The given columns of the categories that match, by category order, kept for a minute under the key.</summary>
         public DataSet GetListByCache(string strWhere, string fields, string key)
         {
-            DataSet ds = (DataSet)System.Web.HttpRuntime.Cache["category|" + key];
-            if (ds == null)
-            {
-                ds = DbHelperSQL.QueryWhere("select " + fields + " from category", strWhere, "categoryorder");
-                System.Web.HttpRuntime.Cache.Insert("category|" + key, ds, null, System.DateTime.Now.AddMinutes(1), System.Web.Caching.Cache.NoSlidingExpiration);
-            }
-            return ds;
+            return DbHelperSQL.Cached("category|" + key, () => DbHelperSQL.QueryWhere("select " + fields + " from category", strWhere, "categoryorder"));
         }
 
         public int Add(LanleTec.category model)

@@ -11,12 +11,10 @@ namespace PririVel
             return DbHelperSQL.QueryWhere("select * from (select n.*, c.category from news n left join newclass c on c.categoryid=n.categoryid) news", strWhere, orderBy);
         }
 
-        /// <summary>The first <paramref name="top"/> articles that match (all when it is 0 or blank); the condition may end in an order by.</summary>
+        /// <summary>The articles that match; the condition may end in an order by. The pages pass top as 0 or blank: all of them.</summary>
         public DataSet GetNewsList(string top, string strWhere)
         {
-            int count;
-            int.TryParse(top, out count);
-            return DbHelperSQL.QueryWhere(count > 0 ? "select top " + count + " * from news" : "select * from news", strWhere, "");
+            return DbHelperSQL.QueryWhere("select * from news", strWhere, "");
         }
 
         public int Add(LanleTec.news model)

@@ -1,5 +1,4 @@
 using System.Data;
-using System.Web;
 using DallaVo.SqlHelper;
 
 namespace PririVel
@@ -32,13 +31,7 @@ namespace PririVel
         /// <summary>GetList kept for a minute under the key.</summary>
         public DataSet GetListByCache(string strWhere, string key, string fields, string orderBy)
         {
-            DataSet ds = (DataSet)HttpRuntime.Cache["product|" + key];
-            if (ds == null)
-            {
-                ds = GetList(fields, strWhere, orderBy);
-                HttpRuntime.Cache.Insert("product|" + key, ds, null, System.DateTime.Now.AddMinutes(1), System.Web.Caching.Cache.NoSlidingExpiration);
-            }
-            return ds;
+            return DbHelperSQL.Cached("product|" + key, () => GetList(fields, strWhere, orderBy));
         }
 
         /// <summary>GetList of the columns named in a comma list, empty names left out.</summary>

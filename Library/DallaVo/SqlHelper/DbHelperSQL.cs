@@ -78,6 +78,18 @@ namespace DallaVo.SqlHelper
                 + (orderBy == "" ? "" : " order by " + orderBy));
         }
 
+        /// <summary>The query's rows, kept for a minute under the key.</summary>
+        public static DataSet Cached(string key, Func<DataSet> query)
+        {
+            DataSet ds = (DataSet)System.Web.HttpRuntime.Cache[key];
+            if (ds == null)
+            {
+                ds = query();
+                System.Web.HttpRuntime.Cache.Insert(key, ds, null, DateTime.Now.AddMinutes(1), System.Web.Caching.Cache.NoSlidingExpiration);
+            }
+            return ds;
+        }
+
         static string Clause(string text, string keyword)
         {
             text = (text ?? "").Trim();
