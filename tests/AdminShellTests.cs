@@ -41,6 +41,7 @@ public class AdminShellTests
         string home = await new Site().AsAdmin().Get("Admin/Default.aspx");
         Assert.Contains("<a href='Content.aspx'>系统管理</a>", home);
         Assert.Contains("<a href='User/User_List.aspx' target='_self'>会员列表</a>", home);
+        Assert.DoesNotContain("代客下单", home);
         Assert.Contains("<span id=\"Manager\">admin</span>", home);
         Assert.Contains("<span id=\"UserCount\">" + Site.Sql("select count(*) from [user]") + "</span>", home);
         Assert.Contains("<span id=\"Deposits\">" + Site.Sql("select sum(deposits) from deposit") + "</span>", home);

@@ -13,6 +13,8 @@ public class OrdersTests
         Assert.Contains(">DD20260615002</a>", page);
         Assert.Contains("已发货", page);
         Assert.DoesNotContain("DD20260502001", page);
+        page = await site.Submit("Admin/Orders/Order_List.aspx?state=3", page, "recepit", "李梅", "state", "3", "query", "搜索");
+        Assert.Contains(">DD20260615002</a>", page);
 
         page = await site.Post("Admin/Orders/Order_List.aspx", "username", "lisi", "query", "搜索");
         Assert.Contains(">DD20260720003</a>", page);
@@ -21,6 +23,19 @@ public class OrdersTests
         Assert.Contains(">DD20260615002</a>", page);
         Assert.Contains(">DD20260720003</a>", page);
         Assert.DoesNotContain("DD20260803004", page);
+    }
+
+    [Fact]
+    public async Task SecondPageOfASearchShowsOnlyWhatWasFound()
+    {
+        Site.Sql("insert into [user] (username, password, actiondate) values ('pager17', 'x', '2025-01-01')");
+        for (int i = 1; i <= 11; i++)
+            Site.Sql("insert into orders (username, OrderGoods, title, state) values ('pager17', 'PG" + i + "', '翻页灯', 2)");
+        var site = new Site().AsAdmin();
+        string page = await site.Post("Admin/Orders/Order_List.aspx", "username", "pager17", "query", "搜索");
+        page = await site.Submit("Admin/Orders/Order_List.aspx", page, "__EVENTTARGET", "Pager", "__EVENTARGUMENT", "2");
+        Assert.Contains(">PG1</a>", page);
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(page, ">发货单</a>"));
     }
 
     [Fact]
@@ -33,6 +48,7 @@ public class OrdersTests
         Assert.Contains("DD20260803004", page);
         Assert.DoesNotContain("DD20260720003", page);
         Assert.DoesNotContain("DD20260803004", await site.Post("Admin/Orders/Retrun_Order.aspx", "username", "zhangsan", "query", "搜索"));
+        Assert.Contains("DD20260803004", await site.Post("Admin/Orders/Retrun_Order.aspx?state=6", "username", "lisi", "query", "搜索"));
         page = await site.Get("Admin/Orders/Send_Order.aspx?OrderGoods=DD20260720003&username=lisi");
         Assert.Contains("<span id=\"address\">深圳市南山路8号</span>", page);
         Assert.Contains("中式吊灯B2 红色 1 760", page);
@@ -43,14 +59,16 @@ public class OrdersTests
     public async Task OrderPlacedOnABuyersBehalfIsAddedToHisOpenPurchase()
     {
         var site = new Site().AsAdmin();
-        string path = "Admin/Orders/AdminSearch.aspx?open=Brand&Search=zhangsan&Brand=" + Uri.EscapeDataString("欧普照明");
+        string path = "Admin/Orders/AdminSearch.aspx?open=Brand&Search=lisi&Brand=" + Uri.EscapeDataString("欧普照明");
         string page = await site.Get(path);
         Assert.Contains("ProductList_ctl01_Title_1\">护眼台灯C3</span>", page);
         Assert.DoesNotContain("旧款壁灯D4", page);
         page = await site.Submit(path, page, "ProductList$ctl01$txtBuyCount", "3", "ProductList$ctl01$ddlColor", "白色", "ProductList$ctl01$ddlSize", "40cm", "ProductList$ctl01$Buy", "加入订单");
         Assert.Contains(Alert("添加成功！"), page);
-        Assert.Contains("Send_Order.aspx?username=zhangsan", page);
-        Assert.Equal("3|白色 40cm|1200", Site.Sql("select number, color, price from orders where title='护眼台灯C3' and number='3'"));
+        Assert.Contains("Send_Order.aspx?username=lisi&OrderGoods=", page);
+        Assert.Equal("3|白色 40cm|3|199", Site.Sql("select number, color, bianhao, price from orders where username='lisi' and title='护眼台灯C3' and number='3'"));
+        Assert.Equal("189", Site.Sql("select price from orders where OrderGoods='DD20260803004'"));
+        Assert.Contains("护眼台灯C3", await site.Get("Admin/Orders/Send_Order.aspx?username=lisi&OrderGoods=" + Site.Sql("select id from [user] where username='lisi'")));
         Assert.Contains("护眼台灯C3 × 3", await site.Get("Admin/Orders/Order_List.aspx"));
     }
 
@@ -68,6 +86,8 @@ public class OrdersTests
         Assert.Contains("id=\"Rs_phone\" type=\"checkbox\" name=\"Rs_phone\" checked=\"checked\"", page);
         await site.Submit(path, page, "Rf_name", "on", "Update", "保存");
         Assert.Equal("1|0", Site.Sql("select f_name, s_phone from bg where classs='顺丰速运'"));
+        await site.Submit(path, await site.Get(path), "UpdateStyle", "保存样式");
+        Assert.Equal("230mm|120mm", Site.Sql("select hdwidth, hdheight from bg where classs='顺丰速运'"));
     }
 
     [Fact]
@@ -126,24 +146,26 @@ public class OrdersTests
         string page = await site.Post(path, "AjaxDateFrom", "2026-06-01", "AjaxDateTo", "2026-06-30", "Statistics", "统计");
         Assert.Matches("zhangsan</span> <span id=\"UserList_ctl0\\d_Label_Numb_\\d\">2</span> <span id=\"UserList_ctl0\\d_Label_Paymoney_\\d\">378</span>", page);
         Assert.Matches("lisi</span> <span id=\"UserList_ctl0\\d_Label_Numb_\\d\">0</span>", page);
+        Assert.Matches("zhangsan</span> <span id=\"UserList_ctl0\\d_Label_Numb_\\d\">2</span>", await site.Submit(path, page, "PageSize", "1", "Button1", "GO"));
         page = await site.Submit(path, page, "namekey", "lisi", "query", "查询");
         Assert.Contains(">lisi</span>", page);
         Assert.DoesNotContain("zhangsan", page);
     }
 
     [Theory]
-    [InlineData("Orders/Order_List.aspx", "系统登陆信息")]
-    [InlineData("Orders/Purchase_Order.aspx", "系统登陆信息")]
-    [InlineData("Orders/Retrun_Order.aspx", "系统登陆信息")]
+    [InlineData("Orders/Order_List.aspx", "你没有登录，请重新登陆！")]
+    [InlineData("Orders/Purchase_Order.aspx", "你没有登录，请重新登陆！")]
+    [InlineData("Orders/Retrun_Order.aspx", "你没有登录，请重新登陆！")]
     [InlineData("Orders/Send_Order.aspx", "请先登录！")]
     [InlineData("Orders/AddOrder.aspx", "请先登录！")]
     [InlineData("Orders/AdminSearch.aspx", "请先登录！")]
     [InlineData("SystemSet/Express.aspx", "您还没登录,请重新登录!")]
-    [InlineData("SystemSet/Delivery.aspx", "对不起！")]
+    [InlineData("SystemSet/Delivery.aspx", "请先登录系统！")]
+    [InlineData("SystemSet/SetShowNum.aspx", "请先登录系统！")]
     public async Task LoggedOutVisitorIsTurnedAway(string path, string message)
     {
         string page = await new Site().Get("Admin/" + path);
-        Assert.Contains(Alert(message), page);
+        Assert.Contains(Alert(message) + ";location.href='/Admin/Login.aspx'", page);
         Assert.DoesNotContain("<form", page);
     }
 
@@ -151,8 +173,8 @@ public class OrdersTests
     public async Task OrderPagesRefuseMissingArgumentsAndEmptyFields()
     {
         var site = new Site().AsAdmin();
-        Assert.Contains(Alert("错误"), await site.Get("Admin/Orders/Purchase_Order.aspx?OrderNo=DD20260502001"));
-        Assert.Contains(Alert("错误"), await site.Get("Admin/Orders/Purchase_Order.aspx?OrderNo=NONE&username=lisi"));
+        Assert.Contains(Alert("没有收索到该订单") + ";location.href='Order_List.aspx'", await site.Get("Admin/Orders/Purchase_Order.aspx?OrderNo=DD20260502001"));
+        Assert.Contains(Alert("没有收索到该订单") + ";location.href='Order_List.aspx'", await site.Get("Admin/Orders/Purchase_Order.aspx?OrderNo=NONE&username=lisi"));
         Assert.Contains(Alert("参数不正确，请检查！"), await site.Get("Admin/Orders/Send_Order.aspx?username=lisi"));
         Assert.Contains(Alert("参数不正确，请检查！"), await site.Get("Admin/Orders/AdminSearch.aspx?open=Brand"));
         string path = "Admin/Orders/AdminSearch.aspx?open=Brand&Search=zhangsan&Brand=" + Uri.EscapeDataString("欧普照明");

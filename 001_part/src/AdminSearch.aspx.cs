@@ -173,7 +173,7 @@ public partial class Admin_Orders_AdminSearch : System.Web.UI.Page
         {
             string productFields = dsUser.Tables[0].Rows[0]["ProductFields"].ToString();
             string proNumber = txtCount.Text.Trim();
-            string proId = dsUser.Tables[0].Rows[0]["ProId"].ToString();
+            string proId = lbId.Text.Trim();
             string orderGoods = dsUser.Tables[0].Rows[0]["OrderGoods"].ToString();
             string orderId = dsUser.Tables[0].Rows[0]["id"].ToString();
             string proTitle = lbTitle.Text.Trim();
@@ -212,7 +212,7 @@ public partial class Admin_Orders_AdminSearch : System.Web.UI.Page
                     else
                         haha = price1;
                 }
-                string sql = "update orders set price='" + haha + "'  where bianhao=" + proId;
+                string sql = "update orders set price='" + haha + "'  where bianhao=" + proId + " and username='" + SqlEscape(PeiFeiUserName) + "' and OrderGoods='" + orderGoods + "'";
                 int insql = ge.Execute(sql);
                 if (insql > 0)
                 {

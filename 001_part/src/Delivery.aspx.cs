@@ -20,7 +20,7 @@ public partial class Admin_SystemSet_Delivery : System.Web.UI.Page
     {
         if (!bll1.VerifyLogin())
         {
-            Alert.AlertMsg("对不起！", "请先登录系统！");
+            Alert.AlertMsg("请先登录系统！", "/Admin/Login.aspx");
         }
         else
         {

@@ -16,13 +16,14 @@ public partial class Admin_Statistics_Member_Statistics : System.Web.UI.Page
 {
     PririVel.user bll = new PririVel.user();
     public string SqlStrWhere = "1=1";
-    public string StrWhere = "";
+    public string StrWhere = "1=1";
     PririVel.GetPublic bll_g = new PririVel.GetPublic();
     protected void Page_Load(object sender, EventArgs e)
     {
         if (!IsPostBack)
         {
            Session["SqlStrWhere"] = "";
+           Session["StrWhere"] = "";
         }
     }
 
@@ -158,7 +159,7 @@ public partial class Admin_Statistics_Member_Statistics : System.Web.UI.Page
             {
                 StrWhere = "yeargao='1999/01/01'";          
             }
-            Session["SqlStrWhere"] = StrWhere;
+            Session["StrWhere"] = StrWhere;
             UserListBind(SqlStrWhere);
         }
     }
@@ -177,9 +178,9 @@ public partial class Admin_Statistics_Member_Statistics : System.Web.UI.Page
             lbname.Text = username;
 
 
-            if (Session["SqlStrWhere"].ToString().Trim() != "")
+            if (Session["StrWhere"].ToString().Trim() != "")
             {
-                StrWhere = Session["SqlStrWhere"].ToString();
+                StrWhere = Session["StrWhere"].ToString();
             }
             //综合条件
             StrWhere = StrWhere + " and hyid=" + row["id"].ToString().Trim() + " ";

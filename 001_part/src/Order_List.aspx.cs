@@ -45,7 +45,7 @@ public class Admin_Orders_Order_List : System.Web.UI.Page
     {
         if (!GetPublics.VerifyLogin())
         {
-            Alert.AlertMsg("系统登陆信息", "你没有登录，请重新登陆！");
+            Alert.AlertMsg("你没有登录，请重新登陆！", "/Admin/Login.aspx");
         }
         else
         {
@@ -77,7 +77,7 @@ public class Admin_Orders_Order_List : System.Web.UI.Page
             if (!IsPostBack)
                 {
                     //记录查询条件
-                    Session["GetProductWhere"] = ""; ;
+                    Session["GetProductWhere"] = SqlStrWhere;
                     if (stateValue != null)
                     {
                         state.Items.FindByValue(stateValue).Selected = true;
@@ -212,6 +212,6 @@ public class Admin_Orders_Order_List : System.Web.UI.Page
     ///翻页事件
     protected void Pager_PageChanged(object sender, EventArgs e)
     {
-        OrderListBind(SqlStrWhere);
+        OrderListBind(Convert.ToString(Session["GetProductWhere"]));
     }
 }

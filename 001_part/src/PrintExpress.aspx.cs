@@ -174,8 +174,8 @@ public class Admin_SystemSet_PrintExpress : System.Web.UI.Page
                 Rs_phone.Checked = true;
             }
 
-            hdwidthR.Value.ToString().Trim();
-            hdheightR.Value.ToString();
+            hdwidthR.Value = hdwidth;
+            hdheightR.Value = hdheight;
 
             f_namelR.Value = Convert.ToString(f_namel);
             f_nametR.Value = Convert.ToString(f_namet);

@@ -24,7 +24,7 @@ public class Admin_Orders_Purchase_Order : System.Web.UI.Page
     {
         if (!bll.VerifyLogin())
         {
-            Alert.AlertMsg("系统登陆信息", "你没有登录，请重新登陆！");
+            Alert.AlertMsg("你没有登录，请重新登陆！", "/Admin/Login.aspx");
         }
         else
         {
@@ -32,7 +32,7 @@ public class Admin_Orders_Purchase_Order : System.Web.UI.Page
             username = Request.QueryString["username"];
             if (OrderGoods == "" || OrderGoods == null || username == "" || username == null)
             {
-                Alert.AlertMsg("错误", "没有收索到该订单");
+                Alert.AlertMsg("没有收索到该订单", "Order_List.aspx");
             }
             else
                 if (!IsPostBack)
@@ -61,7 +61,7 @@ public class Admin_Orders_Purchase_Order : System.Web.UI.Page
         }
         else
         {
-            Alert.AlertMsg("错误", "没有收索到该订单");
+            Alert.AlertMsg("没有收索到该订单", "Order_List.aspx");
         }
 
         OrderGood.Text = HttpUtility.HtmlEncode(OrderGoods);

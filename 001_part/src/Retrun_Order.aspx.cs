@@ -29,7 +29,7 @@ public class Admin_Orders_Retrun_Order : System.Web.UI.Page
     {
         if (!GetPublics.VerifyLogin())
         {
-            Alert.AlertMsg("系统登陆信息", "你没有登录，请重新登陆！");
+            Alert.AlertMsg("你没有登录，请重新登陆！", "/Admin/Login.aspx");
         }
         else
         {
@@ -43,7 +43,7 @@ public class Admin_Orders_Retrun_Order : System.Web.UI.Page
             if (!IsPostBack)
             {
                 //记录查询条件
-                Session["GetProductWhere"] = "";
+                Session["GetProductWhere"] = SqlStrWhere;
                 OrderThBind(SqlStrWhere);
             }
         }
@@ -123,6 +123,6 @@ public class Admin_Orders_Retrun_Order : System.Web.UI.Page
     ///翻页事件
     protected void Pager_PageChanged(object sender, EventArgs e)
     {
-        OrderThBind(SqlStrWhere);
+        OrderThBind(Convert.ToString(Session["GetProductWhere"]));
     }
 }

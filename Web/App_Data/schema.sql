@@ -207,10 +207,11 @@ create view tuihuo as select * from orderdetail where state=6;
 create view book as select u.id as id, u.id as hyid, cast(o.number as integer) as Numb, o.number * o.price as Paymoney, o.writetime as yeardi, o.writetime as yeargao
   from orders o join [user] u on u.username=o.username;
 -- What the admin's order on a buyer's behalf reads: the buyer's product fields and open purchase.
-create table customproductfields (id integer primary key, username varchar(50), CustomProductField varchar(50));
 create table customproductfieldconfig (id integer primary key, CustomProductField varchar(50));
 create table cus_shop_config (id integer primary key, ShowProductField varchar(50) default '');
-create table custompurchaseproducts (id integer primary key, UserName varchar(50), ProductFields varchar(50), ProId int, OrderGoods varchar(50));
+-- Every member has the first price field and an open purchase for orders placed on his behalf, numbered by his cart number.
+create view customproductfields as select id, username, (select CustomProductField from customproductfieldconfig order by id limit 1) as CustomProductField from [user];
+create view custompurchaseproducts as select id, username as UserName, CustomProductField as ProductFields, cast(id as text) as OrderGoods from customproductfields;
 -- Express companies, delivery methods, payment methods and their combinations, waybill layouts.
 create table exepress (classid integer primary key, classs varchar(50), helporder int default 0,
   subject varchar(50) generated always as (classs), methord int generated always as (classid), deliveryid int generated always as (classid), exid int generated always as (classid));

@@ -67,16 +67,14 @@ insert into cj_num (transID, cjdate, cjurl, cjto, cjtime) values (1, '2099-12-31
 insert into jobpageCache (pageType, CacheType, jobID) values ('jobbrand', 1, '@SUPPLIER@/brand/list.js');
 insert into Elmevex_Company (ID, CompanyName, statuss, endtime, QPdomain) values (1, '华南灯具供应商', 0, '2099-12-31 00:00:00', '@SUPPLIER@/company/1'),
   (2, '过期供应商', 0, '2025-01-01 00:00:00', '@SUPPLIER@/company/2');
--- Orders in several states and months; zhangsan's open purchase for orders placed on his behalf.
+-- Orders in several states and months.
 insert into orders (username, number, color, OrderGoods, price, bianhao, title, realname, recepit, address, postcode, usertel, useremail, state, AddTime, writetime, Quantity) values
   ('zhangsan', '1', '金色', 'DD20260502001', '1100', 1, '水晶吊灯A1', '张三', '张三', '广州市天河路1号', '510000', '13800000001', 'zhangsan@example.com', 2, '2026-05-02 10:00:00', '2026-05-02', '10:00:00'),
   ('zhangsan', '2', '白色', 'DD20260615002', '189', 3, '护眼台灯C3', '张三', '李梅', '广州市天河路1号', '510000', '13800000001', 'zhangsan@example.com', 3, '2026-06-15 15:30:00', '2026-06-15', '15:30:00'),
   ('lisi', '1', '红色', 'DD20260720003', '760', 2, '中式吊灯B2', '李四', '李四', '深圳市南山路8号', '518000', '13800000002', 'lisi@example.com', 5, '2026-07-20 09:15:00', '2026-07-20', '09:15:00'),
   ('lisi', '1', '白色', 'DD20260803004', '189', 3, '护眼台灯C3', '李四', '王五', '深圳市南山路8号', '518000', '13800000002', 'lisi@example.com', 6, '2026-08-03 11:45:00', '2026-08-03', '11:45:00');
-insert into customproductfields (username, CustomProductField) values ('zhangsan', '标准');
 insert into customproductfieldconfig (id, CustomProductField) values (1, '标准');
 insert into cus_shop_config (id, ShowProductField) values (1, '');
-insert into custompurchaseproducts (UserName, ProductFields, ProId, OrderGoods) values ('zhangsan', '', 1, 'DD20260502001');
 insert into exepress (classs, helporder) values ('顺丰速运', 1), ('中通快递', 2);
 insert into selectcart (selectclass) values ('快递送货'), ('上门自提');
 insert into selectpayment (selectclass) values ('支付宝'), ('财付通'), ('银行汇款');

@@ -90,6 +90,7 @@ namespace SqlServer
         static readonly Regex Tables = new Regex(@"\[?information_schema\]?\.\[?tables\]?", RegexOptions.IgnoreCase);
         static readonly Regex Identity = new Regex(@"\bidentity\s*\(\s*\d+\s*,\s*\d+\s*\)", RegexOptions.IgnoreCase);
         static readonly Regex Top = new Regex(@"\bselect\s+(distinct\s+)?top\s+\(?(\d+)\)?\s", RegexOptions.IgnoreCase);
+        static readonly Regex NumberBeforeWord = new Regex(@"'(?:[^']|'')*'|\[[^\]]*\]|(?<![\w.@$])(\d+(?:\.\d+)?)(?=[A-Za-z_])");
 
         /// <summary>Rewrites the T-SQL that SQLite cannot read.</summary>
         public static string ToSqlite(string sql)
@@ -103,6 +104,7 @@ namespace SqlServer
             sql = DeleteWithoutFrom.Replace(sql, "$1from ");
             sql = Tables.Replace(sql, "(select name as TABLE_NAME from sqlite_master where type='table')");
             sql = Identity.Replace(sql, "");
+            sql = NumberBeforeWord.Replace(sql, m => m.Groups[1].Success ? m.Value + " " : m.Value);
             MatchCollection tops = Top.Matches(sql);
             for (int m = tops.Count - 1; m >= 0; m--)
             {
