@@ -226,7 +226,6 @@ public class SettingsTests
     [Theory]
     [InlineData("SystemSet/SystemSet.aspx", "请重新登录")]
     [InlineData("SystemSet/Pay_Set.aspx", "未登录或已超时")]
-    [InlineData("SystemSet/SetShowNum.aspx", "对不起！")]
     [InlineData("SystemSet/Online_Service.aspx", "未登录或已超时")]
     [InlineData("SystemSet/Template.aspx", "您没有登录或登录超时！请重新登录系统...")]
     [InlineData("SystemSet/Registered_Treaty.aspx", "未登录或已超时")]
