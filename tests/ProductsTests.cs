@@ -26,7 +26,7 @@ public class ProductsTests
         var site = new Site().AsAdmin();
         string page = await AddForm(site);
         Assert.Contains("<option value=\"2\">中式吊灯</option>", page);
-        Assert.Contains(Alert("灯具信息添加成功！"), await site.Submit(Dir + "Product_Add.aspx", page, Product("落地吊灯Z9", "2")));
+        Assert.Contains(Alert("灯具信息添加成功！") + ";location.href='/Admin/Product/Product_List.aspx'", await site.Submit(Dir + "Product_Add.aspx", page, Product("落地吊灯Z9", "2")));
         Assert.Equal("1|2|450|420|1|详细说明", Site.Sql("select category, xtitle, Price3, Price4, indextj, description from product where name='落地吊灯Z9'"));
         Assert.Contains(">落地吊灯Z9</a>", await site.Get(Dir + "Product_List.aspx?"));
     }
@@ -40,9 +40,12 @@ public class ProductsTests
         Assert.Contains("value=\"中式吊灯B2\"", page);
         Assert.Contains("<option value=\"1\">吊灯</option>", page);
         Assert.Contains("value=\"720\" name=\"Pr$ctl01$tb\"", page);
+        Assert.Contains("<option value=\"雷士照明\">雷士照明</option>", page);
+        page = await site.Submit(path, page, "__EVENTTARGET", "Pinpai", "Pinpai", "雷士照明");
         page = await site.Submit(path, page, "name", "中式吊灯B3", "Pr$ctl00$tb", "750", "isfb", "on", "Save", "保存");
         Assert.Contains(Alert("修改产品信息成功！"), page);
-        Assert.Equal("中式吊灯B3|1|2|750|720|1", Site.Sql("select name, category, xtitle, Price3, Price4, isfb from product where id=2"));
+        Assert.Equal("中式吊灯B3|1|2|750|720|1|雷士照明", Site.Sql("select name, category, xtitle, Price3, Price4, isfb, mark from product where id=2"));
+        Assert.Contains(Alert("此版本中无此功能！") + ";location.href='Product_List.aspx'", await site.Post(path, "Remove", "删除"));
         Assert.Contains(">中式吊灯B3</a>", await site.Get(Dir + "Product_List.aspx"));
     }
 
@@ -61,10 +64,14 @@ public class ProductsTests
         Assert.Contains(">护眼台灯C3</a>", page);
         Assert.DoesNotContain(">水晶吊灯A1</a>", page);
 
+        for (int i = 1; i <= 11; i++)
+            Site.Sql("insert into product (name, authenticate) values ('分页件" + i + "', 2)");
         page = await site.Post(path, "selectm", "标题", "selectkey", "", "Categoryid", "0", "query", "搜索");
         page = await site.Submit(path, page, "__EVENTTARGET", "pageList", "pageList", "10");
         Assert.Contains("<span>1</span>", page);
-        page = await site.Submit(path, page, "__EVENTTARGET", "Pager", "__EVENTARGUMENT", "1");
+        page = await site.Submit(path, page, "__EVENTTARGET", "Pager", "__EVENTARGUMENT", "2");
+        Assert.DoesNotContain(">水晶吊灯A1</a>", page);
+        page = await site.Submit(path, page, "__EVENTTARGET", "pageList", "pageList", "50");
         Assert.Contains(">水晶吊灯A1</a>", page);
     }
 
@@ -76,12 +83,13 @@ public class ProductsTests
         string page = await site.Get(path);
         string item = Row(page, "水晶吊灯A1");
         page = await site.Submit(path, page, item + "$Check", "on", "istj", "推荐");
-        Assert.Equal("1", Site.Sql("select istuijian from product where id=1"));
-        page = await site.Post(path, "selectm", "推荐产品", "selectkey", "", "Categoryid", "0", "query", "搜索");
-        Assert.Contains(">水晶吊灯A1</a>", page);
-        Assert.DoesNotContain(">护眼台灯C3</a>", page);
+        Assert.Equal("0", Site.Sql("select recommend from product where id=1"));
+        Assert.DoesNotContain(">水晶吊灯A1</a>", await site.Post(path, "selectm", "推荐产品", "selectkey", "", "Categoryid", "0", "query", "搜索"));
+        page = await site.Get(path);
         await site.Submit(path, page, Row(page, "水晶吊灯A1") + "$Check", "on", "istj", "推荐");
-        Assert.Equal("0", Site.Sql("select istuijian from product where id=1"));
+        Assert.Equal("1", Site.Sql("select recommend from product where id=1"));
+        Assert.Contains(">水晶吊灯A1</a>", await site.Post(path, "selectm", "推荐产品", "selectkey", "", "Categoryid", "0", "query", "搜索"));
+        Assert.Contains("<input id=\"recommend\" type=\"checkbox\" name=\"recommend\" checked=\"checked\" />", await site.Get(Dir + "Product_Edit.aspx?ID=1"));
 
         page = await site.Get(path);
         page = await site.Submit(path, page, "__EVENTTARGET", "category", "category", "2");
@@ -110,6 +118,12 @@ public class ProductsTests
         page = await site.Submit(path, page, "namekey", "壁灯", "Fuzzy", "on", "query", "查询");
         Assert.Contains(">旧款壁灯D4</span>", page);
         page = await site.Submit(path, page, "namekey", "壁灯", "query", "查询");
+        Assert.DoesNotContain("旧款壁灯D4", page);
+        for (int i = 1; i <= 11; i++)
+            Site.Sql("insert into product (name, authenticate) values ('下架件" + i + "', 2)");
+        page = await site.Submit(path, page, "namekey", "下架件", "Fuzzy", "on", "query", "查询");
+        page = await site.Submit(path, page, "__EVENTTARGET", "Pager", "__EVENTARGUMENT", "2");
+        Assert.Matches(">下架件\\d+</span>", page);
         Assert.DoesNotContain("旧款壁灯D4", page);
         page = await site.Get(path);
         string item = System.Text.RegularExpressions.Regex.Match(page, "name=\"(ProList\\$ctl\\d+)\\$CheckItem\" />[^<]*<span[^>]*>4</span>").Groups[1].Value;

@@ -29,10 +29,12 @@ public class StorefrontMembersTests
         var site = new Site();
         string page = await site.Get("Login.aspx");
         Assert.Contains("<a href='Login.aspx'>登录&nbsp;</a>&nbsp;<a href='Regual.aspx'>注册&nbsp;</a>", page);
-        await LogIn(site, "Login.aspx", "Login", "zhangsan", "123456", "7777");
-        page = await site.Get("Login.aspx");
-        Assert.Contains("<span id=\"Login_ShopUserName\">zhangsan</span>（<span id=\"Login_GradeName\">会员</span>）", page);
-        Assert.Contains("<span id=\"Login_ProNum\">" + Site.Sql("select sum(number) from orders where username='zhangsan'") + "</span>", page);
+        Site.Sql("insert into orders (username, bianhao, number, DetailID) select username, 3, '2', id from [user] where username='" + NewMember("box_cart") + "'");
+        page = await LogIn(site, "Login.aspx", "Login", "box_cart", "123456", "7777");
+        Assert.Contains("<span id=\"Login_ShopUserName\">box_cart</span>（<span id=\"Login_GradeName\">", page);
+        Assert.Contains("<span id=\"Login_TotalPrice\">378</span>", page);
+        Assert.Contains("<span id=\"Login_ProNum\">2</span>", page);
+        Assert.Contains("<span id=\"Login_TotalPrice\">0</span>", await new Site().AsMember(NewMember("box_empty")).Get("Login.aspx"));
         Assert.Contains("<a href='UserCenter.aspx?x=profile&url=profile'>会员中心&nbsp;</a>", page);
 
         page = await site.Submit("Login.aspx", page, "__EVENTTARGET", "Login$linkBut");

@@ -37,6 +37,10 @@ public class StorefrontShopTests
         Assert.Equal("3:2:40cm/白色:189.0:0", Lines("shop_cat"));
         Assert.Equal(id, Site.Sql("select DetailID from orders where username='shop_cat'"));
         Assert.Contains("护眼台灯C3", page);
+        page = await site.Get("Category.aspx?id=2");
+        page = await site.Submit("Category.aspx?id=2", page, row + "$ddlSize", "40cm", row + "$ddlColor", "白色", row + "$txtqty", "1", row + "$CarBuy", "加入购物车");
+        Assert.Contains(Alert("该订单已在购物车"), page);
+        Assert.Equal("3:2:40cm/白色:189.0:0", Lines("shop_cat"));
     }
 
     [Fact]
@@ -44,7 +48,7 @@ public class StorefrontShopTests
     {
         var (site, _) = Member("shop_class");
         string page = await site.Get("Class.aspx?ClassID=3");
-        Assert.Contains("<a id=\"Class_ClassName\" href=\"Class.aspx?ClassID=2\">台灯</a> &gt; <span id=\"Class_ChildName\">护眼台灯</span>", page);
+        Assert.Contains("<a id=\"Class_ClassName\" href=\"Category.aspx?id=2\">台灯</a> &gt; <span id=\"Class_ChildName\">护眼台灯</span>", page);
         string row = Row(page, "txt_hideid", "3");
         page = await site.Submit("Class.aspx?ClassID=3", page, row + "$Color", "白色", row + "$Size", "40cm", row + "$txt_proCount", "4", row + "$addtocartbtn", "加入购物车");
         Assert.Contains(Alert("添加到购物车成功！"), page);
@@ -124,12 +128,14 @@ public class StorefrontShopTests
         Assert.Contains("<a href='NoticeContent.aspx?id=16'>国庆假期发货安排</a>", page);
         Assert.Contains("<b>配送方式</b>\n 帮助文章1", page);
         Assert.Contains("在线客服", page);
+        foreach (Match image in Regex.Matches(page, "src=\"(/Template/[^\"]+)\""))
+            await new Site().Bytes(image.Groups[1].Value);
     }
 
     [Theory]
     [InlineData("NewsProduct.aspx", "Newsyear", "中式吊灯B")]
     [InlineData("Special.aspx", "istj", "水晶吊灯A1")]
-    [InlineData("Recommend.aspx", "recommend", "中式吊灯B")]
+    [InlineData("Recommend.aspx", "istuijian", "中式吊灯B")]
     [InlineData("SoldOut.aspx", "iscx", "水晶吊灯A1")]
     public async Task FlaggedProductsShowInTheirLists(string path, string flag, string hidden)
     {
@@ -151,7 +157,7 @@ public class StorefrontShopTests
     {
         string page = await new Site().Post("Message.aspx", "Message$name", "赵六", "Message$email", "zhao@example.com", "Message$qq", "123456", "Message$web", "杭州市文一路2号",
             "Message$city", "0571-88886666", "Message$Sex", "Sex2", "Message$Title", "Title2", "Message$word", "想做一个灯饰网站", "Message$AddMessage", "提交定制");
-        Assert.Contains(Alert("定制成功，请耐心等候客服的回复！"), page);
+        Assert.Contains(Alert("定制成功，请耐心等候客服的回复！") + ";location.href='Default.aspx'", page);
         Assert.Equal("女|网站优化|zhao@example.com", Site.Sql("select sex, title, email from words where username='赵六'"));
         Assert.Contains("网站优化：想做一个灯饰网站", await new Site().Get("Message.aspx"));
         Assert.Contains("想做一个灯饰网站", await new Site().AsAdmin().Get("Admin/News/ManageMessage.aspx"));
@@ -169,6 +175,8 @@ public class StorefrontShopTests
         Assert.Contains("<span id=\"CartOne_realTotal\">1478</span> 市场价合计 <span id=\"CartOne_totalPrice\">1598</span>", page);
         Assert.Contains("<span id=\"CartOne_ShowCart_ctl00_SortAttrTwo_0\">40cm</span> <span id=\"CartOne_ShowCart_ctl00_SortAttrOne_0\">白色</span>", page);
         Assert.Contains("￥1100元", page);
+        Assert.Contains("<a id=\"CartOne_checkout\" href=\"UserCenter.aspx?x=order&amp;url=goods\">", page);
+        Assert.Contains("<a id=\"ShoppingCart_btn_order\" href=\"UserCenter.aspx?x=order&amp;url=goods\">", page);
 
         page = await site.Submit("ShoppingCart.aspx", page, "CartOne$ShowCart$ctl00$userbuy", "3", "CartOne$ShowCart$ctl01$userbuy", "1", "CartOne$Update", "更新数量");
         Assert.Contains(Alert("购物车更新成功！"), page);
@@ -179,6 +187,7 @@ public class StorefrontShopTests
         Assert.Contains(Alert("删除成功!"), page);
         page = await site.Submit("ShoppingCart.aspx", page, "CartOne$ShowCart$ctl00$Del.x", "1", "CartOne$ShowCart$ctl00$Del.y", "1");
         Assert.Contains(Alert("删除成功！"), page);
+        Assert.Contains(Alert("清空成功！") + ";location.href='Default.aspx'", await site.Submit("ShoppingCart.aspx", page, "CartOne$Clear", "清空购物车"));
         Assert.Equal("", Lines("shop_cart"));
     }
 
@@ -193,6 +202,8 @@ public class StorefrontShopTests
         Assert.Contains("<span id=\"CartThird_ShowCart_ctl00_GoodName_0\">护眼台灯C3</span>", page);
         Assert.Contains("<span id=\"CartThird_OrderTotal\">378</span>", page);
         Assert.Contains("href=\"/PayGate.aspx?bargainor_id=", page);
+        Assert.Contains("<img src='TemHtml/Blank/images/1.jpg'", page);
+        await site.Bytes("TemHtml/Blank/images/1.jpg");
         Assert.Contains("&total_fee=37800&", page);
         Assert.Contains("<form method=\"post\" action=\"/PayGate.aspx\">", page);
         Assert.Contains("name=\"total_fee\" value=\"378\"", page);
@@ -253,8 +264,10 @@ public class StorefrontShopTests
 
         Site.Sql("insert into orders (username, bianhao, number, DetailID) select 'shop_refused', 1, '1', id from [user] where username='shop_refused'");
         Assert.Contains(Alert("购买数量必须大于零！"), await site.Post("ShoppingCart.aspx", "CartOne$ShowCart$ctl00$userbuy", "0", "CartOne$Update", "更新数量"));
-        Assert.Contains(Alert("地址错误！！"), await site.Get("CartThird.aspx?id=0&DetailID=0"));
+        Assert.Contains(Alert("地址错误！！") + ";location.href='/Default.aspx'", await site.Get("CartThird.aspx?id=0&DetailID=0"));
         await site.Get("Product.aspx?ID=99");
+        Assert.EndsWith("/Sorts.aspx", site.Location.AbsolutePath);
+        await site.Get("ProductDetail.aspx?ID=99");
         Assert.EndsWith("/Sorts.aspx", site.Location.AbsolutePath);
     }
 }

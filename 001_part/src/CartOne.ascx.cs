@@ -132,7 +132,7 @@ public partial class Controls_CartOne : System.Web.UI.UserControl
             int myid = (int)ShowCart.DataKeys[myItem.ItemIndex];
             oders.Delete(myid);
         }
-        Alert.AlertMsg("清空成功！", "index.aspx");
+        Alert.AlertMsg("清空成功！", "Default.aspx");
     }
     protected void Update_Click(object sender, EventArgs e)
     {

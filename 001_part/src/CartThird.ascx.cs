@@ -32,7 +32,7 @@ public partial class Controls_CartThird : System.Web.UI.UserControl
             UserName = SessionOprate.SessionOprate.Shop.username;
             if (DetailID == 0)
             {
-                Alert.AlertMsg("地址错误！！", "/Home.aspx");
+                Alert.AlertMsg("地址错误！！", "/Default.aspx");
             }
         }
         else

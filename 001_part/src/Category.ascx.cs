@@ -185,11 +185,11 @@ public class Controls_Category : System.Web.UI.UserControl
             string tempStr;
             if (Convert.ToString(MySize.Trim()) == "")
             {
-                tempStr = "SELECT * FROM " + CarTable(SessionOprate.SessionOprate.Shop.username) + " where productid=" + Myid + " and style='" + MySize.Replace("'", "''") + "' and goods='" + "' and id >" + LogUrl + "";
+                tempStr = "SELECT * FROM orders where productid=" + Myid + " and style='" + MySize.Replace("'", "''") + "' and state=0 and DetailID=" + LogUrl + "";
             }
             else
             {
-                tempStr = "SELECT * FROM " + CarTable(SessionOprate.SessionOprate.Shop.username) + " where productid=" + Myid + "  and goods='" + "' and id >" + LogUrl + "";
+                tempStr = "SELECT * FROM orders where productid=" + Myid + "  and state=0 and DetailID=" + LogUrl + "";
             }
 
             DataSet sDS = new DataSet();

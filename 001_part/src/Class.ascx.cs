@@ -34,7 +34,7 @@ public partial class Controls_Class : System.Web.UI.UserControl
         string GrpClassID = Tool.GetMember("select parentid from sorts where id=" + ClassID, "parentid", null);
         string ParentName = Tool.GetMember("select sortszw from category where id=" + GrpClassID, "sortszw", null);
         ClassName.Text = ParentName;
-        ClassName.NavigateUrl = "~/Class.aspx?ClassID=" + GrpClassID;
+        ClassName.NavigateUrl = "~/Category.aspx?id=" + GrpClassID;
         ChildName.Text = SortsName;
         this.SortsName.Text = SortsName;
         string Tem = GetTem.GetTem();

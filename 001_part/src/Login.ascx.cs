@@ -113,6 +113,7 @@ public partial class Controls_Login : System.Web.UI.UserControl
                     cookie.Values["uPassWord"] = PassWords;
                     cookie.Expires = DateTime.Now.AddDays(1);
                     Response.Cookies.Add(cookie);
+                    Response.Redirect(Request.RawUrl);
                 }
                 else
                 {

@@ -158,7 +158,7 @@ public partial class Controls_Message : System.Web.UI.UserControl
             model.word = word.Value.ToString().Trim();
 
             bll.Add(model);
-            Alert.AlertMsg("定制成功，请耐心等候客服的回复！", "index.aspx");
+            Alert.AlertMsg("定制成功，请耐心等候客服的回复！", "Default.aspx");
 
         }
     }

@@ -111,7 +111,7 @@ public partial class Controls_ProductXj : System.Web.UI.UserControl
         }
         else
         {
-            Response.Redirect("ProductList.aspx");
+            Response.Redirect("Sorts.aspx");
         }
     }
     protected void Relateds_ItemDataBound(object sender, RepeaterItemEventArgs e)

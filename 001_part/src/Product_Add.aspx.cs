@@ -290,14 +290,14 @@ public partial class Admin_Product_Product_Add : System.Web.UI.Page
 
             SqlUpdate = SqlUpdate + " where id=(select max(ID) from product)";
             int result = CaiPinBll.Execute(SqlUpdate);
-            Alert.AlertMsg("灯具信息添加成功！", "/Admin/Product/Product_Index.aspx");
+            Alert.AlertMsg("灯具信息添加成功！", "/Admin/Product/Product_List.aspx");
             return;
         }
 
     }
     protected void Remove_Click(object sender, EventArgs e)
     {
-        Alert.AlertMsg("您确认删除所有已经填写过的信息么？", "/Admin/Product/Product_Index.aspx");
+        Alert.AlertMsg("您确认删除所有已经填写过的信息么？", "/Admin/Product/Product_List.aspx");
         return;
     }
     protected void ReturnPage_Click(object sender, EventArgs e)

@@ -158,11 +158,9 @@ public partial class Admin_Product_Product_Edit : System.Web.UI.Page
     public void PinpaiBind()
     {
         DataSet ds = new DataSet();
-        // Brands are listed by id, both as text and as value, and selecting one copies that id
-        // into mark.
         ds = pin.GetList("", "", "order by id desc");
-        Pinpai.DataTextField = "id";
-        Pinpai.DataValueField = "id";
+        Pinpai.DataTextField = "name";
+        Pinpai.DataValueField = "name";
         Pinpai.DataSource = ds.Tables[0].DefaultView;
         Pinpai.DataBind();//绑定
     }
@@ -338,7 +336,7 @@ public partial class Admin_Product_Product_Edit : System.Web.UI.Page
     
     protected void Remove_Click(object sender, EventArgs e)
     {
-        Alert.AlertMsg("此版本中无此功能！", "1");
+        Alert.AlertMsg("此版本中无此功能！", "Product_List.aspx");
     }
     protected void ReturnPage_Click(object sender, EventArgs e)
     {

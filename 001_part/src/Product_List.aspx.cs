@@ -50,11 +50,11 @@ public partial class Admin_Product_Product_List : System.Web.UI.Page
         PagedDataSource objPds1 = new PagedDataSource();    //使用PagedDataSource类实现计算多个页的分页
         objPds1.DataSource = ds.Tables[0].DefaultView;      //设置绑定DataTable型的变量dt
         objPds1.AllowPaging = true;                         //允许分页
-        objPds1.CurrentPageIndex = Pager.CurrentPageIndex - 1;      //pagedControl返回的页索引比datagrid对象的大1
         int wt = int.Parse(pageList.SelectedValue.ToString());      //绑定下拉列表框的值
         objPds1.PageSize = wt;                                  //绑定objPds1
         Pager.PageSize = wt;                                //绑定pagedControl
         Pager.RecordCount = ds.Tables[0].Rows.Count;           //绑定pagedControl,这样可以正确显示页数
+        objPds1.CurrentPageIndex = Pager.CurrentPageIndex - 1;      //pagedControl返回的页索引比datagrid对象的大1
         ProList.DataSource = objPds1;                       //dt设置绑定到datalist中
         ProList.DataBind();                                 //datalist控件绑定到objPds1 
         SelectAll.Text = "全选";

@@ -31,7 +31,7 @@ public partial class Admin_Product_Product_Xiajia : System.Web.UI.Page
 
         if (!IsPostBack)
         {
-            Session["SqlStrWhere"] = "";
+            Session["SqlStrWhere"] = SqlStrWhere;
             ProListBind(SqlStrWhere);
         }
     }
@@ -59,7 +59,7 @@ public partial class Admin_Product_Product_Xiajia : System.Web.UI.Page
     #region//页码绑定
     protected void Pager_PageChanged(object sender, EventArgs e)
     {
-        ProListBind(SqlStrWhere);
+        ProListBind(Session["SqlStrWhere"].ToString());
     }
     #endregion
 

@@ -5,12 +5,13 @@ namespace PririVel
 {
     /// <summary>
     /// Products (table product, as "a"). A model's categoryid and sortsid are stored as category and xtitle, the columns the
-    /// product list moves; its colour and price labels and its zero price1 are not kept (price, procolor and price1 read color and price2).
+    /// product list moves; its colour and price labels and its zero price1 are not kept (price, procolor and price1 read color and price2);
+    /// its recommend flag is the list's istuijian.
     /// </summary>
     public class product
     {
         static readonly string[] Columns = { "name", "mark", "grade", "introduce", "size", "color", "detail", "category", "xtitle", "zhongliang", "price2", "myprice", "stock",
-            "photo", "pic", "content", "indextj", "iscx", "istj", "recommend", "isfb", "prename", "company", "other", "intro", "prosize", "prestock",
+            "photo", "pic", "content", "indextj", "iscx", "istj", "istuijian", "isfb", "prename", "company", "other", "intro", "prosize", "prestock",
             "description", "adddate", "addlink", "amount", "discount", "graph", "graph2", "link", "makein", "predate", "pretype", "productdate", "rank", "ranknum",
             "remarks", "score", "sj_id", "solded", "type", "viewnum", "vipprice", "wid", "zhu_id" };
 

@@ -55,7 +55,7 @@ create table sorts (sortsid integer primary key, sort varchar(50), sortsorder in
 create table product (id integer primary key, name varchar(200), mark varchar(100) default '', grade varchar(100) default '', introduce varchar(500) default '',
   size varchar(100) default '', color varchar(100) default '', detail text default '', category int default 0, xtitle int default 0,
   zhongliang float default 0, price2 money default 0, myprice int default 0, stock int default 0, photo varchar(200) default '', pic varchar(500) default '', content text default '',
-  indextj int default 0, iscx int default 0, istj int default 0, recommend int default 0, isfb int default 0,
+  indextj int default 0, iscx int default 0, istj int default 0, isfb int default 0,
   prename varchar(50), company varchar(50), other varchar(50), intro varchar(50), prosize varchar(50), prestock varchar(50), description varchar(50),
   adddate datetime, addlink varchar(200) default '', amount int default 0, discount float default 0, graph varchar(200) default '', graph2 varchar(200) default '',
   link varchar(200) default '', makein varchar(100) default '', predate varchar(50) default '', pretype varchar(50) default '', productdate varchar(50) default '',
@@ -85,8 +85,8 @@ create table product (id integer primary key, name varchar(200), mark varchar(10
   ProDetail text generated always as (detail), ProContent text generated always as (content), SomeIntro varchar(500) generated always as (introduce),
   samllintro varchar(500) generated always as (introduce), abbreviation varchar(50) generated always as (TitlePYM),
   label varchar(200) generated always as (KeyWords), jifen int generated always as (myprice), weights float generated always as (zhongliang),
-  depotnum int generated always as (stock), ord int generated always as (paixuhao), Commend int generated always as (recommend),
-  isrecommend int generated always as (recommend), isnewpro int generated always as (Newsyear), isbargainnpro int generated always as (istj),
+  depotnum int generated always as (stock), ord int generated always as (paixuhao), Commend int generated always as (istuijian),
+  recommend int generated always as (istuijian), isrecommend int generated always as (istuijian), isnewpro int generated always as (Newsyear), isbargainnpro int generated always as (istj),
   isclearance int generated always as (iscx), display int generated always as (authenticate <> 2));
 -- Grade prices and product facts under the names of the cart and the search.
 create view price as select * from product;
@@ -242,13 +242,9 @@ create table city (id integer primary key, sort varchar(50), sortsorder int defa
 create view Citys as select c.*, p.category as provinces from city c left join provice p on p.categoryid=c.categoryid;
 -- The mailing list.
 create table email (id integer primary key, sname varchar(50), email varchar(100), 並sname varchar(50) generated always as (sname));
--- Shopping carts; detailid is the member's id, the cart that the order lines name.
-create table shoppingcart (id integer primary key, uname varchar(50), username varchar(50), freepackageitemcode varchar(50), freepackagename varchar(100),
-  itemcode varchar(50), itemname varchar(100), number int default 0, price float default 0, fenshuiprive float default 0, shipStatus varchar(20) default '未下单',
-  OrderPrice float default 0, statue int default 0, detailid int);
-create trigger shoppingcart_cart after insert on shoppingcart begin
-  update shoppingcart set detailid=(select id from [user] where username=new.username) where id=new.id;
-end;
+-- Shopping carts: every member has one open cart; detailid is the member's id, the cart that the order lines name.
+create view shoppingcart as select id, username as uname, username, '' as freepackageitemcode, '' as freepackagename, '' as itemcode, '' as itemname,
+  0 as number, 0 as price, 0 as fenshuiprive, '未下单' as shipStatus, 0 as OrderPrice, 0 as statue, id as detailid from [user];
 -- Payment settings (one row; pays holds four 0/1 switches) and payment methods.
 create table pay (id integer primary key, westid varchar(100) default '', westback varchar(200) default '', chinaid varchar(100) default '', chinakey varchar(100) default '',
   chinaback varchar(200) default '', TenPayKey varchar(100) default '', alipay_partner varchar(100) default '', alipay_key varchar(100) default '',

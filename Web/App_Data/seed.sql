@@ -54,7 +54,7 @@ insert into product (name, mark, grade, introduce, size, color, detail, category
   ('护眼台灯C3', '欧普照明', 'TD-003', '学生护眼台灯', '40cm', '白色', '<p>护眼台灯</p>', 2, 3, 199, 30, '', '', '2026-07-01 10:00:00', 1, 1, 189, 180, 170, 160),
   ('旧款壁灯D4', '雷士照明', 'BD-004', '下架壁灯', '20cm', '银色', '<p>壁灯</p>', 2, 3, 99, 0, '', '', '2026-02-01 10:00:00', 0, 2, 95, 90, 85, 80),
   ('旧款吸顶灯E5', '欧普照明', 'XD-005', '下架吸顶灯', '50cm', '白色', '<p>吸顶灯</p>', 1, 1, 299, 0, '', '', '2026-03-01 10:00:00', 0, 2, 280, 270, 260, 240);
-update product set recommend=1, Newsyear=1 where id=1;
+update product set istuijian=1, Newsyear=1 where id=1;
 update product set istj=1, iscx=1 where id=2;
 insert into zhekou (category_id, grp_id, zhekous, jiakuan, flag) values (2, 2, '0.95', 0, 1);
 insert into review (productids, Picture, UserName, review_date, istrue, content) values
@@ -73,6 +73,7 @@ insert into orders (username, number, color, OrderGoods, price, bianhao, title, 
   ('zhangsan', '2', '白色', 'DD20260615002', '189', 3, '护眼台灯C3', '张三', '李梅', '广州市天河路1号', '510000', '13800000001', 'zhangsan@example.com', 3, '2026-06-15 15:30:00', '2026-06-15', '15:30:00'),
   ('lisi', '1', '红色', 'DD20260720003', '760', 2, '中式吊灯B2', '李四', '李四', '深圳市南山路8号', '518000', '13800000002', 'lisi@example.com', 5, '2026-07-20 09:15:00', '2026-07-20', '09:15:00'),
   ('lisi', '1', '白色', 'DD20260803004', '189', 3, '护眼台灯C3', '李四', '王五', '深圳市南山路8号', '518000', '13800000002', 'lisi@example.com', 6, '2026-08-03 11:45:00', '2026-08-03', '11:45:00');
+update orders set DetailID=(select id from [user] u where u.username=orders.username);
 insert into customproductfieldconfig (id, CustomProductField) values (1, '标准');
 insert into cus_shop_config (id, ShowProductField) values (1, '');
 insert into exepress (classs, helporder) values ('顺丰速运', 1), ('中通快递', 2);

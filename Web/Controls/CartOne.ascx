@@ -11,4 +11,4 @@
 节省 <asp:Label ID="totalSpare" runat="server" />（<asp:Label ID="percentSpare" runat="server" />%）</p>
 <p><asp:Button ID="Update" runat="server" Text="更新数量" OnClick="Update_Click" /> <asp:Button ID="Clear" runat="server" Text="清空购物车" OnClick="Clear_Click" />
 <asp:HyperLink ID="continu" runat="server" NavigateUrl="~/Sorts.aspx" ImageUrl="images/continue.gif" Text="继续购物" />
-<asp:HyperLink ID="checkout" runat="server" NavigateUrl="~/UserCenter.aspx?x=order" ImageUrl="images/checkout.gif" Text="我的订单" /></p>
+<asp:HyperLink ID="checkout" runat="server" NavigateUrl="~/UserCenter.aspx?x=order&amp;url=goods" ImageUrl="images/checkout.gif" Text="我的订单" /></p>

@@ -10,4 +10,4 @@
 </asp:Repeater>
 </table>
 <p><asp:HyperLink ID="btn_shopping" runat="server" NavigateUrl="~/Sorts.aspx" ImageUrl="images/shopping.gif" Text="继续购物" />
-<asp:HyperLink ID="btn_order" runat="server" NavigateUrl="~/UserCenter.aspx?x=order" ImageUrl="images/order.gif" Text="我的订单" /></p>
+<asp:HyperLink ID="btn_order" runat="server" NavigateUrl="~/UserCenter.aspx?x=order&amp;url=goods" ImageUrl="images/order.gif" Text="我的订单" /></p>
