@@ -18,6 +18,7 @@ public class MembersTests
     public async Task MemberListSearchesSelectsAllAndDeletesTheTickedOnes()
     {
         Site.Sql("insert into [user] (username, password, nickname, actiondate) values ('zhaoliu', 'x', '老赵', '2026-05-01 08:00:00')");
+        string id = Site.Sql("select id from [user] where username='zhaoliu'");
         var site = new Site().AsAdmin();
         const string path = "Admin/User/User_List.aspx";
         string page = await site.Post(path, "namekey", "赵", "Fuzzy", "on", "query", "查询");
@@ -29,6 +30,8 @@ public class MembersTests
         Assert.DoesNotContain(">zhaoliu</a>", page);
         Assert.Contains(">lisi</a>", await site.Get(path));
         Assert.Equal("0", Site.Sql("select count(*) from [user] where username='zhaoliu'"));
+        Site.Sql("insert into [user] (username, password, actiondate) values ('zhaoliu2', 'x', '2026-05-01 08:00:00')");
+        Assert.NotEqual(id, Site.Sql("select id from [user] where username='zhaoliu2'"));
     }
 
     [Fact]
@@ -46,6 +49,18 @@ public class MembersTests
         Assert.Contains(Alert("修改成功!"), page);
         Assert.Equal("王小五|浙江省|宁波市|2|1|E10ADC3949BA59ABBE56E057F20F883E", Site.Sql("select realname, TPL_prov, TPL_city, vip, sex, password from [user] where id=3"));
         Assert.Contains("王小五", await site.Get("Admin/User/User_List.aspx"));
+    }
+
+    [Fact]
+    public async Task EditedMemberKeepsWhatTheSaveDoesNotChange()
+    {
+        Site.Sql("insert into [user] (username, password, vip, TPL_prov, TPL_city, recepit, actiondate) values ('keep19', 'x', 2, '广东省', '深圳市', '李梅', '2026-05-01 08:00:00')");
+        var site = new Site().AsAdmin();
+        string path = "Admin/User/Edit_User.aspx?userID=" + Site.Sql("select id from [user] where username='keep19'");
+        string page = await site.Get(path);
+        page = await site.Submit(path, page, Site.TextFields(page).Concat(Site.Selections(page)).Concat(new[] { "sex", "man", "mobile", "13900000019", "Save", "保存" }).ToArray());
+        Assert.Contains(Alert("修改成功!"), page);
+        Assert.Equal("13900000019|广东省|深圳市|2|李梅", Site.Sql("select mobile, TPL_prov, TPL_city, vip, recepit from [user] where username='keep19'"));
     }
 
     [Fact]

@@ -43,9 +43,12 @@ public class SettingsTests
         var site = new Site().AsAdmin();
         string path = Set + "Pay_Set.aspx";
         string page = await site.Get(path);
-        page = await site.Submit(path, page, With(Site.TextFields(page), "alipay_partner", "2088111122223333", "Pay1", "on", "Pay3", "on", "openpay", "openpayYes", "Save", "保存"));
+        page = await site.Submit(path, page, With(Site.TextFields(page), "alipay_partner", "2088111122223333", "seller_email", "pay@example.com", "Pay1", "on", "Pay4", "on", "openpay", "openpayYes", "Save", "保存"));
         Assert.Contains(Alert("系统处理成功"), page);
-        Assert.Equal("2088111122223333|1,0,1,0|1", Site.Sql("select alipay_partner, pays, openpay from pay"));
+        Assert.Equal("2088111122223333|1,0,0,1|1", Site.Sql("select alipay_partner, pays, openpay from pay"));
+        string alipay = await new Site().AsMember("zhangsan").Get("CartThird.aspx?id=1&DetailID=1");
+        Assert.Contains("name=\"partner\" value=\"2088111122223333\"", alipay);
+        Assert.Contains("name=\"seller_email\" value=\"pay@example.com\"", alipay);
 
         page = await site.Post(path, "openpay", "openpayYes", "subject", "邮局汇款", "bank", "北京邮局", "deliveryidorder", "3", "Add", "添加");
         string item = Site.Item(page, "邮局汇款");
@@ -72,8 +75,8 @@ public class SettingsTests
         string path = Set + "Online_Service.aspx";
         string page = await site.Post(path, "title", "投诉客服", "Otype", "旺旺", "lnum", "hd_shop", "ord", "3", "Add", "添加");
         string item = Site.Item(page, "投诉客服");
-        page = await site.Submit(path, page, item + "$title", "投诉建议", item + "$Otypes", "旺旺", item + "$lname", "hd_shop2", item + "$ord", "3", item + "$Update", "修改");
-        Assert.Equal("投诉建议|旺旺|hd_shop2", Site.Sql("select title, type, lnum from online where ord=3"));
+        page = await site.Submit(path, page, item + "$title", "投诉建议", item + "$Otypes", "MSN", item + "$lname", "hd_shop2", item + "$ord", "3", item + "$Update", "修改");
+        Assert.Equal("投诉建议|MSN|hd_shop2", Site.Sql("select title, type, lnum from online where ord=3"));
         page = await site.Submit(path, page, Site.Item(page, "投诉建议") + "$Delete", "删除");
         Assert.DoesNotContain("投诉建议", page);
     }
@@ -186,6 +189,7 @@ public class SettingsTests
     {
         var site = new Site().AsAdmin();
         string path = "Admin/User/AddManage_User.aspx";
+        Assert.Contains("value=\"商品列表\"", await site.Get(path));
         Assert.Contains(Alert("添加子管理员成功！"), await site.Post(path, "ManageU", "editor", "Pwd", "secret1", "ProBlem", "您的出生地？", "Answer", "广州",
             "ManageUser_ctl00_MangeMenu", "会员管理", "ManageUser_ctl00_ShortMenu", "4", "ManageAdd", "添加"));
         var editor = new Site();
@@ -203,6 +207,7 @@ public class SettingsTests
         string path = "Admin/User/Manage_User.aspx";
         string page = await site.Get(path);
         Assert.Contains("<input type=\"checkbox\" class=\"menu\" value=\"Content.aspx\"", page);
+        Assert.Contains("<input type=\"checkbox\" class=\"menu\" value=\"Product/Product_List.aspx\"", page);
         string item = Site.Item(page, "clerk");
         Assert.Contains(Alert("修改成功"), await site.Submit(path, page, item + "$txt_admins", "clerk2", item + "$txt_password", "", item + "$Update", "修改"));
         Assert.Equal("clerk2|x", Site.Sql("select admins, password from admin where admins like 'clerk%'"));

@@ -84,6 +84,13 @@ public sealed class Site
             .SelectMany(m => new[] { m.Groups[2].Value, WebUtility.HtmlDecode(m.Groups[1].Value) }).ToArray();
     }
 
+    /// <summary>The name/value pairs of the page's drop-downs that show a chosen option, as a browser posts them.</summary>
+    public static string[] Selections(string page)
+    {
+        return Regex.Matches(page, "<select name=\"([^\"]+)\"(?:(?!</select>).)*?<option selected=\"selected\" value=\"([^\"]*)\"", RegexOptions.Singleline)
+            .SelectMany(m => new[] { m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value) }).ToArray();
+    }
+
     /// <summary>A 24-bit BMP image of one colour.</summary>
     public static byte[] Bmp(int width, int height, byte red)
     {

@@ -118,6 +118,7 @@ public class StorefrontMembersTests
         string path = "Remittance.aspx?id=1&url=1";
         string page = await site.Get(path);
         Assert.Contains("<option value=\"1\">银行汇款</option>", page);
+        Assert.Contains(Alert("汇款人姓名不能为空\\r\\n汇款账号不能为空\\r\\n汇款金额不能为空\\r\\n"), await site.Submit(path, page, "Remittance$paymethord", "1", "Remittance$InsertOrderNotice", "提交"));
         // Saved, the page goes on to billsuccess.aspx, a page this shop never had (404).
         await Assert.ThrowsAnyAsync<Exception>(() => site.Submit(path, page, "Remittance$paymethord", "1", "Remittance$remitname", "郑一", "Remittance$banknum", "6222000011112222",
             "Remittance$remitmoney", "260", "Remittance$tradenum", "T20261201", "Remittance$remitdate", "2026-12-01", "Remittance$InsertOrderNotice", "提交"));

@@ -44,9 +44,11 @@ public class UploadsCollectionTests
     {
         Site.Sql("update config set Mark=3, TextContent='华灯灯饰'");
         var site = new Site().AsAdmin();
-        string page = await site.Upload(Dir + "Uploads.aspx", "Upload", ("File1", "a.bmp", Site.Bmp(320, 240, 10)), ("File4", "b.bmp", Site.Bmp(320, 240, 20)));
+        // Five images of 1,080,054 bytes each, within the page's own limit of 1,100,000.
+        string page = await site.Upload(Dir + "Uploads.aspx", "Upload", ("File1", "a.bmp", Site.Bmp(600, 600, 10)), ("File2", "b.bmp", Site.Bmp(600, 600, 20)),
+            ("File3", "c.bmp", Site.Bmp(600, 600, 30)), ("File4", "d.bmp", Site.Bmp(600, 600, 40)), ("File5", "e.bmp", Site.Bmp(600, 600, 50)));
         var thumbs = Regex.Matches(page, "src=\"../../attfile/users/thumb/thumb_([0-9]+\\.bmp)\"");
-        Assert.Equal(2, thumbs.Count);
+        Assert.Equal(5, thumbs.Count);
         foreach (Match thumb in thumbs)
         {
             Assert.True(Marked(await site.Bytes("UpLoadFiles/Images/" + thumb.Groups[1].Value)) > 0, "no watermark");
@@ -98,6 +100,8 @@ public class UploadsCollectionTests
         Assert.Contains("value=\"佛山照明\"", await site.Get("Admin/Product/Product_Brand.aspx"));
         Assert.Contains(Alert("0个品牌招聘信息读取成功！"), await site.Submit(path, page, "sjid", "1", "ReadBrands", "读取品牌"));
         Assert.Equal("1", Site.Sql("select count(*) from pingpai where pingpainame='佛山照明'"));
+        for (int i = 0; i < 30; i++)
+            await site.Get(path);
     }
 
     [Fact]

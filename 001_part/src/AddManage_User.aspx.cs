@@ -193,9 +193,9 @@ using LanleTec;
                     //判断这个问题是否开启
                     XmlElement rootNode = XmlDoc.DocumentElement;
 
-                    if (rootNode.SelectSingleNode("dt[@name='" + dr["Son"] + "']") != null)
+                    if (rootNode.SelectSingleNode("dt[@name='" + dr["Name"] + "']") != null)
                     {
-                        XmlNode nScoreNode = rootNode.SelectSingleNode("dt[@name='" + dr["Son"] + "']");
+                        XmlNode nScoreNode = rootNode.SelectSingleNode("dt[@name='" + dr["Name"] + "']");
 
                         foreach (XmlElement child in nScoreNode.ChildNodes)
                         {

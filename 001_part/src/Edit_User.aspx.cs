@@ -55,6 +55,10 @@ public partial class Admin_User_Edit_User : System.Web.UI.Page
             }
 
             TPL_provBind();
+            TPL_prov.SelectedIndex = TPL_prov.Items.IndexOf(TPL_prov.Items.FindByValue(dsl.Tables[0].Rows[0]["TPL_prov"].ToString()));
+            TPL_prov_SelectedIndexChanged(TPL_prov, e);
+            TPL_city.SelectedIndex = TPL_city.Items.IndexOf(TPL_city.Items.FindByValue(dsl.Tables[0].Rows[0]["TPL_city"].ToString()));
+            recepit.Text = dsl.Tables[0].Rows[0]["recepit"].ToString();
             address.Text = dsl.Tables[0].Rows[0]["address"].ToString();
             postcode.Text = dsl.Tables[0].Rows[0]["postcode"].ToString();
             usertel.Text = dsl.Tables[0].Rows[0]["usertel"].ToString();
@@ -85,6 +89,7 @@ public partial class Admin_User_Edit_User : System.Web.UI.Page
             SelectGrade.DataValueField = "grpid";
             SelectGrade.DataSource = dsb.Tables[0].DefaultView;
             SelectGrade.DataBind();
+            SelectGrade.SelectedIndex = SelectGrade.Items.IndexOf(SelectGrade.Items.FindByValue(dsl.Tables[0].Rows[0]["Vip"].ToString()));
 
             adddate.Text = dsl.Tables[0].Rows[0]["adddate"].ToString();
             lastvst.Text = dsl.Tables[0].Rows[0]["lastvst"].ToString();

@@ -28,8 +28,6 @@ public partial class Admin_Catalogue_EmailList : System.Web.UI.Page
     {
         //数据库数据绑定
         DataSet ds = new DataSet();
-        // The list is always loaded with an empty filter, so the SqlWhere argument does not narrow
-        // what is shown.
         ds = email.GetList(SqlWhere);
         // The pager is told the full row count so it can work out the number of pages; every row
         // is fetched on each bind.

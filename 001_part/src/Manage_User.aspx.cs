@@ -77,7 +77,7 @@ public partial class Admin_User_Manage_User : System.Web.UI.Page
                         }
                         if (Flag == "1")
                         {
-                            table.Rows.Add(new object[6] { null, TypeName, Flag, key, Width, PermissionName });
+                            table.Rows.Add(new object[6] { null, TypeName, key, Flag, Width, PermissionName });
                         }
                     }
                 }

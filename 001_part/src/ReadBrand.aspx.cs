@@ -46,6 +46,7 @@ public partial class Admin_ReadPro_ReadBrand : System.Web.UI.Page
             Down = new WebClient();
             StreamReader sr = new StreamReader(Down.OpenRead(url), Encoding.Default);
             string html = sr.ReadToEnd();
+            sr.Close();
             DownBrand(html);
         }
         catch (Exception)
@@ -148,6 +149,7 @@ public partial class Admin_ReadPro_ReadBrand : System.Web.UI.Page
                 Down = new WebClient();
                 StreamReader sr = new StreamReader(Down.OpenRead(url), Encoding.Default);
                 string html = sr.ReadToEnd();
+                sr.Close();
 
                 string[] str = SplitString(html, "{especial}");
                 for (int i = 0; i <= str.Length - 1; i++)

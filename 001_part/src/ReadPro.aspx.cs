@@ -147,12 +147,14 @@ public partial class Admin_ReadPro_ReadPro :System.Web.UI.Page
             Down = new WebClient();
             StreamReader DownCon = new StreamReader(Down.OpenRead(url), System.Text.Encoding.Default);
             string Html = DownCon.ReadToEnd();
+            DownCon.Close();
             for (int maxPage = Convert.ToInt32(GetString(Html, "MaxP:", ",\"Findex\":1")), c = 1; c <= maxPage; c++)
             {
                 string url1 = ds1.Tables[0].Rows[0]["cjurl"].ToString() + ".php?act=lists&page=" + c + "&classid=" + pic2 + "&from=" + fromd + "&to=" + tod + "";
                 Load = new WebClient();
                 StreamReader DownCon1 = new StreamReader(Load.OpenRead(url1), System.Text.Encoding.Default);
                 string Html1 = DownCon1.ReadToEnd();
+                DownCon1.Close();
                 string[] strs = SplitString(Html1, "id=");
                 for (int i = 0; i <= strs.Length - 2; i++)
                 {

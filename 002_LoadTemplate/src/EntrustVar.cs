@@ -183,7 +183,7 @@ namespace LoadTemplate
 
             if (openpay == "1")
             {
-                // pays holds one 0/1 switch per gateway, in the order of the payment settings page (3 财付通, 4 支付宝).
+                // pays 按支付设置页面的顺序为每个接口保存一个 0/1 开关（第 3 个财付通，第 4 个支付宝）。
                 string[] banks_arr = pays.Split(',');
                 for (int i = 0; i < banks_arr.Length; i++)
                 {

@@ -6,9 +6,10 @@ namespace Alerts
     /// <summary>Script alerts shown to the visitor.</summary>
     public class Alert
     {
+        /// <summary>The text for a script string; its backslashes stay as the pages write them ("\\r\\n" for a line break).</summary>
         static string Js(string text)
         {
-            return HttpUtility.JavaScriptStringEncode(text);
+            return HttpUtility.JavaScriptStringEncode(text).Replace("\\\\", "\\");
         }
 
         /// <summary>Shows the message, then goes to url; ends the response.</summary>

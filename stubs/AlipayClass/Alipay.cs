@@ -2,6 +2,7 @@
 // built and signed from the parameters given; nothing is paid and no order is ever reported paid.
 using System.Collections.Generic;
 using System.Configuration;
+using System.Data.Common;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
@@ -9,17 +10,39 @@ using System.Web;
 
 namespace AlipayClass
 {
-    /// <summary>The merchant's settings, from appSettings "Alipay.*" (empty when not set).</summary>
+    /// <summary>
+    /// The merchant's settings: partner, key and seller e-mail as the payment settings page saved them (row 1 of
+    /// table pay, read through the site's connection string); the others from appSettings "Alipay.*" (empty when not set).
+    /// </summary>
     public class AlipayConfig
     {
+        readonly string[] saved = { "", "", "" };
+
+        public AlipayConfig()
+        {
+            ConnectionStringSettings settings = ConfigurationManager.ConnectionStrings["ConnectionString"];
+            using (DbConnection connection = DbProviderFactories.GetFactory(settings.ProviderName).CreateConnection())
+            {
+                connection.ConnectionString = settings.ConnectionString;
+                connection.Open();
+                DbCommand command = connection.CreateCommand();
+                command.CommandText = "select alipay_partner, alipay_key, seller_email from pay where id=1";
+                using (DbDataReader reader = command.ExecuteReader())
+                {
+                    if (reader.Read())
+                        for (int i = 0; i < saved.Length; i++) saved[i] = System.Convert.ToString(reader[i]);
+                }
+            }
+        }
+
         static string Setting(string name, string fallback = "")
         {
             return ConfigurationManager.AppSettings["Alipay." + name] ?? fallback;
         }
 
-        public string Partner { get { return Setting("Partner"); } }
-        public string Key { get { return Setting("Key"); } }
-        public string Seller_email { get { return Setting("Seller_email"); } }
+        public string Partner { get { return saved[0]; } }
+        public string Key { get { return saved[1]; } }
+        public string Seller_email { get { return saved[2]; } }
         public string Input_charset { get { return Setting("Input_charset", "utf-8"); } }
         public string Notify_url { get { return Setting("Notify_url"); } }
         public string Return_url { get { return Setting("Return_url"); } }

@@ -8,7 +8,7 @@
 <asp:DataList ID="Online" runat="server" OnItemDataBound="Online_ItemDataBound" OnUpdateCommand="Online_UpdateCommand" OnDeleteCommand="Online_DeleteCommand">
 <HeaderTemplate>名称 / 类型 / 号码 / 排序</HeaderTemplate>
 <ItemTemplate>
-<asp:TextBox ID="title" runat="server" Text='<%# Eval("title") %>' /> <asp:DropDownList ID="Otypes" runat="server" />
+<asp:TextBox ID="title" runat="server" Text='<%# Eval("title") %>' /> <asp:DropDownList ID="Otypes" runat="server"><asp:ListItem>QQ</asp:ListItem><asp:ListItem>MSN</asp:ListItem><asp:ListItem>旺旺</asp:ListItem></asp:DropDownList>
 <asp:TextBox ID="lname" runat="server" Text='<%# Eval("lnum") %>' /> <asp:TextBox ID="ord" runat="server" Text='<%# Eval("ord") %>' />
 <asp:Button ID="Update" runat="server" CommandName="update" Text="修改" /> <asp:Button ID="Delete" runat="server" CommandName="delete" Text="删除" />
 </ItemTemplate>
