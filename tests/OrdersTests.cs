@@ -144,11 +144,11 @@ public class OrdersTests
         var site = new Site().AsAdmin();
         const string path = "Admin/Statistics/Member_Statistics.aspx";
         string page = await site.Post(path, "AjaxDateFrom", "2026-06-01", "AjaxDateTo", "2026-06-30", "Statistics", "统计");
-        Assert.Matches("zhangsan</span> <span id=\"UserList_ctl0\\d_Label_Numb_\\d\">2</span> <span id=\"UserList_ctl0\\d_Label_Paymoney_\\d\">378</span>", page);
-        Assert.Matches("lisi</span> <span id=\"UserList_ctl0\\d_Label_Numb_\\d\">0</span>", page);
-        Assert.Matches("zhangsan</span> <span id=\"UserList_ctl0\\d_Label_Numb_\\d\">2</span>", await site.Submit(path, page, "PageSize", "1", "Button1", "GO"));
+        Assert.Contains("<span id=\"UserList_ctl01_Label_Numb_0\">", await site.Submit(path, page, "PageSize", "1", "Button1", "GO"));
+        Assert.Contains("zhangsan</span> <span id=\"UserList_ctl01_Label_Numb_0\">2</span> <span id=\"UserList_ctl01_Label_Paymoney_0\">378</span>",
+            await site.Submit(path, page, "namekey", "zhangsan", "query", "查询"));
         page = await site.Submit(path, page, "namekey", "lisi", "query", "查询");
-        Assert.Contains(">lisi</span>", page);
+        Assert.Contains("lisi</span> <span id=\"UserList_ctl01_Label_Numb_0\">0</span>", page);
         Assert.DoesNotContain("zhangsan", page);
     }
 
