@@ -1,3 +1,5 @@
+using System.Text.RegularExpressions;
+
 namespace Shop.Tests;
 
 /// <summary>Admin log-in (/Admin/Login.aspx) and the admin home (/Admin/Default.aspx).</summary>
@@ -46,6 +48,8 @@ public class AdminShellTests
         Assert.Contains("<span id=\"UserCount\">" + Site.Sql("select count(*) from [user]") + "</span>", home);
         Assert.Contains("<span id=\"Deposits\">" + Site.Sql("select sum(deposits) from deposit") + "</span>", home);
         Assert.Contains("<span id=\"OrderSumPaid\">3</span>", home);
+        foreach (Match link in Regex.Matches(home, "href='([^']+\\.aspx)'"))
+            Assert.DoesNotContain("alert(", await new Site().AsAdmin().Get("Admin/" + link.Groups[1].Value));
     }
 
     [Fact]

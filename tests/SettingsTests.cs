@@ -46,7 +46,10 @@ public class SettingsTests
         page = await site.Submit(path, page, With(Site.TextFields(page), "alipay_partner", "2088111122223333", "seller_email", "pay@example.com", "Pay1", "on", "Pay4", "on", "openpay", "openpayYes", "Save", "保存"));
         Assert.Contains(Alert("系统处理成功"), page);
         Assert.Equal("2088111122223333|1,0,0,1|1", Site.Sql("select alipay_partner, pays, openpay from pay"));
-        string alipay = await new Site().AsMember("zhangsan").Get("CartThird.aspx?id=1&DetailID=1");
+        Site.Sql("insert into [user] (username, password, vip) values ('pay_alipay', 'E10ADC3949BA59ABBE56E057F20F883E', 1)");
+        string cart = Site.Sql("select id from [user] where username='pay_alipay'");
+        Site.Sql("insert into orders (username, bianhao, number, price, paid, DetailID) values ('pay_alipay', 3, '1', '189', 189, " + cart + ")");
+        string alipay = await new Site().AsMember("pay_alipay").Get("CartThird.aspx?id=" + cart + "&DetailID=" + cart);
         Assert.Contains("name=\"partner\" value=\"2088111122223333\"", alipay);
         Assert.Contains("name=\"seller_email\" value=\"pay@example.com\"", alipay);
 

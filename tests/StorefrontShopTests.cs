@@ -192,6 +192,20 @@ public class StorefrontShopTests
     }
 
     [Fact]
+    public async Task MemberCartHoldsOnlyWhatHePutInAndClearingLeavesHisOrders()
+    {
+        var site = new Site().AsMember("zhangsan");
+        string page = await site.Get("Product.aspx?ID=3");
+        await site.Submit("Product.aspx?ID=3", page, "Product$Color", "白色", "Product$Size", "40cm", "Product$ProductNum", "1", "Product$AddCat", "加入购物车");
+        page = await site.Get("ShoppingCart.aspx");
+        Assert.Contains("护眼台灯C3", page);
+        Assert.DoesNotContain("CartOne_ShowCart_ctl01", page);
+        Assert.DoesNotContain("水晶吊灯A1", page);
+        Assert.Contains(Alert("清空成功！"), await site.Submit("ShoppingCart.aspx", page, "CartOne$Clear", "清空购物车"));
+        Assert.Equal("DD20260502001 DD20260615002", Site.Sql("select group_concat(OrderGoods, ' ') from orders where username='zhangsan'"));
+    }
+
+    [Fact]
     public async Task PlacedOrderIsConfirmedWithPaymentsAndUnpaidInTheAdminList()
     {
         var (site, id) = Member("shop_order");

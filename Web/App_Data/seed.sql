@@ -73,7 +73,6 @@ insert into orders (username, number, color, OrderGoods, price, bianhao, title, 
   ('zhangsan', '2', '白色', 'DD20260615002', '189', 3, '护眼台灯C3', '张三', '李梅', '广州市天河路1号', '510000', '13800000001', 'zhangsan@example.com', 3, '2026-06-15 15:30:00', '2026-06-15', '15:30:00'),
   ('lisi', '1', '红色', 'DD20260720003', '760', 2, '中式吊灯B2', '李四', '李四', '深圳市南山路8号', '518000', '13800000002', 'lisi@example.com', 5, '2026-07-20 09:15:00', '2026-07-20', '09:15:00'),
   ('lisi', '1', '白色', 'DD20260803004', '189', 3, '护眼台灯C3', '李四', '王五', '深圳市南山路8号', '518000', '13800000002', 'lisi@example.com', 6, '2026-08-03 11:45:00', '2026-08-03', '11:45:00');
-update orders set DetailID=(select id from [user] u where u.username=orders.username);
 insert into customproductfieldconfig (id, CustomProductField) values (1, '标准');
 insert into cus_shop_config (id, ShowProductField) values (1, '');
 insert into exepress (classs, helporder) values ('顺丰速运', 1), ('中通快递', 2);
