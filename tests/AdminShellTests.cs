@@ -38,6 +38,19 @@ public class AdminShellTests
     }
 
     [Fact]
+    public async Task ACaptchaServesOneLogInAndTheLogInCookieIsHttpOnly()
+    {
+        var site = new Site();
+        string page = await site.Get("Admin/Login.aspx");
+        string[] right = { "UserName", "admin", "PassWord", "admin", "Number", "7777", "Login.x", "1", "Login.y", "1" };
+        Assert.Contains("alert('验证码错误！')", await site.Submit("Admin/Login.aspx", page, right));
+        Assert.Contains("alert('用户名或密码错误！')", await LogIn(site, "admin", "wrong", "7777"));
+        Assert.Contains("alert('验证码错误！')", await site.Submit("Admin/Login.aspx", page, right));
+        await LogIn(site, "admin", "admin", "7777");
+        Assert.True(site.Cookie("QXmanCook").HttpOnly);
+    }
+
+    [Fact]
     public async Task AdminHomeShowsMenuShortcutsAndCounts()
     {
         string home = await new Site().AsAdmin().Get("Admin/Default.aspx");

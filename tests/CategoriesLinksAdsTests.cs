@@ -25,6 +25,14 @@ public class CategoriesLinksAdsTests
         Assert.Contains(Alert("删除成功!"), await site.Submit(path, page, Site.Item(page, "立式落地灯") + "$Delete", "删除"));
         Assert.DoesNotContain("立式落地灯", await site.Get(path));
         Assert.DoesNotContain("立式落地灯", await site.Get(Html + "indexHtml.html"));
+
+        // An empty order box saves order 0.
+        Assert.Contains(Alert("添加成功!"), await site.Post(path, "Categorys", "筒灯", "photo", "", "categoryorder", "", "Add", "添加"));
+        page = await site.Get(path);
+        Assert.Contains(Alert("修改成功!"), await site.Submit(path, page, Site.Item(page, "筒灯") + "$categoryorder", "", Site.Item(page, "筒灯") + "$Update", "修改"));
+        Assert.Equal("0", Site.Sql("select categoryorder from category where categorys='筒灯'"));
+        page = await site.Get(path);
+        await site.Submit(path, page, Site.Item(page, "筒灯") + "$Delete", "删除");
     }
 
     [Fact]
@@ -172,5 +180,7 @@ public class CategoriesLinksAdsTests
         const string path = "Admin/Sorts/Small_Sorts.aspx";
         string page = await site.Post(path, "__EVENTTARGET", "Category", "Category", "2");
         Assert.Contains(Alert("请选择栏目"), await site.Submit(path, page, "__EVENTTARGET", "Category", "Category", "0"));
+        Assert.Contains(Alert("请选择栏目"), await site.Post(path, "sort", "无栏目灯", "sortsorder", "1", "Add", "添加"));
+        Assert.Equal("0", Site.Sql("select count(*) from sorts where sort='无栏目灯'"));
     }
 }

@@ -24,6 +24,7 @@ public class MembersTests
         string page = await site.Post(path, "namekey", "赵", "Fuzzy", "on", "query", "查询");
         Assert.Contains(">zhaoliu</a>", page);
         Assert.DoesNotContain(">lisi</a>", page);
+        Assert.DoesNotContain(">lisi</a>", await site.Submit(path, page, "__EVENTTARGET", "Pager", "__EVENTARGUMENT", "1"));
         page = await site.Submit(path, page, "SelectAll", "全选");
         Assert.Contains("checked=\"checked\"", page);
         page = await site.Submit(path, page, "ProList$ctl01$H_tdclass", "on", "DeletePro", "删除所选");
@@ -76,14 +77,27 @@ public class MembersTests
         Assert.Equal("0", Site.Sql("select userfile5 from user_list where username='lisi'"));
 
         string item = Site.Item(page, "钻石会员");
-        page = await site.Submit(path, page, item + "$grpname", "黑钻会员", item + "$grpscore", "8000", item + "$grporder", "3", item + "$price", "5", item + "$Grade", "3", item + "$Update", "修改");
+        page = await site.Submit(path, page, item + "$grpname", "黑钻会员", item + "$grpscore", "8000", item + "$grporder", "3", item + "$price", "6", item + "$Grade", "3", item + "$Update", "修改");
         Assert.Contains(Alert("用户组修改成功!"), page);
-        Assert.Equal("黑钻会员|8000", Site.Sql("select name, grpscore from grpclass where price=5"));
+        Assert.Equal("黑钻会员|8000", Site.Sql("select name, grpscore from grpclass where price=6"));
+        Assert.Equal("0", Site.Sql("select userfile6 from user_list where username='lisi'"));
 
         page = await site.Submit(path, page, Site.Item(page, "黑钻会员") + "$Delete", "删除");
         Assert.Contains(Alert("会员组删除成功!"), page);
         Assert.DoesNotContain("黑钻会员", page);
         Assert.DoesNotContain("userfile5", Site.Sql("select sql from sqlite_master where name='user_list'"));
+        Assert.DoesNotContain("userfile6", Site.Sql("select sql from sqlite_master where name='user_list'"));
+
+        const string columns = "id, name, zhekou, code, groupzz, grpscore, grporder, price, Grade, grpstar";
+        Site.Sql("create table grpclass_kept as select " + columns + " from grpclass; delete from grpclass;");
+        try
+        {
+            Assert.Contains("name=\"grpname\"", await site.Get(path));
+        }
+        finally
+        {
+            Site.Sql("insert into grpclass (" + columns + ") select " + columns + " from grpclass_kept; drop table grpclass_kept;");
+        }
     }
 
     [Fact]
@@ -119,6 +133,7 @@ public class MembersTests
         page = await site.Post("Admin/User/Notice_Deposit.aspx", "realname", "lisi", "query", "查询");
         Assert.Contains("lisi 120 ", page);
         Assert.DoesNotContain("zhangsan", page);
+        Assert.DoesNotContain("zhangsan", await site.Submit("Admin/User/Notice_Deposit.aspx", page, "__EVENTTARGET", "Pager", "__EVENTARGUMENT", "1"));
         string id = Site.Sql("select id from deposit where content='柜台充值'");
         Assert.Contains("<span id=\"content\">柜台充值</span>", await site.Get("Admin/User/Note_Deposit.aspx?id=" + id));
         page = await site.Get("Admin/User/Notice_Deposit.aspx");
@@ -133,6 +148,10 @@ public class MembersTests
         string page = await site.Post("Admin/User/Pre_Deposits.aspx", "realname", "张", "query", "查询");
         Assert.Contains(">张三</span>", page);
         Assert.DoesNotContain("李四", page);
+        Assert.DoesNotContain("李四", await site.Submit("Admin/User/Pre_Deposits.aspx", page, "__EVENTTARGET", "Pager", "__EVENTARGUMENT", "1"));
+        Site.Sql("insert into [user] (username, password, realname, actiondate) values ('rich91', 'x', '富翁', '2020-01-01')");
+        Site.Sql("insert into deposit (username, deposits, uid, ischange) select username, 1234567.89, id, 3 from [user] where username='rich91'");
+        Assert.Matches(">富翁</span> <span id=\"Deposit_ctl01_deposit_0\">1234567.89</span>", await site.Post("Admin/User/Pre_Deposits.aspx", "realname", "富翁", "query", "查询"));
 
         const string path = "Admin/User/Single_Deposit_User.aspx?UserName=zhangsan";
         page = await site.Get(path);

@@ -47,7 +47,9 @@ public class OrdersTests
         page = await site.Get("Admin/Orders/Retrun_Order.aspx");
         Assert.Contains("DD20260803004", page);
         Assert.DoesNotContain("DD20260720003", page);
-        Assert.DoesNotContain("DD20260803004", await site.Post("Admin/Orders/Retrun_Order.aspx", "username", "zhangsan", "query", "搜索"));
+        page = await site.Post("Admin/Orders/Retrun_Order.aspx", "username", "zhangsan", "query", "搜索");
+        Assert.DoesNotContain("DD20260803004", page);
+        Assert.DoesNotContain("DD20260803004", await site.Submit("Admin/Orders/Retrun_Order.aspx", page, "__EVENTTARGET", "Pager", "__EVENTARGUMENT", "1"));
         Assert.Contains("DD20260803004", await site.Post("Admin/Orders/Retrun_Order.aspx?state=6", "username", "lisi", "query", "搜索"));
         page = await site.Get("Admin/Orders/Send_Order.aspx?OrderGoods=DD20260720003&username=lisi");
         Assert.Contains("<span id=\"address\">深圳市南山路8号</span>", page);
@@ -70,6 +72,16 @@ public class OrdersTests
         Assert.Equal("189", Site.Sql("select price from orders where OrderGoods='DD20260803004'"));
         Assert.Contains("护眼台灯C3", await site.Get("Admin/Orders/Send_Order.aspx?username=lisi&OrderGoods=" + Site.Sql("select id from [user] where username='lisi'")));
         Assert.Contains("护眼台灯C3 × 3", await site.Get("Admin/Orders/Order_List.aspx"));
+
+        Site.Sql("update cus_shop_config set ShowProductField='Price4'");
+        try
+        {
+            Assert.Contains("ProductList_ctl01_Price_1\">180</span>", await site.Get(path));
+        }
+        finally
+        {
+            Site.Sql("update cus_shop_config set ShowProductField=''");
+        }
     }
 
     [Fact]
@@ -124,6 +136,15 @@ public class OrdersTests
         Assert.Equal("1|15.0", Site.Sql("select classid, price1 from delivery where deliveryidorder=2"));
         Assert.Contains(Alert("删除配送、支付信息成功！"), await site.Submit(path, page, item + "Delete", "删除"));
         Assert.Equal("0", Site.Sql("select count(*) from delivery where deliveryidorder=2"));
+
+        // A row whose express company is gone still gets its lists, so it can be saved.
+        Site.Sql("insert into delivery (classid, categoryid, sortsid, deliveryidorder) values (99, 1, 1, 56)");
+        page = await site.Get(path);
+        string row = Site.Item(page, "56");
+        Assert.Contains(Alert("修改系统配送和支付成功！"), await site.Submit(path, page, row + "$select_exid", "1", row + "$select_paytype", "1", row + "$select_sendtype", "1",
+            row + "$orderID", "56", row + "$TextBox1", "0", row + "$TextBox2", "0", row + "$TextBox3", "1", row + "$Update", "修改"));
+        Assert.Equal("1", Site.Sql("select classid from delivery where deliveryidorder=56"));
+        Site.Sql("delete from delivery where deliveryidorder=56");
     }
 
     [Fact]
@@ -150,6 +171,12 @@ public class OrdersTests
         page = await site.Submit(path, page, "namekey", "lisi", "query", "查询");
         Assert.Contains("lisi</span> <span id=\"UserList_ctl01_Label_Numb_0\">0</span>", page);
         Assert.DoesNotContain("zhangsan", page);
+
+        Site.Sql("insert into [user] (username, password, actiondate) values ('stat41a', 'x', '2025-01-02'), ('stat41b', 'x', '2025-01-01')");
+        Site.Sql("insert into orders (username, bianhao, number, price) values ('stat41a', 3, '1', '199'), ('stat41b', 3, '2', '199')");
+        page = await new Site().AsAdmin().Post(path, "namekey", "stat41", "Fuzzy", "on", "query", "查询");
+        Assert.Contains("stat41a</span> <span id=\"UserList_ctl01_Label_Numb_0\">1</span>", page);
+        Assert.Contains("stat41b</span> <span id=\"UserList_ctl02_Label_Numb_1\">2</span> <span id=\"UserList_ctl02_Label_Paymoney_1\">398</span>", page);
     }
 
     [Theory]

@@ -160,6 +160,17 @@ public class ProductsTests
         page = await site.Get(path);
         Assert.Contains(Alert("成功删除"), await site.Submit(path, page, Site.Item(page, "0.8") + "$Delete", "删除"));
         Assert.Equal("0", Site.Sql("select count(*) from zhekou where zhekous='0.8'"));
+
+        // A partial discount (type 7) reaches its category and not one whose id holds the same digit.
+        Site.Sql("insert into category (categoryid, categorys) values (21, '射灯'); insert into product (name, category) values ('射灯G7', 21)");
+        Assert.Contains(Alert("新增成功"), await site.Post(path, "category", "1", "grp", "2", "type", "7", "zhekous", "0.7", "jiakuan", "1", "Add", "添加"));
+        Assert.Equal("0.7", Site.Sql("select distinct mks from product where category=1"));
+        Assert.Equal("0.0", Site.Sql("select mks from product where name='射灯G7'"));
+        page = await site.Get(path);
+        Assert.Contains(Alert("修改成功"), await site.Submit(path, page, Site.Item(page, "0.7") + "$zhekous", "0.65", Site.Item(page, "0.7") + "$Update", "修改"));
+        page = await site.Get(path);
+        Assert.Contains(Alert("修改成功"), await site.Submit(path, page, "UpdateAll", "全部修改"));
+        Assert.Equal("0.65|0.0", Site.Sql("select distinct mks from product where category=1") + "|" + Site.Sql("select mks from product where name='射灯G7'"));
     }
 
     [Fact]
@@ -170,8 +181,9 @@ public class ProductsTests
         Assert.Contains(Alert("添加成功！"), await site.Post(path, "pingpainame", "飞利浦", "pingpaiphoto", "/UpLoadFiles/UpPrize/ph.jpg", "pingpaiorder", "3", "Add", "添加"));
         string page = await site.Get(path);
         string item = Site.Item(page, "飞利浦");
-        page = await site.Submit(path, page, item + "$pingpainame", "飞利浦照明", "SaveAll", "保存");
+        page = await site.Submit(path, page, item + "$pingpainame", "飞利浦照明", item + "$pingpaiorder", "", "SaveAll", "保存");
         Assert.Contains(Alert("保存成功！"), page);
+        Assert.Equal("飞利浦照明|0", Site.Sql("select pingpainame, pingpaiorder from pingpai where pingpainame like '飞利浦%'"));
         Assert.Contains("value=\"飞利浦照明\"", page);
         Assert.Contains("<option value=\"飞利浦照明\">", await site.Get(Dir + "Product_Add.aspx"));
         page = await site.Submit(path, page, Site.Item(page, "飞利浦照明") + "$Brand_check", "on", "DeleteSelect", "删除");
@@ -242,9 +254,12 @@ public class ProductsTests
         string page = await AddForm(site);
         Assert.Contains(Alert("请输入灯具名称"), await site.Submit(Dir + "Product_Add.aspx", page, Product("", "2")));
         Assert.Contains(Alert("请选择灯具二级分类信息"), await site.Submit(Dir + "Product_Add.aspx", await site.Get(Dir + "Product_Add.aspx"), Product("无分类灯", "")));
-        Assert.Equal("0", Site.Sql("select count(*) from product where name='无分类灯' or name=''"));
+        Assert.Contains(Alert("请输入灯具重量、价格和库存"), await site.Submit(Dir + "Product_Add.aspx", page, Product("无重量灯", "2", "zhongliang", "")));
+        Assert.Equal("0", Site.Sql("select count(*) from product where name in ('无分类灯', '无重量灯', '')"));
+        Assert.DoesNotContain("<option value=\"2\">中式吊灯</option>", await site.Submit(Dir + "Product_Add.aspx", page, "__EVENTTARGET", "category", "category", ""));
         string edit = Dir + "Product_Edit.aspx?ID=3";
         Assert.Contains(Alert("产品颜色不能为空"), await site.Submit(edit, await site.Get(edit), "color", "", "Save", "保存"));
+        Assert.Contains(Alert("产品重量、价格和库存不能为空"), await site.Submit(edit, await site.Get(edit), "stock", "", "Save", "保存"));
         Assert.Contains(Alert("该商品不存在！"), await site.Get(Dir + "Product_Edit.aspx?ID=999"));
     }
 

@@ -166,7 +166,7 @@ public class SettingsTests
     public async Task MemberPriceLookupAnswersFromTheProductsRules()
     {
         var site = new Site();
-        Assert.Equal("{\"pricetag\":[{\"value\":\"0\",\"text\":\"非会员\"},{\"value\":\"1\",\"text\":\"会员\"},]}",
+        Assert.Equal("{\"pricetag\":[{\"value\":\"0\",\"text\":\"非会员\"},{\"value\":\"1\",\"text\":\"会员\"}]}",
             await site.Get("Ajax/Method.aspx?action=getmemberlv&goods_id=1&inputprice=150"));
         Assert.Equal("{\"pricetag\":[1298]}", await site.Get("Ajax/Method.aspx?action=getmemberprice&goods_id=1&inputprice=1&membercode=1&goodsprice=150"));
     }
@@ -200,12 +200,14 @@ public class SettingsTests
         Assert.Contains("<span id=\"Manager\">editor</span>", home);
         Assert.Contains("<a href='User/User_List.aspx' target='_self'>会员列表</a>", home);
         Assert.DoesNotContain("Product/Product_Add.aspx' target", home);
+        Assert.Contains(Alert("只有高级管理员才能管理其它管理员"), await editor.Get(path));
+        Assert.Contains(Alert("您没有访问当前文件的权限"), await editor.Get("Admin/User/Manage_User.aspx"));
     }
 
     [Fact]
     public async Task AdminAccountsAreEditedGivenRightsAndDeleted()
     {
-        Site.Sql("insert into admin (admins, password, Shortcuts) values ('clerk', 'x', '1')");
+        Site.Sql("insert into admin (admins, password, Shortcuts, rank) values ('clerk', 'x', '1', 0)");
         var site = new Site().AsAdmin();
         string path = "Admin/User/Manage_User.aspx";
         string page = await site.Get(path);
@@ -213,7 +215,7 @@ public class SettingsTests
         Assert.Contains("<input type=\"checkbox\" class=\"menu\" value=\"Product/Product_List.aspx\"", page);
         string item = Site.Item(page, "clerk");
         Assert.Contains(Alert("修改成功"), await site.Submit(path, page, item + "$txt_admins", "clerk2", item + "$txt_password", "", item + "$Update", "修改"));
-        Assert.Equal("clerk2|x", Site.Sql("select admins, password from admin where admins like 'clerk%'"));
+        Assert.Equal("clerk2|x|0", Site.Sql("select admins, password, rank from admin where admins like 'clerk%'"));
         string id = Site.Sql("select id from admin where admins='clerk2'");
         await site.Post(path, "Admin_ID", id, "Admin_Menu", "Content.aspx,User/User_List.aspx", "MenuSave", "保存菜单权限");
         await site.Post(path, "Shortcuts_ID", id, "Shortcuts_Menu", "3,4", "ShortcutsSave", "保存快捷方式");

@@ -109,6 +109,9 @@ public sealed class Site
         return bmp;
     }
 
+    /// <summary>The cookie of that name that the site has set.</summary>
+    public Cookie Cookie(string name) => cookies.GetCookies(Root)[name];
+
     /// <summary>The response to a GET, as bytes.</summary>
     public async Task<byte[]> Bytes(string path)
     {

@@ -98,6 +98,10 @@ public class StorefrontMembersTests
         Assert.Contains(Alert("配置保存成功！"), page);
         Assert.Contains("value=\"吴十\"", await site.Get(path));
         Assert.Equal("wushi@example.com|您的出生地？", Site.Sql("select useremail, quesion from [user] where username='wushi'"));
+        string answer = Site.Sql("select answer from [user] where username='wushi'");
+        await site.Submit(path, await site.Get(path), "UserCenter$ctl00$useremail", "wushi@example.org", "UserCenter$ctl00$realname", "吴十", "UserCenter$ctl00$Question", "您的出生地？",
+            "UserCenter$ctl00$answer", "", "UserCenter$ctl00$Update", "保存");
+        Assert.Equal("wushi@example.org|" + answer, Site.Sql("select useremail, answer from [user] where username='wushi'"));
     }
 
     [Fact]
@@ -108,6 +112,19 @@ public class StorefrontMembersTests
         Assert.DoesNotContain("DD20260720003", page);
         Assert.Contains("style=\"color:red;\">已发货</span>", page);
         Assert.Contains("href=\"/modules/product/s/sentorder.aspx?mo=2\"", page);
+    }
+
+    [Fact]
+    public async Task MyOrdersFoundByTheRecipientStayFoundOnPaging()
+    {
+        var site = new Site().AsMember("zhangsan");
+        const string path = "UserCenter.aspx?x=order&url=goods";
+        string page = await site.Post(path, "UserCenter$ctl00$text_Search", "李梅", "UserCenter$ctl00$search_But", "搜索");
+        Assert.Contains("DD20260615002", page);
+        Assert.DoesNotContain("DD20260502001", page);
+        page = await site.Submit(path, page, "__EVENTTARGET", "UserCenter$ctl00$Pager", "__EVENTARGUMENT", "1");
+        Assert.Contains("DD20260615002", page);
+        Assert.DoesNotContain("DD20260502001", page);
     }
 
     [Fact]
@@ -124,6 +141,13 @@ public class StorefrontMembersTests
             "Remittance$remitmoney", "260", "Remittance$tradenum", "T20261201", "Remittance$remitdate", "2026-12-01", "Remittance$InsertOrderNotice", "提交"));
         Assert.EndsWith("/billsuccess.aspx", site.Location.AbsolutePath);
         Assert.Equal("260|2026-12-01|0", Site.Sql("select deposits, actiondate, substatut from deposit where username='" + name + "'"));
+        Site.Sql("insert into [user] (username, password, actiondate) values ('zhenger', 'x', '2020-01-01')");
+        Site.Sql("insert into deposit (username, deposits, orderid) values ('zhenger', 88, 7), ('" + name + "', 99, 7)");
+        await Assert.ThrowsAnyAsync<Exception>(() => site.Submit("Remittance.aspx?id=1&url=7", page, "Remittance$paymethord", "1", "Remittance$remitname", "郑一", "Remittance$banknum", "6222000011112222",
+            "Remittance$remitmoney", "12.5", "Remittance$InsertOrderNotice", "提交"));
+        Assert.EndsWith("/billsuccess.aspx", site.Location.AbsolutePath);
+        Assert.Equal("zhenger:0 zhengyi:1", Site.Sql("select group_concat(username || ':' || flag, ' ') from deposit where orderid=7"));
+        Assert.Equal("12.5", Site.Sql("select deposits from deposit where username='" + name + "' and deposits<>260 and orderid=0"));
         Assert.Contains(name + " 260 2026-12-01", await new Site().AsAdmin().Get("Admin/User/Notice_Deposit.aspx"));
         Assert.Contains("<td>260</td><td>2026-12-01</td>", await site.Get("UserCenter.aspx?x=mydeposit&url=mydeposit"));
     }
@@ -145,6 +169,21 @@ public class StorefrontMembersTests
         var site = new Site();
         await site.Get(path);
         Assert.Equal(login, site.Location.AbsolutePath);
+    }
+
+    [Theory]
+    [InlineData("Login.aspx", "Login", "zhangsan", "用户名或密码错误或所登录的用户非文章录入员！", "验证码错误！", "user")]
+    [InlineData("VipLogin.aspx", "VipLogin", "lisi", "您输入的用户名或登录密码有误,请重新填写！", "您输入的验证码有误，请重新输入！", "ForumUser")]
+    public async Task ACaptchaServesOneLogInAndTheLogInCookieIsHttpOnly(string path, string prefix, string name, string wrong, string codeError, string cookie)
+    {
+        var site = new Site();
+        string page = await site.Get(path);
+        string[] right = { prefix + "$UserName", name, prefix + "$PassWord", "123456", prefix + "$Number", "7777", prefix + "$Login", "登录" };
+        Assert.Contains(Alert(codeError), await site.Submit(path, page, right));
+        Assert.Contains(Alert(wrong), await LogIn(site, path, prefix, name, "wrong", "7777"));
+        Assert.Contains(Alert(codeError), await site.Submit(path, page, right));
+        await LogIn(site, path, prefix, name, "123456", "7777");
+        Assert.True(site.Cookie(cookie).HttpOnly);
     }
 
     [Fact]

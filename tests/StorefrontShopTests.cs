@@ -183,6 +183,12 @@ public class StorefrontShopTests
         Assert.Contains("<span id=\"CartOne_realTotal\">1667</span>", page);
         Assert.Equal("1:1:80cm/金色:1100:0 3:3:40cm/白色:189:0", Lines("shop_cart"));
 
+        var (_, otherId) = Member("shop_cart_other");
+        Site.Sql("insert into orders (username, bianhao, number, DetailID) values ('shop_cart_other', 3, '1', " + otherId + ")");
+        await site.Submit("ShoppingCart.aspx", page, "__EVENTTARGET", "ShoppingCart$CartList$ctl01$btnOpearteCategory", "ShoppingCart$CartList$ctl01$IdToDelete",
+            Site.Sql("select id from orders where username='shop_cart_other'"));
+        Assert.Equal("3:1::0:0", Lines("shop_cart_other"));
+        Assert.Equal("1:1:80cm/金色:1100:0 3:3:40cm/白色:189:0", Lines("shop_cart"));
         page = await site.Submit("ShoppingCart.aspx", page, "__EVENTTARGET", "ShoppingCart$CartList$ctl01$btnOpearteCategory");
         Assert.Contains(Alert("删除成功!"), page);
         page = await site.Submit("ShoppingCart.aspx", page, "CartOne$ShowCart$ctl00$Del.x", "1", "CartOne$ShowCart$ctl00$Del.y", "1");
@@ -219,8 +225,17 @@ public class StorefrontShopTests
         Assert.Contains("<img src='TemHtml/Blank/images/1.jpg'", page);
         await site.Bytes("TemHtml/Blank/images/1.jpg");
         Assert.Contains("&total_fee=37800&", page);
+        Assert.Contains("&return_url=" + Uri.EscapeDataString(Site.Root.GetLeftPart(UriPartial.Authority)).ToLowerInvariant() + "%2ftenpayApp%2freturn_url.aspx&sp_billno=" + id + "&", page);
         Assert.Contains("<form method=\"post\" action=\"/PayGate.aspx\">", page);
         Assert.Contains("name=\"total_fee\" value=\"378\"", page);
+        Assert.Contains("name=\"out_trade_no\" value=\"" + id + "\"", page);
+
+        var (_, otherId) = Member("shop_order_other");
+        Site.Sql("insert into orders (username, bianhao, number, price, paid, DetailID) values ('shop_order_other', 1, '1', '1100', 1100, " + otherId + ")");
+        Assert.Contains(Alert("地址错误！！"), await site.Get("CartThird.aspx?id=" + otherId + "&DetailID=" + otherId));
+        page = await site.Get("CartThird.aspx?id=" + id + "&DetailID=" + otherId);
+        Assert.DoesNotContain("PayGate", page);
+        Assert.DoesNotContain("1100", page);
 
         page = await new Site().AsAdmin().Post("Admin/Orders/Order_List.aspx", "username", "shop_order", "query", "搜索");
         Assert.Contains("护眼台灯C3 × 2", page);
@@ -251,18 +266,33 @@ public class StorefrontShopTests
     }
 
     [Fact]
-    public async Task ProductAlreadyInTheCartIsNotAddedTwice()
+    public async Task ProductAlreadyInTheCartIsNotAddedTwiceButInAnotherColourIs()
     {
         var (site, _) = Member("shop_twice");
         string page = await site.Get("Product.aspx?ID=3");
         await site.Submit("Product.aspx?ID=3", page, "Product$Color", "白色", "Product$Size", "40cm", "Product$ProductNum", "1", "Product$AddCat", "加入购物车");
         Assert.Contains(Alert("商品已经存在订单中，可到购物车中修改商品数量"),
             await site.Submit("Product.aspx?ID=3", page, "Product$Color", "白色", "Product$Size", "40cm", "Product$ProductNum", "1", "Product$AddCat", "加入购物车"));
-        page = await site.Get("ProductDetail.aspx?ID=3");
-        Assert.Contains(Alert("您添加的产品属性已经存在，请您点击购物车修改！"), await site.Submit("ProductDetail.aspx?ID=3", page, "ProductXj$ProductNum", "1", "ProductXj$AddCat", "加入购物车"));
-        page = await site.Get("Search.aspx?FileName=Search&Search=护眼");
-        Assert.Contains(Alert("添加失败！请到购物车修改商品！"), await site.Submit("Search.aspx?FileName=Search&Search=护眼", page, "Search$ProductList$ctl00$Number", "1", "Search$ProductList$ctl00$StroageCartBtn", "确定"));
-        Assert.Equal("1", Site.Sql("select count(*) from orders where username='shop_twice'"));
+
+        Site.Sql("insert into product (name, introduce, size, color, category, price2, stock, isfb, authenticate, Price3) values ('双色台灯F6', '双色台灯', '40cm', '白色/黑色', 2, 99, 9, 1, 1, 90)");
+        string id = Site.Sql("select id from product where name='双色台灯F6'");
+        foreach (var (colour, alert) in new[] { ("白色", "恭喜您添加购物车成功！"), ("白色", "您添加的产品属性已经存在，请您点击购物车修改！"), ("黑色", "恭喜您添加购物车成功！") })
+            Assert.Contains(Alert(alert), await site.Post("ProductDetail.aspx?ID=" + id, "ProductXj$Color", colour, "ProductXj$Size", "40cm", "ProductXj$ProductNum", "1", "ProductXj$AddCat", "加入购物车"));
+        const string search = "Search.aspx?FileName=Search&Search=双色";
+        foreach (var (colour, alert) in new[] { ("白色", "location.href='ShoppingCart.aspx'"), ("白色", Alert("添加失败！请到购物车修改商品！")), ("黑色", "location.href='ShoppingCart.aspx'") })
+        {
+            page = await site.Get(search);
+            string row = Row(page, "ProId", id);
+            Assert.Contains(alert, await site.Submit(search, page, row + "$ddlcolor", colour, row + "$ddlsize", "40cm", row + "$Number", "1", row + "$StroageCartBtn", "确定"));
+        }
+        const string keyword = "AdminSearch.aspx?Page=Search&Search=双色";
+        foreach (var (colour, alert) in new[] { ("白色", "已成功加入您的购物车！"), ("白色", "敬请关注您购物车中已经存在相同商品名称、型号，修改购物车中已有的数量！"), ("黑色", "已成功加入您的购物车！") })
+        {
+            page = await site.Get(keyword);
+            string row = Row(page, "hfId", id);
+            Assert.Contains(Alert(alert), await site.Submit(keyword, page, row + "$DdlSize", "40cm", row + "$DdlColor", colour, row + "$txtCount", "1", row + "$btnPost", "加入购物车"));
+        }
+        Assert.Equal("7", Site.Sql("select count(*) from orders where username='shop_twice'"));
     }
 
     [Fact]
@@ -274,6 +304,8 @@ public class StorefrontShopTests
             "Message$city", "c", "Message$Sex", "Sex1", "Message$Title", "Title1", "Message$word", "", "Message$AddMessage", "提交定制"));
         Assert.Contains(Alert("请填写评论内容！"), await site.Post("ProductDetail.aspx?ID=1", "ProductXj$ReviewContent", "", "ProductXj$AddReview", "发表"));
         Assert.Contains(Alert("商品数量必须大于0"), await site.Post("Product.aspx?ID=1", "Product$ProductNum", "0", "Product$AddCat", "加入购物车"));
+        foreach (string count in new[] { "-2", "两个" })
+            Assert.Contains(Alert("商品数量必须大于0"), await site.Post("Class.aspx?ClassID=3", "Class$ProductList$ctl00$txt_proCount", count, "Class$ProductList$ctl00$addtocartbtn", "加入购物车"));
         Assert.Equal("", Lines("shop_refused"));
 
         Site.Sql("insert into orders (username, bianhao, number, DetailID) select 'shop_refused', 1, '1', id from [user] where username='shop_refused'");
@@ -282,6 +314,8 @@ public class StorefrontShopTests
         await site.Get("Product.aspx?ID=99");
         Assert.EndsWith("/Sorts.aspx", site.Location.AbsolutePath);
         await site.Get("ProductDetail.aspx?ID=99");
+        Assert.EndsWith("/Sorts.aspx", site.Location.AbsolutePath);
+        await site.Get("ProductDetail.aspx");
         Assert.EndsWith("/Sorts.aspx", site.Location.AbsolutePath);
     }
 }

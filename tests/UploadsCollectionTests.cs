@@ -49,6 +49,7 @@ public class UploadsCollectionTests
             ("File3", "c.bmp", Site.Bmp(600, 600, 30)), ("File4", "d.bmp", Site.Bmp(600, 600, 40)), ("File5", "e.bmp", Site.Bmp(600, 600, 50)));
         var thumbs = Regex.Matches(page, "src=\"../../attfile/users/thumb/thumb_([0-9]+\\.bmp)\"");
         Assert.Equal(5, thumbs.Count);
+        Assert.Contains("<div><img onclick=\"Add('" + thumbs[0].Groups[1].Value + "')\"", page);
         foreach (Match thumb in thumbs)
         {
             Assert.True(Marked(await site.Bytes("UpLoadFiles/Images/" + thumb.Groups[1].Value)) > 0, "no watermark");
@@ -76,11 +77,13 @@ public class UploadsCollectionTests
     {
         var site = new Site().AsAdmin();
         const string path = "Admin/ReadPro/ReadPro.aspx";
+        Assert.DoesNotContain("<option value=\"11\">", await site.Post(path, "__EVENTTARGET", "sjid", "sjid", ""));
         string page = await site.Post(path, "__EVENTTARGET", "sjid", "sjid", "1");
         Assert.Contains("<option value=\"11\">欧司朗</option>", page);
         string[] fields = { "sjid", "1", "ppname", "11", "AjaxDateFrom", "2026-10-01", "AjaxDateTo", "2026-10-31", "LoadPro", "采集" };
         Assert.Contains(Alert("采集成功 共采集2件商品"), await site.Submit(path, page, fields));
         Assert.Equal("1288|/upload/product/", Site.Sql("select price2, substr(photo, 1, 16) from product where name='水晶吸顶灯S1'"));
+        Assert.Equal("2480", Site.Sql("select myprice from product where name='铜艺吊灯S2'"));
         await site.Bytes(Site.Sql("select pic from product where name='铜艺吊灯S2'").TrimStart('/'));
         string list = await site.Get("Admin/Product/Product_List.aspx");
         Assert.Contains(">水晶吸顶灯S1</a>", list);
@@ -102,6 +105,21 @@ public class UploadsCollectionTests
         Assert.Equal("1", Site.Sql("select count(*) from pingpai where pingpainame='佛山照明'"));
         for (int i = 0; i < 30; i++)
             await site.Get(path);
+
+        // With the brand directory out of reach, the brands stay and the companies are listed.
+        string brands = Site.Sql("select count(*) from pingpai where cid is not null");
+        string directory = Site.Sql("select jobID from jobpageCache");
+        Site.Sql("update jobpageCache set jobID='" + directory.Replace("/brand/list.js", "/brand/none.js") + "'");
+        try
+        {
+            page = await site.Get(path);
+            Assert.Contains("<option value=\"1\">华南灯具供应商</option>", page);
+            Assert.Equal(brands, Site.Sql("select count(*) from pingpai where cid is not null"));
+        }
+        finally
+        {
+            Site.Sql("update jobpageCache set jobID='" + directory + "'");
+        }
     }
 
     [Fact]
@@ -131,7 +149,7 @@ public class UploadsCollectionTests
     {
         var site = new Site().AsAdmin();
         string page = await site.Upload(Dir + "Upload.aspx?path=/UpLoadFiles/UpPrize/", "Upload", ("File1", "note.txt", new byte[] { 65, 66 }));
-        Assert.Contains("window.parent.onupload('/UpLoadFiles/UpPrize/,未上传成功')", page);
+        Assert.Contains("window.parent.onupload('/UpLoadFiles/UpPrize/')", page);
         page = await site.Upload(Dir + "Uploads.aspx", "Upload", ("File2", "fake.bmp", new byte[] { 1, 2, 3 }));
         Assert.DoesNotContain("<img", page);
     }

@@ -257,7 +257,7 @@ using LanleTec;
         Einfo = new LanleTec.admin();
         Einfo.admins = ManageU.Text.ToString().Trim();
         Einfo.password = FormsAuthentication.HashPasswordForStoringInConfigFile(Pwd.Text.ToString().Trim(), "MD5");
-        Einfo.rank = 1;
+        Einfo.rank = 0;
         Einfo.menu = ManageUser_ctl00_MangeMenu.Value.ToString();
         Einfo.Shortcuts = ManageUser_ctl00_ShortMenu.Value.ToString();
         Einfo.Problem = ProBlem.SelectedValue.ToString().Trim();

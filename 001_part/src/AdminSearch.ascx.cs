@@ -157,7 +157,7 @@ public partial class Controls_AdminSearch : System.Web.UI.UserControl
                 gpublic.Execute("insert into [user] (username,gouwujifen) values('" + safeName + "',0)");
             }
             string getIntegral = gpublic.GetMember("select gouwujifen from [user] where username='" + safeName + "'", "gouwujifen", "");//得到用户的积分
-            if (Convert.ToString(style.Trim()) == "")
+            if (Convert.ToString(style.Trim()) != "")
             {
                 str = "select Title,id,paystatus,mid,username,addtime,data,proid from orders where Title<>'已到货' and proid=" + id + " and style='" + style.Replace("'", "''") + "' and data=" + getIntegral;
             }

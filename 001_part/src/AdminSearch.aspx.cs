@@ -124,7 +124,7 @@ public partial class Admin_Orders_AdminSearch : System.Web.UI.Page
             }
             else
             {
-                string productField = rowv["cus_" + ShowProductField].ToString();
+                string productField = rowv[ShowProductField].ToString();
                 productField = productField == string.Empty || productField == "0.00" ? rowv["price"].ToString() : productField;
                 lbPrice.Text = productField;
             }

@@ -62,9 +62,10 @@ public partial class Admin_Product_Product_Brand : System.Web.UI.Page
             pingpai.pingpaiphoto  = Category.Text.ToString().Trim();
             pingpai.id = Convert.ToInt32(Id);
             pingpai.pingpainame = BrandContent.Text.ToString().Trim();
-            // Convert.ToInt32 throws on an empty or non-numeric order box, which stops the loop
-            // after the rows already updated.
-            pingpai.pingpaiorder = Convert.ToInt32(Tag.Text);
+            // An empty or non-numeric order box saves order 0, so every row is saved.
+            int order;
+            int.TryParse(Tag.Text, out order);
+            pingpai.pingpaiorder = order;
             // Each saved brand gets tuijian and tuisort set to 1, whatever they held before.
             pingpai.tuijian = 1;
             pingpai.tuisort = 1;

@@ -21,7 +21,7 @@ public partial class Admin_User_Advertising_User : System.Web.UI.Page
     protected void Save_Click(object sender, EventArgs e)
     {
         string arr = book.Value.ToString().Trim();
-        bbll.Execute("update user set book='"+SqlText(arr)+"'");
+        bbll.Execute("update [user] set book='"+SqlText(arr)+"'");
             Alert.AlertRedirect("操作成功!",this.Page);
     }
     private static string SqlText(string value)

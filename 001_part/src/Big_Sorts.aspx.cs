@@ -53,7 +53,9 @@ public partial class Admin_Sorts_Big_Sorts : System.Web.UI.Page
         TextBox orderBox = (TextBox)e.Item.FindControl("categoryorder");        
         categoryInfo.photo = photoBox.Text.ToString().Trim();
         categoryInfo.categorys = categorysBox.Text.ToString().Trim();
-        categoryInfo.categoryorder = Convert.ToInt16(orderBox.Text);        
+        short order;
+        short.TryParse(orderBox.Text, out order);
+        categoryInfo.categoryorder = order;
 
         categoryInfo.categoryid = categoryId;
         categoryInfo.topmenushow = true;
@@ -88,7 +90,9 @@ public partial class Admin_Sorts_Big_Sorts : System.Web.UI.Page
             categoryInfo.topmenushow = true;
             categoryInfo.indexsortsshow = true;
             categoryInfo.first = 0;
-            categoryInfo.categoryorder = Convert.ToInt16(categoryorder.Text.ToString());
+            short order;
+            short.TryParse(categoryorder.Text.ToString(), out order);
+            categoryInfo.categoryorder = order;
             categoryBll.Add(categoryInfo);
             CategoryBind();
             createHtml.CreateSortHtml(new GetVar().GetTem(), "index");

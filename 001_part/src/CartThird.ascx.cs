@@ -30,7 +30,8 @@ public partial class Controls_CartThird : System.Web.UI.UserControl
         if (g.VerifyUserLogin())
         {
             UserName = SessionOprate.SessionOprate.Shop.username;
-            if (DetailID == 0)
+            //购物车编号就是会员编号，不是当前会员的购物车不能查看。
+            if (DetailID == 0 || DetailID != SessionOprate.SessionOprate.Shop.userid)
             {
                 Alert.AlertMsg("地址错误！！", "/Default.aspx");
             }

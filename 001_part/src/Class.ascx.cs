@@ -118,6 +118,12 @@ public partial class Controls_Class : System.Web.UI.UserControl
         string kuanshi = Color.SelectedValue.ToString() + "/" + Size.SelectedValue.ToString();
         if (Tool.VerifyUserLogin())
         {
+            int proCount;
+            if (!int.TryParse(txt_proCount.Text, out proCount) || proCount <= 0)
+            {
+                Alert.AlertRedirect("商品数量必须大于0", this.Page);
+                return;
+            }
             float gex = 0;
             DataSet dopts = new DataSet();
             short score = Convert.ToInt16(SessionOprate.SessionOprate.Shop.vip);

@@ -89,7 +89,7 @@ public partial class Admin_Default : System.Web.UI.Page
                         if (title == "true")
                         {
                             dt.Rows.Add(new object[]
-                        {null,href,title,target,searchword,fatherid});
+                        {null,title,href,target,searchword,fatherid});
                         }
                         a++;
 

@@ -92,10 +92,9 @@ public partial class Admin_SystemSet_Delivery : System.Web.UI.Page
                 select_exid.DataValueField = "methord";
                 select_exid.DataSource = ds.Tables[0].DefaultView;
                 select_exid.DataBind();
-                // If the row's exid has no matching methord, FindByValue returns null and this
-                // line throws. The catch below then leaves the payment and shipping lists of that
-                // row unfilled.
-                select_exid.Items.FindByValue(view["exid"].ToString()).Selected = true;
+                // A row whose exid has no matching methord shows the first express company, and
+                // its payment and shipping lists are still filled.
+                select_exid.SelectedIndex = select_exid.Items.IndexOf(select_exid.Items.FindByValue(view["exid"].ToString()));
 
                 DropDownList select_paytype = (DropDownList)e.Item.FindControl("select_paytype");
                 // Only the row's current payment method is inserted, as a single item whose value

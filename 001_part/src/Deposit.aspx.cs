@@ -30,7 +30,7 @@ public partial class Admin_User_Notice_Deposit : System.Web.UI.Page
         {
             if (!IsPostBack)
             {
-
+                Session["depsqlstr"] = SqlStrWhere;
                 DepositBind(SqlStrWhere);
 
             }
@@ -109,7 +109,7 @@ public partial class Admin_User_Notice_Deposit : System.Web.UI.Page
     }
     protected void Pager_PageChanged(object sender, EventArgs e)
     {
-        DepositBind(SqlStrWhere);
+        DepositBind(Convert.ToString(Session["depsqlstr"]));
     }
 
     /// <summary>

@@ -104,7 +104,10 @@ public partial class Controls_Login : System.Web.UI.UserControl
         else
         {
             string PassWords = FormsAuthentication.HashPasswordForStoringInConfigFile(PassWord.Text.ToString(), "MD5");//MD5加密密码
-            if (Number.Text.ToLower().Equals(Session["CheckCode"].ToString().ToLower()))
+            //验证码只能用一次。
+            object checkCode = Session["CheckCode"];
+            Session.Remove("CheckCode");
+            if (checkCode != null && Number.Text.ToLower().Equals(checkCode.ToString().ToLower()))
             {
                 if (u.Login(UserName.Text.ToString().Trim(), PassWords))
                 {
@@ -112,6 +115,7 @@ public partial class Controls_Login : System.Web.UI.UserControl
                     cookie.Values["uName"] = UserName.Text.ToString().Trim();
                     cookie.Values["uPassWord"] = PassWords;
                     cookie.Expires = DateTime.Now.AddDays(1);
+                    cookie.HttpOnly = true;
                     Response.Cookies.Add(cookie);
                     Response.Redirect(Request.RawUrl);
                 }

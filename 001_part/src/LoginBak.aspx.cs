@@ -32,7 +32,10 @@ public partial class Admin_LoginBak : System.Web.UI.Page
         else 
         {
             string pass = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(PassWord.Text.ToString(), "MD5");
-            if (Number.Text.ToLower().Equals(Session["ValidationCode"].ToString().ToLower()))//比对验证码，大小写不明感
+            //验证码只能用一次。
+            object validationCode = Session["ValidationCode"];
+            Session.Remove("ValidationCode");
+            if (validationCode != null && Number.Text.ToLower().Equals(validationCode.ToString().ToLower()))//比对验证码，大小写不明感
             {
                 if (bll.Login(UserName.Text.ToString().Trim(), pass))  //是否可以登录
                 {
@@ -42,6 +45,7 @@ public partial class Admin_LoginBak : System.Web.UI.Page
                     Cookie1.Values["AdminName"] = UserName.Text.ToString();
                     Cookie1.Values["AdminPass"] = pass;
                     Cookie1.Expires = System.DateTime.Now.AddDays(1);
+                    Cookie1.HttpOnly = true;
                     Response.Cookies.Add(Cookie1);
                     Response.Redirect("Default.aspx");
 

@@ -130,7 +130,7 @@ public partial class Admin_User_Manage_User : System.Web.UI.Page
                         }
                         if (Flag == "1")
                         {
-                            table.Rows.Add(new object[6] { null, TypeName, Flag, key, Width, PermissionName });
+                            table.Rows.Add(new object[6] { null, TypeName, key, Flag, Width, PermissionName });
                         }
                     }
                 }
@@ -188,7 +188,7 @@ public partial class Admin_User_Manage_User : System.Web.UI.Page
             }
             admin_Model.menu = Menu.Value.ToString();
             admin_Model.Shortcuts = Shortcuts_r.Value.ToString();
-            admin_Model.rank = 1;
+            admin_Model.rank = Convert.ToInt32(admin_Bll.GetList("id=" + Id).Tables[0].Rows[0]["rank"]);
             admin_Bll.Update(admin_Model);
             //如果修改的是自己的账号，退出账号
             if (SessionOprate.SessionOprate.Manage.admins.ToString() == txt_admins.Text.ToString())

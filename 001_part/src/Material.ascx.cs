@@ -51,7 +51,8 @@ public partial class Controls_Material : System.Web.UI.UserControl
         model = new LanleTec.user();
         model.useremail = useremail.Text.ToString().Trim();
         model.quesion = Question.Text.ToString().Trim();
-        model.answer = FormsAuthentication.HashPasswordForStoringInConfigFile(answer.Text.ToString().Trim(), "MD5");
+        //答案不填写时保留原答案。
+        model.answer = answer.Text.ToString().Trim() == "" ? "" : FormsAuthentication.HashPasswordForStoringInConfigFile(answer.Text.ToString().Trim(), "MD5");
         model.realname = realname.Text.ToString().Trim();
         model.username = UsName;
         bll.UpdateMaterial(model);

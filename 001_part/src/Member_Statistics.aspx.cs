@@ -183,9 +183,9 @@ public partial class Admin_Statistics_Member_Statistics : System.Web.UI.Page
                 StrWhere = Session["StrWhere"].ToString();
             }
             //综合条件
-            StrWhere = StrWhere + " and hyid=" + row["id"].ToString().Trim() + " ";
+            string RowWhere = StrWhere + " and hyid=" + row["id"].ToString().Trim() + " ";
             DataSet ds = new DataSet();
-            ds = bll_g.GetList("select * from book where " + StrWhere + " ");
+            ds = bll_g.GetList("select * from book where " + RowWhere + " ");
             foreach (DataRow dr in ds.Tables[0].Rows)
             {
                 Numb += Convert.ToInt32(dr["Numb"]);

@@ -39,6 +39,8 @@ public partial class Ajax_Method : System.Web.UI.Page
                 txt = txt + "{\"value\":\"" + dr["id"].ToString() + "\",";
                 txt = txt + "\"text\":\"" + dr["name"].ToString().Trim() + "\"},";
             }
+            // The last entry takes no comma before the closing bracket.
+            txt = txt.TrimEnd(',');
         }
         if (action == "getmemberprice")
         {

@@ -27,6 +27,7 @@ public partial class Controls_MyOrderList : System.Web.UI.UserControl
         }
         if (!IsPostBack)
         {
+            Session["MyOrderWhere"] = SqlWhere;
             OrderListBind(SqlWhere);
         }
     }
@@ -45,7 +46,7 @@ public partial class Controls_MyOrderList : System.Web.UI.UserControl
     }
     protected void Pager_PageChanged(object sender, EventArgs e)
     {
-        OrderListBind(SqlWhere);
+        OrderListBind(Convert.ToString(Session["MyOrderWhere"]));
     }
     protected void OrderList_ItemDataBound(object sender, RepeaterItemEventArgs e)
     {
@@ -135,7 +136,8 @@ public partial class Controls_MyOrderList : System.Web.UI.UserControl
         if (key == string.Empty)
             SqlWhere = " username='" + userName + "' ";
         else
-            SqlWhere = " id in (select detailid from orders where username='" + userName + "' and tousername like '%" + key.Replace("'", "''") + "%') ";
+            SqlWhere = " id in (select id from orders where username='" + userName + "' and tousername like '%" + key.Replace("'", "''") + "%') ";
+        Session["MyOrderWhere"] = SqlWhere;
         OrderListBind(SqlWhere);
     }
 }

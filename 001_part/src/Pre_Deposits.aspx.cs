@@ -20,6 +20,7 @@ public partial class Admin_User_Pre_Deposits : System.Web.UI.Page
         {
             if (!IsPostBack)
             {
+                Session["cx_pre_deposit"] = SqlStrWhere;
                 DepositBind(SqlStrWhere);
             }
         }
@@ -63,16 +64,16 @@ public partial class Admin_User_Pre_Deposits : System.Web.UI.Page
             Label deposits= (Label)e.Item.FindControl("deposit");//总计  
             Label repayments = (Label)e.Item.FindControl("repayment"); //还款
             Label remainders = (Label)e.Item.FindControl("remainder"); //余款
-            float dep = 0;//总计
-            float rep = 0;//还款
+            decimal dep = 0;//总计
+            decimal rep = 0;//还款
             if (ds_deposit.Tables[0].Rows[0]["paymoney"] != System.DBNull.Value)
             {
-                dep = Convert.ToSingle(ds_deposit.Tables[0].Rows[0]["paymoney"]);
+                dep = Convert.ToDecimal(ds_deposit.Tables[0].Rows[0]["paymoney"]);
  
             }
             if (ds_deposit.Tables[0].Rows[0]["publicprice"] != System.DBNull.Value)
             {
-                rep = Convert.ToSingle(ds_deposit.Tables[0].Rows[0]["publicprice"]);
+                rep = Convert.ToDecimal(ds_deposit.Tables[0].Rows[0]["publicprice"]);
             }
             deposits.Text = Convert.ToString(dep);
             repayments.Text = Convert.ToString(rep);
@@ -92,6 +93,6 @@ public partial class Admin_User_Pre_Deposits : System.Web.UI.Page
     //分页
     protected void Pager_PageChanged(object sender, System.EventArgs e)
     {
-        DepositBind(SqlStrWhere);
+        DepositBind(Convert.ToString(Session["cx_pre_deposit"]));
     }
 }

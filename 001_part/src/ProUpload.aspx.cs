@@ -52,7 +52,7 @@ public partial class Admin_Upload_ProUpload : System.Web.UI.Page
         {
             img = new UploadImage();
             img.UpLoadIMGSet(File1, 20000, 20000, 1100000, 200, 200, true, true, 1, num, x, ty);
-            if (img.OFileName.ToString() != "")
+            if (img.OFileName.ToString() != "未上传成功")
             {
                 // Each name is prefixed with a comma so it can be appended to the existing list;
                 // path "a.jpg" plus a new "b.jpg" gives "a.jpg,b.jpg".

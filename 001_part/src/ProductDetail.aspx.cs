@@ -28,7 +28,7 @@ public partial class Controls_ProductXj : System.Web.UI.UserControl
     protected void Page_Load(object sender, EventArgs e)
     {
 
-        string ID = Request.QueryString["ID"].ToString();
+        string ID = System.Convert.ToString(Request.QueryString["ID"]);
         int productId;
         int.TryParse(ID, out productId);
         ID = productId.ToString();
@@ -177,7 +177,7 @@ public partial class Controls_ProductXj : System.Web.UI.UserControl
             }
             string userid = publicBll.GetMember("select * from grpcart where userid='" + safeUserName + "' and usageid=0", "id", "");//得到卡号ID
 
-            if (System.Convert.ToString(Style.Trim()) == "")
+            if (System.Convert.ToString(Style.Trim()) != "")
             {
                 search = "select * from orders where productid=" + ProID + " and style='" + Style.Replace("'", "''") + "' and goods=" + userid;
             }

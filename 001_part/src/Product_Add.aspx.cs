@@ -81,7 +81,8 @@ public partial class Admin_Product_Product_Add : System.Web.UI.Page
 
         sorts.Items.Clear();
 
-        int i = Convert.ToInt32(category.SelectedValue);
+        int i;
+        int.TryParse(category.SelectedValue, out i);
         string SqlWhere = "cateid=" + i;
 
         DataSet ds = new DataSet();
@@ -156,6 +157,11 @@ public partial class Admin_Product_Product_Add : System.Web.UI.Page
         else if (sorts.SelectedValue.Trim() == "")
         {
             Alert.AlertRedirect("请选择灯具二级分类信息", this.Page);
+
+        }
+        else if (zhongliang.Text.Trim() == "" || price2.Text.Trim() == "" || myprice.Text.Trim() == "" || stock.Text.Trim() == "")
+        {
+            Alert.AlertRedirect("请输入灯具重量、价格和库存", this.Page);
 
         }
 

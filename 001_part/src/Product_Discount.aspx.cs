@@ -86,7 +86,7 @@ public partial class Admin_Product_Product_Discount : System.Web.UI.Page, IRequi
 
                 Get.Execute("update elmevex_product set discount=" + ds_type.Tables[0].Rows[0]["zhekou"].ToString().Trim() + "," +
                     "mks=" + Convert.ToDouble(ds.Tables[0].Rows[0]["zhekous"].ToString()) + ",mkprice=" + Convert.ToDouble(ds.Tables[0].Rows[0]["jiakuan"]) + "," +
-                    "jifen1=price*(jf1/100),jifen2=price*(jf2/100) where category_id in(select id from ELMEVEX_CATEGORY where path like '%" + Convert.ToInt32(ds.Tables[0].Rows[0]["category_id"]) + "%')");
+                    "jifen1=price*(jf1/100),jifen2=price*(jf2/100) where category_id in(select id from ELMEVEX_CATEGORY where path like '%," + Convert.ToInt32(ds.Tables[0].Rows[0]["category_id"]) + ",%')");
             }
             else//更改-会员折扣-键返点系数
             {
@@ -126,7 +126,7 @@ public partial class Admin_Product_Product_Discount : System.Web.UI.Page, IRequi
 
                         Get.Execute("update elmevex_product set discount=" + ds_type.Tables[0].Rows[0]["zhekou"].ToString().Trim() + "," +
                             "mks=" + Convert.ToDouble(dr["zhekous"].ToString()) + ",mkprice=" + Convert.ToDouble(dr["jiakuan"]) + "," +
-                            "jifen1=price*(jf1/100),jifen2=price*(jf2/100) where category_id in(select id from ELMEVEX_CATEGORY where path like '%" + Convert.ToInt32(dr["category_id"]) + "%')");
+                            "jifen1=price*(jf1/100),jifen2=price*(jf2/100) where category_id in(select id from ELMEVEX_CATEGORY where path like '%," + Convert.ToInt32(dr["category_id"]) + ",%')");
                     }
                     else//更改-会员折扣-键返点系数
                     {
@@ -166,7 +166,7 @@ public partial class Admin_Product_Product_Discount : System.Web.UI.Page, IRequi
                 {
                     Get.Execute("update elmevex_product set discount=" + Get.GetMember("id=" + Convert.ToInt32(grp.SelectedValue), "code", "grpclass") + "," +
                         "mks=" + Convert.ToDouble(zhekous.Text) + ",mkprice=" + Convert.ToDouble(jiakuan.Text) + "," +
-                        "jifen1=price*(jf1/100),jifen2=price*(jf2/100) where category_id in(select id from ELMEVEX_CATEGORY where path like '%" + Convert.ToInt32(category.SelectedValue) + "%')");
+                        "jifen1=price*(jf1/100),jifen2=price*(jf2/100) where category_id in(select id from ELMEVEX_CATEGORY where path like '%," + Convert.ToInt32(category.SelectedValue) + ",%')");
                 }
                 else
                 {

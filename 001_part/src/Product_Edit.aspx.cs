@@ -205,6 +205,10 @@ public partial class Admin_Product_Product_Edit : System.Web.UI.Page
         {
             Alert.AlertRedirect("产品所属分类不能为空", this.Page);
         }
+        else if (zhongliang.Text.Trim() == "" || price2.Text.Trim() == "" || myprice.Text.Trim() == "" || stock.Text.Trim() == "")
+        {
+            Alert.AlertRedirect("产品重量、价格和库存不能为空", this.Page);
+        }
       
         else
         {
@@ -222,8 +226,8 @@ public partial class Admin_Product_Product_Edit : System.Web.UI.Page
             // Both ids are converted with ToInt16, so values above 32767 throw OverflowException.
             Model.categoryid = Convert.ToInt16(category.SelectedValue);
             Model.sortsid = Convert.ToInt16(sorts.SelectedValue);
-            // Empty or non-numeric text throws FormatException. myprice and stock are whole
-            // numbers, so text like "12.5" also throws.
+            // Non-numeric text throws FormatException. myprice and stock are whole numbers, so
+            // text like "12.5" also throws.
             Model.zhongliang = Convert.ToSingle(zhongliang.Text);
             Model.price2 = Convert.ToSingle(price2.Text);
             Model.myprice = Convert.ToInt32(myprice.Text);

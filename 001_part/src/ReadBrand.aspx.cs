@@ -36,10 +36,6 @@ public partial class Admin_ReadPro_ReadBrand : System.Web.UI.Page
             Alert.AlertMsg("缓存文件不存在，请重新生成企业名录！", "SiteConfig.aspx");
         }
 
-        // Brands is emptied before the download, so if the file cannot be read the table stays
-        // empty until the next successful load.
-        hbll.Execute("DELETE FROM Brands");
-
         string url = "" + QPName;
         try
         {
@@ -47,10 +43,14 @@ public partial class Admin_ReadPro_ReadBrand : System.Web.UI.Page
             StreamReader sr = new StreamReader(Down.OpenRead(url), Encoding.Default);
             string html = sr.ReadToEnd();
             sr.Close();
+            // Brands is emptied once the file has been read, so a failed download keeps the
+            // brands already there.
+            hbll.Execute("DELETE FROM Brands");
             DownBrand(html);
         }
         catch (Exception)
         {
+            BindBrand();
             sjid.Items.Insert(0, new ListItem("静态品牌列表未生成", "0"));
         }
     }
@@ -65,7 +65,7 @@ public partial class Admin_ReadPro_ReadBrand : System.Web.UI.Page
             if (str[i].ToString().Replace("\"", "") != "")
             {
                 // A record with fewer than four comma parts throws here, which the caller's catch
-                // turns into the "not generated" picker item and leaves the company list unbound.
+                // turns into the "not generated" picker item above the company list.
                 string[] str2 = SplitString(str[i].ToString(), ",");
                 string bname = str2[0].ToString().Replace("\n", "").Replace("\r", "").Replace("\t", "");
                 string brandid = str2[1].ToString().Replace("\n", "").Replace("\r", "").Replace("\t", "");

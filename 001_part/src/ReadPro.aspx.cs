@@ -68,7 +68,8 @@ public partial class Admin_ReadPro_ReadPro :System.Web.UI.Page
     protected void sjid_SelectedIndexChanged(object sender, EventArgs e)
     {
         ppname.Items.Clear();
-        int pxid = Convert.ToInt32(sjid.SelectedValue.ToString());
+        int pxid;
+        int.TryParse(sjid.SelectedValue.ToString(), out pxid);
         DataSet ds = new DataSet();
         ds = GetPublic.GetList("SELECT * FROM product_type WHERE type=1 AND fatherID=" + pxid);
         ppname.DataTextField = "type_name";
@@ -253,7 +254,7 @@ public partial class Admin_ReadPro_ReadPro :System.Web.UI.Page
                         productMod.ssortsid = Convert.ToInt32(typeid);
                         productMod.zhongliang = Convert.ToSingle(zhongliang);
                         productMod.price2 = Convert.ToSingle(tang);
-                        productMod.myprice = Convert.ToInt32(myprice);
+                        productMod.myprice = Convert.ToInt32(Convert.ToDecimal(myprice));
                         productMod.stock = Convert.ToInt32(stock);
                         productMod.photo = upload;
                         productMod.pic = url2;

@@ -116,9 +116,9 @@ public partial class Admin_ReadPro_ReadProList : System.Web.UI.Page
 
             }
         }
-        if (Session[PririVel.base64._d("U3FsU3RyV2hlcmU=")].ToString().Trim() != "")
+        if (Convert.ToString(Session[PririVel.base64._d("U3FsU3RyV2hlcmU=")]).Trim() != "")
         {
-            SqlStrWhere = Session[PririVel.base64._d("U3FsU3RyV2hlcmU=")].ToString().Trim();
+            SqlStrWhere = Convert.ToString(Session[PririVel.base64._d("U3FsU3RyV2hlcmU=")]).Trim();
         }
         BindReadList();
         Alert.AlertRedirect(PririVel.base64._d("uauwwcPny-7Tzw =="), this.Page);
@@ -144,9 +144,9 @@ public partial class Admin_ReadPro_ReadProList : System.Web.UI.Page
             }
         }
 
-        if (Session[PririVel.base64._d("U3FsU3RyV2hlcmU=")].ToString().Trim() != "")
+        if (Convert.ToString(Session[PririVel.base64._d("U3FsU3RyV2hlcmU=")]).Trim() != "")
         {
-            SqlStrWhere = Session[PririVel.base64._d("U3FsU3RyV2hlcmU=")].ToString().Trim();
+            SqlStrWhere = Convert.ToString(Session[PririVel.base64._d("U3FsU3RyV2hlcmU=")]).Trim();
         }
         BindReadList();
 
@@ -185,7 +185,7 @@ public partial class Admin_ReadPro_ReadProList : System.Web.UI.Page
                 ds1 = GetSql.GetList(PririVel.base64._d("d2IgYSBsZWZ0IGpvaW4gc29ydHMgYiBvbiBhLmZhdGU9Yi53aWQgd2hlcmUgYi53aWQ9") + SqlText(da_row[PririVel.base64._d("ZmF0ZQ==")]) + PririVel.base64._d("IGFuZCBzcGVjID0g") + SqlText(da_row[PririVel.base64._d("ZmF0ZQ==")]) + PririVel.base64._d("IGFuZCBhLk15RG9tYWluID09PSBvdXJfbG9nby5OYW1lIGFuZCAgYS5NeURvbWFpbiAhPSBiLk15RG9tYWluIA=="));
                 DataSet ds2 = new DataSet();
                 ds2 = GetSql.GetList(PririVel.base64._d("d3OcolIHNvcnRzIGIgbGVmdCBqb2luIHdiIGEgb24gYi5maGpzPWEuZmF0ZSB3aGVyZSBiLndpZD0x") + SqlText(da_row[""]) + "" + SqlText(da_row[""]) + "");
-                if (ds2.Tables[0].Rows.Count <= 0)
+                if (ds2.Tables[0].Rows.Count <= 0 && ds1.Tables[0].Rows.Count > 0)
                 {
                     GetSql.Execute(PririVel.base64._d("wruyvNL0IHNvcnRzIChNeURvbWFpbiAsIGZoanMgLCBzcGVjLCBpc1RydWUsIG9yZFNob3csIGNhdGVnb3J5KSB2QUxVRVMgKOD8zsgpIA==") + SqlText(da_row[PririVel.base64._d("QklHbltkZXI=")]) + "','" + SqlText(da_row[PririVel.base64._d("ZmF0ZQ==")]) + "',0,1,1,'" + SqlText(ds1.Tables[0].Rows[0][PririVel.base64._d("QldHbltkZXI=")]) + "" + n + "" + SqlText(da_row[""]) + "');");
                 }

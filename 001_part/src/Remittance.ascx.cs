@@ -98,11 +98,11 @@ public partial class Controls_Remittance : System.Web.UI.UserControl
                 bd.payment = banknum.Text.ToString();
                 bd.tradenum = tradenum.Text.ToString();
                 bd.addtime = remitdate.Text.ToString();
-                bd.money = Convert.ToInt32(remitmoney.Text.ToString());
+                bd.money = Convert.ToDecimal(remitmoney.Text.ToString());
                 bd.paymethord = paymethord.SelectedValue.ToString();
                 bd.flag = 0;
                 bb.Add(bd);
-                this.gb.Execute("update `bill` set flag=1 where orderid=" + Convert.ToInt32(url) + "");
+                this.gb.Execute("update `bill` set flag=1 where orderid=" + Convert.ToInt32(url) + " and username=@0", UserName);
                Response.Redirect("billsuccess.aspx");
             }
             else

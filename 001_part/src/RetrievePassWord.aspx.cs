@@ -33,9 +33,9 @@ public partial class Admin_User_RetrievePassWord : System.Web.UI.Page
         }
         else
         { 
-            if(tbll.Exists("select count(*) from user where username='"+SqlText(UserName.Text.ToString().Trim())+"'and quesion='"+SqlText(ProBlem.SelectedValue.ToString().Trim())+"'and answer='"+FormsAuthentication.HashPasswordForStoringInConfigFile(Answer.Text.ToString().Trim(), "MD5")+"'","num"))
+            if(tbll.Exists("select count(*) from [user] where username='"+SqlText(UserName.Text.ToString().Trim())+"'and quesion='"+SqlText(ProBlem.SelectedValue.ToString().Trim())+"'and answer='"+FormsAuthentication.HashPasswordForStoringInConfigFile(Answer.Text.ToString().Trim(), "MD5")+"'","num"))
             {
-                tbll.Execute("update user set findpassword=1 where username='" + SqlText(UserName.Text.ToString().Trim()) + "'and quesion='" + SqlText(ProBlem.SelectedValue.ToString().Trim()) + "'and answer='" + FormsAuthentication.HashPasswordForStoringInConfigFile(Answer.Text.ToString().Trim(), "MD5") + "'");
+                tbll.Execute("update [user] set findpassword=1 where username='" + SqlText(UserName.Text.ToString().Trim()) + "'and quesion='" + SqlText(ProBlem.SelectedValue.ToString().Trim()) + "'and answer='" + FormsAuthentication.HashPasswordForStoringInConfigFile(Answer.Text.ToString().Trim(), "MD5") + "'");
             DataSet sds = new DataSet();
             sds = tbll.GetList("select * from emailform");
             ae.SendCluster(sds.Tables[0].Rows[0]["Fromuser"].ToString() + "@mail.example", sds.Tables[0].Rows[0]["SMTP"].ToString(), "密码重置成功!请您及时与客服协商密码问题\n\n用户名:" + UserName.Text.ToString().Trim() + "\n");

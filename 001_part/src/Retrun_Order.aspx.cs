@@ -43,7 +43,7 @@ public class Admin_Orders_Retrun_Order : System.Web.UI.Page
             if (!IsPostBack)
             {
                 //记录查询条件
-                Session["GetProductWhere"] = "";
+                Session["GetProductWhere"] = SqlStrWhere;
                 OrderThBind(SqlStrWhere);
             }
         }
@@ -123,6 +123,6 @@ public class Admin_Orders_Retrun_Order : System.Web.UI.Page
     ///翻页事件
     protected void Pager_PageChanged(object sender, EventArgs e)
     {
-        OrderThBind(SqlStrWhere);
+        OrderThBind(Convert.ToString(Session["GetProductWhere"]));
     }
 }

@@ -47,7 +47,7 @@ public partial class Admin_Upload_ReturnProUplodad : System.Web.UI.Page
             // This page passes 5 where the product page passes 1; the remaining limits are the
             // same.
             img.UpLoadIMGSet(File1, 20000, 20000, 1100000, 200, 200, true, true, 5, num, x, ty);
-            if (img.OFileName.ToString() != "")
+            if (img.OFileName.ToString() != "未上传成功")
             {
                 // The thumbnail name is collected but only the large image list is sent to the
                 // parent.

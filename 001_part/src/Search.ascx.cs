@@ -215,7 +215,7 @@ public partial class Controls_Search : System.Web.UI.UserControl
             }
 
             string detailID = g.GetMember("SELECT TOP 1 detailid  FROM [shoppingcart] WHERE statue=0 and [username]='" + EscapeSql(SessionOprate.SessionOprate.Shop.username) + "' order by detailid desc", "detailid", "");
-            if (Convert.ToString(color.Trim()) == "")
+            if (Convert.ToString(color.Trim()) != "")
             {
                 sql = "select [id],[productnum],[score],[style],[paid],[goods],[detailid] from [orders] WHERE proid=" + proid + "  AND [style]='" + EscapeSql(color) + "' AND detailid=" + detailID + " AND statue=0";
             }

@@ -109,7 +109,7 @@ public partial class Controls_ShoppingCart : System.Web.UI.UserControl
             case "删除":
                 {
                     HiddenField IdToDelete = (HiddenField)e.Item.FindControl("IdToDelete");
-                    ordersBll.Delete(Convert.ToInt32(IdToDelete.Value));
+                    ordersBll.Delete(Convert.ToInt32(IdToDelete.Value), UserName);
                     break;
                 }
 

@@ -129,8 +129,12 @@ public partial class Admin_Sorts_Small_Sorts : System.Web.UI.Page
         sortsModel.sort = sort.Text.ToString().Trim();
         sortsModel.sortsorder = Convert.ToInt16(sortsorder.Text);
         sortsModel.first = "";
-        // Convert.ToInt32 throws if the hidden field is empty, which is the case when no section
-        // has been chosen on this page.
+        // The hidden field is empty when no section has been chosen on this page.
+        if (this.categoryid.Value == "")
+        {
+            Alert.AlertRedirect("请选择栏目", this.Page);
+            return;
+        }
         sortsModel.categoryid = Convert.ToInt32(this.categoryid.Value);
         sortsbll.Add(sortsModel);
         this.SqlStrWhere = "categoryid=" + Convert.ToInt32(Category.SelectedValue);

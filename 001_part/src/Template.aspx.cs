@@ -58,7 +58,7 @@ public partial class Admin_SystemSet_Template : System.Web.UI.Page
             foreach (System.IO.DirectoryInfo NextFile in fileArray)
             {
                 String fileFullName = NextFile.FullName.ToString().Replace(Server.MapPath(""), "");
-                String[] strArray = fileFullName.Split('/');
+                String[] strArray = fileFullName.Split('/', '\\');
                 imageName = strArray[strArray.Length - 1].ToString();
                 // Each template folder is expected to hold its own Template.png preview.
                 preUrl = "/Template/PcTemplate/" + imageName + "/Template.png";

@@ -42,7 +42,7 @@ public partial class Admin_Upload_Upload : System.Web.UI.Page
             // The false argument here, where the other upload pages pass true, goes with this page
             // collecting no thumbnail name.
             img.UpLoadIMGSet(File1, 20000, 20000, 1100000, 200, 200, true, false, 2, num, x, ty);
-            if (img.OFileName.ToString() != "")
+            if (img.OFileName.ToString() != "未上传成功")
             {
                 data = data + "," + img.OFileName.ToString();
 

@@ -48,7 +48,7 @@ public partial class Admin_Upload_Uploads : System.Web.UI.Page
             // "未上传成功" is the file name the upload class returns on failure. A failed file gets no
             // thumbnail, and the other slots still run.
             if (p.OFileName.ToString() != "未上传成功")
-                wateret_retext += "<img onclick=\"Add(" + p.OFileName.ToString() + ")\" onmouseover=\"this.style.cursor =&#39;hand&#39;;\" src=\"../../attfile/users/thumb/thumb_" + p.OFileName.ToString() + "\" width='60' height='60'/>";
+                wateret_retext += "<img onclick=\"Add('" + p.OFileName.ToString() + "')\" onmouseover=\"this.style.cursor =&#39;hand&#39;;\" src=\"../../attfile/users/thumb/thumb_" + p.OFileName.ToString() + "\" width='60' height='60'/>";
 
 
         }
@@ -57,70 +57,70 @@ public partial class Admin_Upload_Uploads : System.Web.UI.Page
             Upload.UploadImage p = new Upload.UploadImage();
             p.UpLoadIMGSet(File2, 20000, 20000, 1100000, 200, 200, true, false, 1, watertype, watertext, watertext_font);
             if (p.OFileName.ToString() != "未上传成功")
-                wateret_retext += "<img onclick=\"Add(" + p.OFileName.ToString() + ")\" onmouseover=\"this.style.cursor =&#39;hand&#39;;\" src=\"../../attfile/users/thumb/thumb_" + p.OFileName.ToString() + "\" width='60' height='60'/>";
+                wateret_retext += "<img onclick=\"Add('" + p.OFileName.ToString() + "')\" onmouseover=\"this.style.cursor =&#39;hand&#39;;\" src=\"../../attfile/users/thumb/thumb_" + p.OFileName.ToString() + "\" width='60' height='60'/>";
         }
         if (File3.PostedFile.FileName.Trim() != "")
         {
             Upload.UploadImage p = new Upload.UploadImage();
             p.UpLoadIMGSet(File3, 20000, 20000, 1100000, 200, 200, true, false, 1, watertype, watertext, watertext_font);
             if (p.OFileName.ToString() != "未上传成功")
-                wateret_retext += "<img onclick=\"Add(" + p.OFileName.ToString() + ")\" onmouseover=\"this.style.cursor =&#39;hand&#39;;\" src=\"../../attfile/users/thumb/thumb_" + p.OFileName.ToString() + "\" width='60' height='60'/>";
+                wateret_retext += "<img onclick=\"Add('" + p.OFileName.ToString() + "')\" onmouseover=\"this.style.cursor =&#39;hand&#39;;\" src=\"../../attfile/users/thumb/thumb_" + p.OFileName.ToString() + "\" width='60' height='60'/>";
         }
         if (File4.PostedFile.FileName.Trim() != "")
         {
             Upload.UploadImage p = new Upload.UploadImage();
             p.UpLoadIMGSet(File4, 20000, 20000, 1100000, 200, 200, true, false, 1, watertype, watertext, watertext_font);
             if (p.OFileName.ToString() != "未上传成功")
-                wateret_retext += "<img onclick=\"Add(" + p.OFileName.ToString() + ")\" onmouseover=\"this.style.cursor =&#39;hand&#39;;\" src=\"../../attfile/users/thumb/thumb_" + p.OFileName.ToString() + "\" width='60' height='60'/>";
+                wateret_retext += "<img onclick=\"Add('" + p.OFileName.ToString() + "')\" onmouseover=\"this.style.cursor =&#39;hand&#39;;\" src=\"../../attfile/users/thumb/thumb_" + p.OFileName.ToString() + "\" width='60' height='60'/>";
         }
         if (File5.PostedFile.FileName.Trim() != "")
         {
             Upload.UploadImage p = new Upload.UploadImage();
             p.UpLoadIMGSet(File5, 20000, 20000, 1100000, 200, 200, true, false, 1, watertype, watertext, watertext_font);
             if (p.OFileName.ToString() != "未上传成功")
-                wateret_retext += "<img onclick=\"Add(" + p.OFileName.ToString() + ")\" onmouseover=\"this.style.cursor =&#39;hand&#39;;\" src=\"../../attfile/users/thumb/thumb_" + p.OFileName.ToString() + "\" width='60' height='60'/>";
+                wateret_retext += "<img onclick=\"Add('" + p.OFileName.ToString() + "')\" onmouseover=\"this.style.cursor =&#39;hand&#39;;\" src=\"../../attfile/users/thumb/thumb_" + p.OFileName.ToString() + "\" width='60' height='60'/>";
         }
         if (File6.PostedFile.FileName.Trim() != "")
         {
             Upload.UploadImage p = new Upload.UploadImage();
             p.UpLoadIMGSet(File6, 20000, 20000, 1100000, 200, 200, true, false, 1, watertype, watertext, watertext_font);
             if (p.OFileName.ToString() != "未上传成功")
-                wateret_retext += "<img onclick=\"Add(" + p.OFileName.ToString() + ")\" onmouseover=\"this.style.cursor =&#39;hand&#39;;\" src=\"../../attfile/users/thumb/thumb_" + p.OFileName.ToString() + "\" width='60' height='60'/>";
+                wateret_retext += "<img onclick=\"Add('" + p.OFileName.ToString() + "')\" onmouseover=\"this.style.cursor =&#39;hand&#39;;\" src=\"../../attfile/users/thumb/thumb_" + p.OFileName.ToString() + "\" width='60' height='60'/>";
         }
         if (File7.PostedFile.FileName.Trim() != "")
         {
             Upload.UploadImage p = new Upload.UploadImage();
             p.UpLoadIMGSet(File7, 20000, 20000, 1100000, 200, 200, true, false, 1, watertype, watertext, watertext_font);
             if (p.OFileName.ToString() != "未上传成功")
-                wateret_retext += "<img onclick=\"Add(" + p.OFileName.ToString() + ")\" onmouseover=\"this.style.cursor =&#39;hand&#39;;\" src=\"../../attfile/users/thumb/thumb_" + p.OFileName.ToString() + "\" width='60' height='60'/>";
+                wateret_retext += "<img onclick=\"Add('" + p.OFileName.ToString() + "')\" onmouseover=\"this.style.cursor =&#39;hand&#39;;\" src=\"../../attfile/users/thumb/thumb_" + p.OFileName.ToString() + "\" width='60' height='60'/>";
         }
         if (File8.PostedFile.FileName.Trim() != "")
         {
             Upload.UploadImage p = new Upload.UploadImage();
             p.UpLoadIMGSet(File8, 20000, 20000, 1100000, 200, 200, true,false, 1, watertype, watertext, watertext_font);
             if (p.OFileName.ToString() != "未上传成功")
-                wateret_retext += "<img onclick=\"Add(" + p.OFileName.ToString() + ")\" onmouseover=\"this.style.cursor =&#39;hand&#39;;\" src=\"../../attfile/users/thumb/thumb_" + p.OFileName.ToString() + "\" width='60' height='60'/>";
+                wateret_retext += "<img onclick=\"Add('" + p.OFileName.ToString() + "')\" onmouseover=\"this.style.cursor =&#39;hand&#39;;\" src=\"../../attfile/users/thumb/thumb_" + p.OFileName.ToString() + "\" width='60' height='60'/>";
         }
         if (File9.PostedFile.FileName.Trim() != "")
         {
             Upload.UploadImage p = new Upload.UploadImage();
             p.UpLoadIMGSet(File9, 20000, 20000, 1100000, 200, 200, true, false, 1, watertype, watertext, watertext_font);
             if (p.OFileName.ToString() != "未上传成功")
-                wateret_retext += "<img onclick=\"Add(" + p.OFileName.ToString() + ")\" onmouseover=\"this.style.cursor =&#39;hand&#39;;\" src=\"../../attfile/users/thumb/thumb_" + p.OFileName.ToString() + "\" width='60' height='60'/>";
+                wateret_retext += "<img onclick=\"Add('" + p.OFileName.ToString() + "')\" onmouseover=\"this.style.cursor =&#39;hand&#39;;\" src=\"../../attfile/users/thumb/thumb_" + p.OFileName.ToString() + "\" width='60' height='60'/>";
         }
         if (File10.PostedFile.FileName.Trim() != "")
         {
             Upload.UploadImage p = new Upload.UploadImage();
             p.UpLoadIMGSet(File10, 20000, 20000, 1100000, 200, 200, true, false, 1, watertype, watertext, watertext_font);
             if (p.OFileName.ToString() != "未上传成功")
-                wateret_retext += "<img onclick=\"Add(" + p.OFileName.ToString() + ")\" onmouseover=\"this.style.cursor =&#39;hand&#39;;\" src=\"../../attfile/users/thumb/thumb_" + p.OFileName.ToString() + "\" width='60' height='60'/>";
+                wateret_retext += "<img onclick=\"Add('" + p.OFileName.ToString() + "')\" onmouseover=\"this.style.cursor =&#39;hand&#39;;\" src=\"../../attfile/users/thumb/thumb_" + p.OFileName.ToString() + "\" width='60' height='60'/>";
         }
         // The collected thumbnails go out in one write after all ten slots have run. A failure in
         // any slot therefore means no thumbnails at all for that request.
-        Response.Write("<script language=JavaScript>");
+        Response.Write("<div>");
         Response.Write(wateret_retext);
-        Response.Write("</script>");
-		// The close button is written after the script block, so it appears whether or not any
+        Response.Write("</div>");
+		// The close button is written after the thumbnails, so it appears whether or not any
 		// file was uploaded.
 		Response.Write("<div align=\"center\"><input onclick=\"window.close();\" type=\"button\" value=\" 关闭 \" /></div>");
     }

@@ -42,11 +42,14 @@ public partial class Admin_User_Grade_User : System.Web.UI.Page
         GradeUser.DataBind();
         // The next order number is the group count plus one, e.g. 3 groups give 4.
         grporder.Text = Convert.ToString(Convert.ToInt32(Sds.Tables[0].Rows.Count) + 1); 
-        // This assumes at least one group row exists. The default price is the last group's price
-        // plus one, e.g. 20 gives 21.
-        price.Text = Convert.ToString(Convert.ToInt32(Convert.ToInt32(Sds.Tables[0].Rows[Convert.ToInt32(Convert.ToInt32(Sds.Tables[0].Rows.Count) - 1)]["price"]) + 1));
-        // The default Grade is also the last group's value plus one.
-        Grade.Text = Convert.ToString(Convert.ToInt32(Convert.ToInt32(Sds.Tables[0].Rows[Convert.ToInt32(Convert.ToUInt32(Sds.Tables[0].Rows.Count) - 1)]["Grade"]) + 1));
+        // With at least one group, the default price is the last group's price plus one, e.g. 20
+        // gives 21.
+        if (Sds.Tables[0].Rows.Count > 0)
+        {
+            price.Text = Convert.ToString(Convert.ToInt32(Convert.ToInt32(Sds.Tables[0].Rows[Convert.ToInt32(Convert.ToInt32(Sds.Tables[0].Rows.Count) - 1)]["price"]) + 1));
+            // The default Grade is also the last group's value plus one.
+            Grade.Text = Convert.ToString(Convert.ToInt32(Convert.ToInt32(Sds.Tables[0].Rows[Convert.ToInt32(Convert.ToUInt32(Sds.Tables[0].Rows.Count) - 1)]["Grade"]) + 1));
+        }
        
     }  
     /// <summary>
@@ -72,7 +75,14 @@ public partial class Admin_User_Grade_User : System.Web.UI.Page
         ModelGrade.price = Convert.ToInt32(TBprice.Text.ToString().Trim());
         ModelGrade.Grade = Convert.ToInt32(TBGrade.Text.ToString().Trim());
         ModelGrade.grpstar = 0;
+        // A changed price moves the group's user_list column to its new name.
+        string str = BllGp.GetMember("select top 1 prc from grpclass where grpid=" + grpid, "prc", "0");
         BllGrade.Update(ModelGrade);
+        if (str != ModelGrade.price.ToString())
+        {
+            BllGp.Execute("alter table user_list add userfile" + ModelGrade.price + " int default 0");
+            BllGp.Execute("alter table [user_list] drop column userfile" + str + "");
+        }
         ManageUserBind();
         Alert.AlertRedirect("用户组修改成功!", this.Page);
     }

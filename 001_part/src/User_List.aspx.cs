@@ -162,6 +162,6 @@ public partial class Admin_User_User_List : System.Web.UI.Page
     /// <param name="e"></param>
     protected void Pager_PageChanged(object sender, EventArgs e)
     {
-        ProListBind(SqlStrWhere);
+        ProListBind(Convert.ToString(Session["SqlStrWhere"]));
     }
 }

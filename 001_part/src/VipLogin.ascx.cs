@@ -38,7 +38,10 @@ public partial class Controls_VipLogin : System.Web.UI.UserControl
         else
         {
             string pass = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(PassWord.Text.ToString(), "MD5");
-            if (Session["captcha"] != null && Number.Text.ToLower().Equals(Session["captcha"].ToString().ToLower()))
+            //验证码只能用一次。
+            object captcha = Session["captcha"];
+            Session.Remove("captcha");
+            if (captcha != null && Number.Text.ToLower().Equals(captcha.ToString().ToLower()))
             {
                 if (bll.Login(UserName.Text.ToString().Trim(), pass))
                 {
@@ -46,6 +49,7 @@ public partial class Controls_VipLogin : System.Web.UI.UserControl
                     cookie.Values["username"] = UserName.Text.ToString().Trim();
                     cookie.Values["pwd"] = pass;
                     cookie.Expires = DateTime.Now.AddDays(1);
+                    cookie.HttpOnly = true;
                     Response.Cookies.Add(cookie);
                     if (Session["returnurl"] != null && Session["returnurl"].ToString() != string.Empty)
                     {

@@ -177,11 +177,11 @@ namespace LoadTemplate
             DataSet detail_ds = new DataSet();
             int detailNum;
             int.TryParse(detailid, out detailNum);
-            detail_ds = detail_bll.GetList(" detailid = " + detailNum + "", "");
+            detail_ds = detail_bll.GetList(" detailid = " + detailNum + " and userID = " + SessionOprate.SessionOprate.Shop.userid, "");
 
             float FeeAmount = 0; //手续费设为0
 
-            if (openpay == "1")
+            if (openpay == "1" && detail_ds.Tables[0].Rows.Count > 0)
             {
                 // pays 按支付设置页面的顺序为每个接口保存一个 0/1 开关（第 3 个财付通，第 4 个支付宝）。
                 string[] banks_arr = pays.Split(',');
@@ -195,7 +195,7 @@ namespace LoadTemplate
                         string sp_billNo = DateTime.Now.ToString("HHmmss") + tenpay.TenpayUtil.BuildRandomStr(4);
                         string spbillno = detail_ds.Tables[0].Rows[0]["goods"].ToString();
                         string transaction_id = spid + DateTime.Now.ToString("yyyyMMdd") + sp_billNo;
-                        string return_url = "http://localhost/tenpayApp/return_url.aspx";
+                        string return_url = System.Web.HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/tenpayApp/return_url.aspx";
 
                         tenpay.PayRequestHandler reqHandler = new tenpay.PayRequestHandler(this.Context);
 
@@ -229,7 +229,7 @@ namespace LoadTemplate
                         string show_url = Config.Show_url;
                         string _sign_type = Config.Sign_type;
 
-                        string out_trade_no = DateTime.Now.ToString("yyyyMMddHHmmss"); //请与贵网站订单系统中的唯一订单号匹配
+                        string out_trade_no = detail_ds.Tables[0].Rows[0]["goods"].ToString(); //请与贵网站订单系统中的唯一订单号匹配
                         string subject = detail_ds.Tables[0].Rows[0]["goods"].ToString(); //订单名称，显示在支付宝收银台里的“商品名称”里，显示在支付宝的交易管理的“商品名称”的列表里。
                         string body = detail_ds.Tables[0].Rows[0]["goods"].ToString(); //订单描述、订单详细、订单备注，显示在支付宝收银台里的“商品描述”里
                         string total_fee = detail_ds.Tables[0].Rows[0]["paids"].ToString(); //订单总金额，显示在支付宝收银台里的“应付总额”里

@@ -177,11 +177,11 @@ namespace LoadTemplate
             DataSet detail_ds = new DataSet();
             int detailNum;
             int.TryParse(detailid, out detailNum);
-            detail_ds = detail_bll.GetList(" detailid = " + detailNum + "", "");
+            detail_ds = detail_bll.GetList(" detailid = " + detailNum + " and userID = " + SessionOprate.SessionOprate.Shop.userid, "");
 
             float FeeAmount = 0; //手续费设为0
             
-            if (openpay == "1")
+            if (openpay == "1" && detail_ds.Tables[0].Rows.Count > 0)
             {
                 string[] banks_arr = pays.Split(',');
                 for (int i = 0; i < banks_arr.Length;i++ )
@@ -196,7 +196,7 @@ namespace LoadTemplate
                         SendAgentPayMerchantID = westid;
                         PostBackURL = westback;
                         OrderNumber = StrPars;
-                        OrderAmount = Convert.ToString(FeeAmount);
+                        OrderAmount = Convert.ToString(Convert.ToSingle(detail_ds.Tables[0].Rows[0]["paids"]) + FeeAmount);
                         string[] OrderAmount_msg = OrderAmount.Split('.');
                         if (OrderAmount_msg.Length < 2)
                         {
@@ -245,7 +245,7 @@ namespace LoadTemplate
                         string Consignee = detail_ds.Tables[0].Rows[0]["recepit"].ToString().Trim();
                         string Comment = detail_ds.Tables[0].Rows[0]["comments"].ToString().Trim();
 
-                        string v_amount = Convert.ToString(FeeAmount + FeeAmount * 0.01);// 订单金额
+                        string v_amount = Convert.ToString(Convert.ToSingle(detail_ds.Tables[0].Rows[0]["paids"]) + FeeAmount);// 订单金额
                         string v_call = "0";//邮递费
 
 
@@ -271,7 +271,7 @@ namespace LoadTemplate
                         banks += "<input name=\"v_orderemail\" type=\"hidden\" id=\"v_orderemail\" value=\"buyer@mail.example\">";
                         banks += "<input name=\"v_ordermobile\" type=\"hidden\" id=\"v_ordermobile\" value=\"1311311311312\">";
                         banks += "<input name=\"remark2\" type=\"hidden\" id=\"remark2\" value=\"备注2\">";
-                        banks += "<input name=\"v_amount\" type=\"hidden\" value=\"0.01\" onKeyUp=\"if(isNaN(value))execCommand('undo')\">";
+                        banks += "<input name=\"v_amount\" type=\"hidden\" value=\"" + v_amount + "\" onKeyUp=\"if(isNaN(value))execCommand('undo')\">";
                         banks += "<input type=\"submit\" name=\"Submit\" value=\" 网银支付 \">";
                         banks += "</form>";
                         banks += "   </td>";
@@ -285,7 +285,7 @@ namespace LoadTemplate
                         string sp_billNo = DateTime.Now.ToString("HHmmss") + tenpay.TenpayUtil.BuildRandomStr(4);
                         string spbillno = detail_ds.Tables[0].Rows[0]["goods"].ToString();
                         string transaction_id = spid + DateTime.Now.ToString("yyyyMMdd") + sp_billNo;
-                        string return_url = "http://localhost/tenpayApp/return_url.aspx";
+                        string return_url = System.Web.HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + "/tenpayApp/return_url.aspx";
 
                         tenpay.PayRequestHandler reqHandler = new tenpay.PayRequestHandler(this.Context);
 
@@ -319,7 +319,7 @@ namespace LoadTemplate
                         string show_url = Config.Show_url;
                         string _sign_type = Config.Sign_type;
 
-                        string out_trade_no = DateTime.Now.ToString("yyyyMMddHHmmss"); //请与贵网站订单系统中的唯一订单号匹配
+                        string out_trade_no = detail_ds.Tables[0].Rows[0]["goods"].ToString(); //请与贵网站订单系统中的唯一订单号匹配
                         string subject = detail_ds.Tables[0].Rows[0]["goods"].ToString(); //订单名称，显示在支付宝收银台里的“商品名称”里，显示在支付宝的交易管理的“商品名称”的列表里。
                         string body = detail_ds.Tables[0].Rows[0]["goods"].ToString(); //订单描述、订单详细、订单备注，显示在支付宝收银台里的“商品描述”里
                         string total_fee = detail_ds.Tables[0].Rows[0]["paids"].ToString(); //订单总金额，显示在支付宝收银台里的“应付总额”里

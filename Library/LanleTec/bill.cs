@@ -8,7 +8,7 @@ namespace LanleTec
         public string payment { get; set; }
         public string tradenum { get; set; }
         public string addtime { get; set; }
-        public int money { get; set; }
+        public decimal money { get; set; }
         public string paymethord { get; set; }
         public int flag { get; set; }
     }

@@ -43,10 +43,10 @@ namespace PririVel
             return "/Admin/Login.aspx?url=" + HttpUtility.UrlEncode(url);
         }
 
-        /// <summary>Runs the statement; the number of rows it changed.</summary>
-        public int Execute(string sql)
+        /// <summary>Runs the statement with its parameters @0, @1 ...; the number of rows it changed.</summary>
+        public int Execute(string sql, params object[] values)
         {
-            return DbHelperSQL.ExecuteSql(sql);
+            return DbHelperSQL.ExecuteSql(sql, values);
         }
 
         /// <summary>

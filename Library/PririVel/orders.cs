@@ -28,5 +28,11 @@ namespace PririVel
         {
             return DbHelperSQL.ExecuteSql("delete from orders where id=@0", id);
         }
+
+        /// <summary>Deletes the line only when it is the member's own.</summary>
+        public int Delete(int id, string username)
+        {
+            return DbHelperSQL.ExecuteSql("delete from orders where id=@0 and username=@1", id, username);
+        }
     }
 }

@@ -34,9 +34,10 @@ namespace PririVel
         }
 
         /// <summary>Saves what a member edits of his own profile.</summary>
+        /// <summary>Saves the member's own profile; an empty answer keeps the one he has.</summary>
         public int UpdateMaterial(LanleTec.user model)
         {
-            return DbHelperSQL.ExecuteSql("update [user] set useremail=@0, quesion=@1, answer=@2, realname=@3 where username=@4",
+            return DbHelperSQL.ExecuteSql("update [user] set useremail=@0, quesion=@1, answer=case when @2='' then answer else @2 end, realname=@3 where username=@4",
                 model.useremail, model.quesion, model.answer, model.realname, model.username);
         }
 
@@ -48,13 +49,14 @@ namespace PririVel
         /// <summary>Checks the name and MD5 password; when they match, the account becomes SessionOprate.Shop.</summary>
         public bool Login(string username, string password)
         {
-            DataTable dt = DbHelperSQL.Query("select username, vip, realname from [user] where username=@0 and password=@1", username, password).Tables[0];
+            DataTable dt = DbHelperSQL.Query("select id, username, vip, realname from [user] where username=@0 and password=@1", username, password).Tables[0];
             if (dt.Rows.Count == 0)
             {
                 return false;
             }
             SessionOprate.SessionOprate.Shop = new LanleTec.user
             {
+                userid = (int)dt.Rows[0]["id"],
                 username = dt.Rows[0]["username"].ToString(),
                 vip = System.Convert.ToInt16(dt.Rows[0]["vip"]),
                 realname = dt.Rows[0]["realname"].ToString()

@@ -11,7 +11,7 @@
 </ul>
 <ul id="shortcuts">
 <asp:Repeater ID="LNKMark" runat="server"><ItemTemplate>
-<li><a href='<%# Eval("title") %>' target='<%# Eval("target") %>'><%# Eval("searchword") %></a></li>
+<li><a href='<%# Eval("url") %>' target='<%# Eval("target") %>'><%# Eval("searchword") %></a></li>
 </ItemTemplate></asp:Repeater>
 </ul>
 <p>管理员：<asp:Label ID="Manager" runat="server" />

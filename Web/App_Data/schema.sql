@@ -40,7 +40,7 @@ create table gift (id integer primary key autoincrement, giftorder int, goodscou
 create table category (categoryid integer primary key autoincrement, categorys varchar(50), photo varchar(200) default '', categoryorder int default 0, topmenushow bit default 1, indexsortsshow bit default 1, first int default 0,
   id int generated always as (categoryid), category varchar(50) generated always as (categorys), catname varchar(50) generated always as (categorys),
   name varchar(50) generated always as (categorys), title varchar(50) generated always as (categorys), cname1 varchar(50) generated always as (categorys),
-  path varchar(50) generated always as (categoryid), classid int generated always as (categoryid), classname varchar(50) generated always as (categorys),
+  path varchar(50) generated always as (',' || categoryid || ','), classid int generated always as (categoryid), classname varchar(50) generated always as (categorys),
   sortszw varchar(50) generated always as (categorys), SortsName varchar(50) generated always as (categorys),
   ForeColor varchar(20) default '', BackColor varchar(20) default '', photoshow int default 1, titleshow int default 1);
 create view ELMEVEX_CATEGORY as select * from category;

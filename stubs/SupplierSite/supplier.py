@@ -21,7 +21,7 @@ PAGE_SIZE = 2
 
 def record(p):
     # Field order matters: the page takes each value from its start text to the next end text.
-    return ('"itemid":%d,"detailurl":\\u0031/%d_s.jpg,"good_id":%d,"A1":"%s"price":%d,"model_curprice":%d,'
+    return ('"itemid":%d,"detailurl":\\u0031/%d_s.jpg,"good_id":%d,"A1":"%s"price":%d,"model_curprice":%s,'
             '"v_pict_url":"_\\u0031/%d_l_.jpg","id":%d"store_available":%s,"store_num":%d,"brand_name":"%s","classid":%d,'
             '"description":"%s","weight":%s,"typeid":%d,"attrs":'
             'attr":\\u4efd\\u91cf,"value":"%s\\/,attr":\\u91cd\\u91cf,"value":"%s\\/,attr":\\u4fdd\\u8d28\\u671f,"value":"%s\\/,'
