@@ -64,6 +64,10 @@ public class StorefrontMembersTests
             "Register$realname", "钱八", "Register$CheckBox1", "on", "Register$Register", "注册");
         Assert.Contains(Alert("添加用户成功"), page);
         Assert.Equal("钱八|2|杭州市|1|1", Site.Sql("select realname, TPL_prov, TPL_city, sex, vip from [user] where username='qianba'"));
+        string id = Site.Sql("select id from [user] where username='qianba'");
+        page = await site.Get("Product.aspx?ID=3");
+        await site.Submit("Product.aspx?ID=3", page, "Product$Color", "白色", "Product$Size", "40cm", "Product$ProductNum", "1", "Product$AddCat", "加入购物车");
+        Assert.Contains("<span id=\"CartThird_OrderTotal\">189</span>", await site.Get("CartThird.aspx?id=" + id + "&DetailID=" + id));
         page = await LogIn(new Site(), "VipLogin.aspx", "VipLogin", "qianba", "secret8", "7777");
         Assert.Contains("<span id=\"UserCenter_ctl00_UserName\">qianba</span>", page);
     }

@@ -84,7 +84,7 @@ public partial class Controls_Register : System.Web.UI.UserControl
                 User.address2 = "";
                 User.adddate = DateTime.Now;
                 UserBLL.Add(User);
-                SessionOprate.SessionOprate.Shop = User;
+                UserBLL.Login(User.username, User.password);
                 Alert.AlertMsg("添加用户成功", "");
                 
             }
