@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="LoginBak.aspx.cs" Inherits="Admin_LoginBak" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Login.aspx.cs" Inherits="Admin_LoginBak" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><title>管理员登录</title></head>

@@ -1,4 +1,4 @@
-<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="ProductDetail.aspx.cs" Inherits="Controls_ProductXj" %>
+<%@ Control Language="C#" AutoEventWireup="true" CodeBehind="ProductXj.ascx.cs" Inherits="Controls_ProductXj" %>
 <p><asp:HyperLink ID="ClassName" runat="server" /> &gt; <asp:HyperLink ID="ChildName" runat="server" /> &gt; <asp:Label ID="ThisName" runat="server" /></p>
 <asp:Image ID="ShowImage" runat="server" AlternateText="商品图片" />
 <h2><asp:Label ID="proName" runat="server" /></h2><asp:HiddenField ID="ID" runat="server" />

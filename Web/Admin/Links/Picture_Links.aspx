@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Admin_Links_Picture_Links.aspx.cs" Inherits="Admin_Links_Picture_Links" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Picture_Links.aspx.cs" Inherits="Admin_Links_Picture_Links" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server"><title>图片链接</title></head>

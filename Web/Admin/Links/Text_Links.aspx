@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Admin_Links_Text_Links.aspx.cs" Inherits="Admin_Links_Text_Links" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Text_Links.aspx.cs" Inherits="Admin_Links_Text_Links" %>
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server"><title>文字链接</title></head>

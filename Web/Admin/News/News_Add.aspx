@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Admin_News_News_Add.aspx.cs" Inherits="Admin_News_News_Add" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="News_Add.aspx.cs" Inherits="Admin_News_News_Add" %>
 <%@ Register Assembly="FredCK.FCKeditorV2" Namespace="FredCK.FCKeditorV2" TagPrefix="FCKeditorV2" %>
 <!DOCTYPE html>
 <html>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Admin_Product_DeleteImage.aspx.cs" Inherits="Admin_Product_DeleteImage" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="DeleteImage.aspx.cs" Inherits="Admin_Product_DeleteImage" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><title>清理图片</title></head>

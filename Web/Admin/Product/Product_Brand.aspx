@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Admin_Product_Product_Brand.aspx.cs" Inherits="Admin_Product_Product_Brand" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Product_Brand.aspx.cs" Inherits="Admin_Product_Product_Brand" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><title>商品品牌</title>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Admin_Product_Product_Comment.aspx.cs" Inherits="Admin_Product_Product_Comment" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Product_Comment.aspx.cs" Inherits="Admin_Product_Product_Comment" %>
 <%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
 <!DOCTYPE html>
 <html>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Admin_Product_Reply_Coment.aspx.cs" Inherits="Admin_Product_Reply_Coment" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Reply_Coment.aspx.cs" Inherits="Admin_Product_Reply_Coment" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><title>回复评论</title></head>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="System_City.aspx.cs" Inherits="Admin_SystemSet_City" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="City.aspx.cs" Inherits="Admin_SystemSet_City" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><title>城市</title></head>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Service.aspx.cs" Inherits="Admin_SystemSet_Online_Service" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Online_Service.aspx.cs" Inherits="Admin_SystemSet_Online_Service" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><title>在线客服</title></head>

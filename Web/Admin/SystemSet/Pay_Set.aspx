@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Set.aspx.cs" Inherits="Admin_SystemSet_Pay_Set" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Pay_Set.aspx.cs" Inherits="Admin_SystemSet_Pay_Set" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><title>支付设置</title></head>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Treaty.aspx.cs" Inherits="Admin_SystemSet_Registered_Treaty" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Registered_Treaty.aspx.cs" Inherits="Admin_SystemSet_Registered_Treaty" %>
 <%@ Register Assembly="FredCK.FCKeditorV2" Namespace="FredCK.FCKeditorV2" TagPrefix="FCKeditorV2" %>
 <!DOCTYPE html>
 <html>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="User.aspx.cs" Inherits="Admin_User_Grade_User" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Grade_User.aspx.cs" Inherits="Admin_User_Grade_User" %>
 <!DOCTYPE html>
 <html>
 <head runat="server"><title>会员等级</title></head>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Deposit.aspx.cs" Inherits="Admin_User_Notice_Deposit" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Notice_Deposit.aspx.cs" Inherits="Admin_User_Notice_Deposit" %>
 <%@ Register Assembly="AspNetPager" Namespace="Wuqi.Webdiyer" TagPrefix="webdiyer" %>
 <!DOCTYPE html>
 <html>
