@@ -25,7 +25,7 @@ public partial class Admin_Product_Product_Edit : System.Web.UI.Page
         //--验证管理员登陆--开始--
         if (!pub.VerifyLogin())
         {
-            Alert.AlertMsg(_Strings.Strings.adminerrorurl, _Strings.Strings.urlerrorurl);
+            Alert.AlertMsg(_Strings.Strings.LoginTimeoutMessage, _Strings.Strings.LoginUrl);
             return;
         }
         //--验证管理员登陆--结束--  
@@ -78,7 +78,7 @@ public partial class Admin_Product_Product_Edit : System.Web.UI.Page
             // For an unknown id only an alert is shown, and the product controls stay unfilled.
             if (ds.Tables[0].Rows.Count == 0)
             {
-                Alert.AlertMsg(_Strings.Strings.code4044, _Strings.Strings.code40404err);
+                Alert.AlertMsg(_Strings.Strings.NoSuchProductMessage, _Strings.Strings.ProductListUrl);
             }
             else
             {
