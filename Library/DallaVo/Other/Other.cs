@@ -1,4 +1,0 @@
-// The header names this namespace and uses nothing of it.
-namespace DallaVo.Other
-{
-}
