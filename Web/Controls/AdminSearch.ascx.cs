@@ -82,11 +82,10 @@ public partial class Controls_AdminSearch : System.Web.UI.UserControl
             }
             else
             {
-                short iV = SessionOprate.SessionOprate.Shop.vip;
-                int intVip = Convert.ToInt32(iV.ToString());
-                if (grop.ExistsGrade(intVip))
+                int vip = SessionOprate.SessionOprate.Shop.vip;
+                if (grop.ExistsGrade(vip))
                 {
-                    lbprice.Text = gpublic.GetMember("select * from price where id=" + rowv["id"], "Price" + (intVip + 2), "");
+                    lbprice.Text = gpublic.GetMember("select * from price where id=" + rowv["id"], "Price" + (vip + 2), "");
                 }
                 else
                 {
@@ -135,11 +134,10 @@ public partial class Controls_AdminSearch : System.Web.UI.UserControl
             }
             else
             {
-                short iV = SessionOprate.SessionOprate.Shop.vip;
-                int intVip = Convert.ToInt32(iV.ToString());
-                if (grop.ExistsGrade(intVip))
+                int vip = SessionOprate.SessionOprate.Shop.vip;
+                if (grop.ExistsGrade(vip))
                 {
-                    paid = Convert.ToSingle(gpublic.GetMember("select * from price where id=" + id, "Price" + (intVip + 2), ""));
+                    paid = Convert.ToSingle(gpublic.GetMember("select * from price where id=" + id, "Price" + (vip + 2), ""));
                 }
                 else
                 {

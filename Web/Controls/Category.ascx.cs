@@ -62,9 +62,8 @@ public class Controls_Category : System.Web.UI.UserControl
         else
         {
             //会员时，查找出所属级别。
-            short lv = SessionOprate.SessionOprate.Shop.vip;
-            int tempCount = Convert.ToInt32(lv.ToString());
-            StrTeam = "Price" + (tempCount+2) + "";
+            int vip = SessionOprate.SessionOprate.Shop.vip;
+            StrTeam = "Price" + (vip+2) + "";
         }
         //根据字段显示什么级价格
         DS = BanProduct.GetList("", "SortID="+CateID,"");
@@ -111,9 +110,8 @@ public class Controls_Category : System.Web.UI.UserControl
             else
             {
                 //会员时，查找出所属级别。
-                short lv = SessionOprate.SessionOprate.Shop.vip;
-                int tempCount = Convert.ToInt32(lv.ToString());
-                Price.Text = Convert.ToString(rowv["Price" + (tempCount + 2) + ""].ToString());
+                int vip = SessionOprate.SessionOprate.Shop.vip;
+                Price.Text = Convert.ToString(rowv["Price" + (vip + 2) + ""].ToString());
             }
             //绑定下拉菜单
             DropDownList ddlSize = (DropDownList)e.Item.FindControl("ddlSize");
@@ -159,17 +157,16 @@ public class Controls_Category : System.Web.UI.UserControl
             string selectdis = "";
             float dissprice = 0;
             DataSet DisDS = new DataSet();
-            short lv = SessionOprate.SessionOprate.Shop.vip;
-            int tempCount = Convert.ToInt32(lv.ToString());
+            int vip = SessionOprate.SessionOprate.Shop.vip;
             //根据用户返回相应的字段
-            DisDS = BanProduct.GetList("Commission" + (tempCount + 2) + ",Score", "id="+Myid+"","");
-            if (DisDS.Tables[0].Rows[0]["Commission" + (tempCount + 2) + ""].ToString().Trim()=="")
+            DisDS = BanProduct.GetList("Commission" + (vip + 2) + ",Score", "id="+Myid+"","");
+            if (DisDS.Tables[0].Rows[0]["Commission" + (vip + 2) + ""].ToString().Trim()=="")
             {
                 dissprice = 0;
             }
             else
             {
-                dissprice =Convert.ToSingle(DisDS.Tables[0].Rows[0]["Commission" + (tempCount + 2) + ""].ToString());
+                dissprice =Convert.ToSingle(DisDS.Tables[0].Rows[0]["Commission" + (vip + 2) + ""].ToString());
             }
             int Score = Convert.ToInt32(DisDS.Tables[0].Rows[0]["Score"].ToString());
             //购物车里生成订单

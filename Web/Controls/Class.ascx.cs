@@ -50,9 +50,8 @@ public partial class Controls_Class : System.Web.UI.UserControl
         }
         else
         {
-            short score = Convert.ToInt16(SessionOprate.SessionOprate.Shop.vip);
-            int intnum = Convert.ToInt32(score.ToString());
-            StrTeam = "gsm<=" + (intnum + 2) + " order by ord, id desc";
+            int vip = SessionOprate.SessionOprate.Shop.vip;
+            StrTeam = "gsm<=" + (vip + 2) + " order by ord, id desc";
         }
         ds2 = bll.GetList("id,ptitle,tupian,Detail,[Date],Price1,Price2,Price3,Price4,Price5,Price6,Product_Style,Product_Size,c1", "sid<>4 and sortfirst=" + ClassID + " and " + StrTeam, "");
         Pager.RecordCount = ds2.Tables[0].Rows.Count;
@@ -85,9 +84,8 @@ public partial class Controls_Class : System.Web.UI.UserControl
             }
             else
             {
-                short score = Convert.ToInt16(SessionOprate.SessionOprate.Shop.vip);
-                int intnum = Convert.ToInt32(score.ToString());
-                Price.Text = Convert.ToString(row["Price" + (intnum + 2)].ToString());
+                int vip = SessionOprate.SessionOprate.Shop.vip;
+                Price.Text = Convert.ToString(row["Price" + (vip + 2)].ToString());
             }
             DropDownList Color = (DropDownList)e.Item.FindControl("Color");
             string Product_Style = row["Product_Style"].ToString();
@@ -126,16 +124,15 @@ public partial class Controls_Class : System.Web.UI.UserControl
             }
             float gex = 0;
             DataSet dopts = new DataSet();
-            short score = Convert.ToInt16(SessionOprate.SessionOprate.Shop.vip);
-            int intnum = Convert.ToInt32(score.ToString());
-            dopts = bll.GetList("price" + (intnum + 2) + ",score,c1", "id=" + cpid, "");
-            if (dopts.Tables[0].Rows[0]["price" + (intnum + 2) + ""].ToString().Trim() == "")
+            int vip = SessionOprate.SessionOprate.Shop.vip;
+            dopts = bll.GetList("price" + (vip + 2) + ",score,c1", "id=" + cpid, "");
+            if (dopts.Tables[0].Rows[0]["price" + (vip + 2) + ""].ToString().Trim() == "")
             {
                 gex = 0;
             }
             else
             {
-                gex = Convert.ToSingle(dopts.Tables[0].Rows[0]["price" + (intnum + 2) + ""].ToString());
+                gex = Convert.ToSingle(dopts.Tables[0].Rows[0]["price" + (vip + 2) + ""].ToString());
             }
             int kjf = Convert.ToInt32(dopts.Tables[0].Rows[0]["score"].ToString());
             string userName = SessionOprate.SessionOprate.Shop.username.ToString().Replace("'", "''");

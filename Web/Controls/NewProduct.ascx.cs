@@ -42,9 +42,8 @@ public partial class Controls_NewProduct : System.Web.UI.UserControl
         }
         else
         {
-            short iV = SessionOprate.SessionOprate.Shop.vip;
-            int intVip = Convert.ToInt32(iV.ToString());
-            StrTeam = "id!=(select max(id) from product where " + con.GetProductTop("m").ToString() + ") or Webshow=(select max(Webshow) from product where Price" + (intVip + 2) + ">0)";
+            int vip = SessionOprate.SessionOprate.Shop.vip;
+            StrTeam = "id!=(select max(id) from product where " + con.GetProductTop("m").ToString() + ") or Webshow=(select max(Webshow) from product where Price" + (vip + 2) + ">0)";
         }
         ds = pro.GetListByCache(StrTeam, "newproduct", "*", "");
         NewProduct.DataSource = ds.Tables[0].DefaultView;
@@ -69,9 +68,8 @@ public partial class Controls_NewProduct : System.Web.UI.UserControl
             }
             else
             {
-                short v = SessionOprate.SessionOprate.Shop.vip;
-                int vipLevel = Convert.ToInt32(v.ToString());
-                lbprice.Text = Convert.ToString(rowv["Price" + (vipLevel + 2)].ToString());
+                int vip = SessionOprate.SessionOprate.Shop.vip;
+                lbprice.Text = Convert.ToString(rowv["Price" + (vip + 2)].ToString());
             }
         }
     }

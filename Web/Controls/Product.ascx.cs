@@ -129,9 +129,8 @@ public class Controls_Product : System.Web.UI.UserControl
             ShowImage.ImageUrl = Ds.Tables[0].Rows[0]["ProImg"].ToString();
             if (SessionOprate.SessionOprate.Shop != null)
             {
-                short vip = SessionOprate.SessionOprate.Shop.vip;
-                int n = Convert.ToInt32(vip.ToString());
-                RealPrice.Text = Convert.ToString(Ds.Tables[0].Rows[0]["Price" + (n + 2)].ToString());
+                int vip = SessionOprate.SessionOprate.Shop.vip;
+                RealPrice.Text = Convert.ToString(Ds.Tables[0].Rows[0]["Price" + (vip + 2)].ToString());
             }
             else
             {
@@ -180,9 +179,8 @@ public class Controls_Product : System.Web.UI.UserControl
 
             if (SessionOprate.SessionOprate.Shop != null)
             {
-                short vip = SessionOprate.SessionOprate.Shop.vip;
-                int n = Convert.ToInt32(vip.ToString());
-                proPrice.Text = Convert.ToString(dv["Price" + (n + 2)].ToString());
+                int vip = SessionOprate.SessionOprate.Shop.vip;
+                proPrice.Text = Convert.ToString(dv["Price" + (vip + 2)].ToString());
             }
             else
             {
@@ -206,16 +204,15 @@ public class Controls_Product : System.Web.UI.UserControl
             string strwhere = "";
             float price = 0;
             DataSet ds = new DataSet();
-            short vip = SessionOprate.SessionOprate.Shop.vip;
-            int n = Convert.ToInt32(vip.ToString());
-            ds = Product.GetList("a.price" + (n + 2) + ",a.score", "a.ID=" + ProID + "", "");
-            if (ds.Tables[0].Rows[0]["price" + (n + 2) + ""].ToString().Trim() == "")
+            int vip = SessionOprate.SessionOprate.Shop.vip;
+            ds = Product.GetList("a.price" + (vip + 2) + ",a.score", "a.ID=" + ProID + "", "");
+            if (ds.Tables[0].Rows[0]["price" + (vip + 2) + ""].ToString().Trim() == "")
             {
                 price = 0;
             }
             else
             {
-                price = Convert.ToSingle(ds.Tables[0].Rows[0]["price" + (n + 2) + ""].ToString());
+                price = Convert.ToSingle(ds.Tables[0].Rows[0]["price" + (vip + 2) + ""].ToString());
             }
             int score = Convert.ToInt32(ds.Tables[0].Rows[0]["score"].ToString());
             DataSet ds1 = new DataSet();

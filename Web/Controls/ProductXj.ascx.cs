@@ -80,9 +80,8 @@ public partial class Controls_ProductXj : System.Web.UI.UserControl
             else
             {
                 //正常情况 为用户组1的价格字段 否则为实际登录用户组的价格字段
-                short vip = SessionOprate.SessionOprate.Shop.vip;
-                int vips = System.Convert.ToInt32(vip.ToString());
-                this.RealPrice.Text = System.Convert.ToString(dataset.Tables[0].Rows[0]["Price" + (vips + 2)].ToString());
+                int vip = SessionOprate.SessionOprate.Shop.vip;
+                this.RealPrice.Text = System.Convert.ToString(dataset.Tables[0].Rows[0]["Price" + (vip + 2)].ToString());
             }
             string colorStr = dataset.Tables[0].Rows[0]["Color"].ToString();
             string[] colorArr = colorStr.Split('/');
@@ -126,9 +125,8 @@ public partial class Controls_ProductXj : System.Web.UI.UserControl
             }
             else
             {
-                short vip = SessionOprate.SessionOprate.Shop.vip;
-                int vips = System.Convert.ToInt32(vip.ToString());
-                P_Price.Text = System.Convert.ToString(rowv["Price" + (vips + 2)].ToString());
+                int vip = SessionOprate.SessionOprate.Shop.vip;
+                P_Price.Text = System.Convert.ToString(rowv["Price" + (vip + 2)].ToString());
             }
         }
     }
@@ -154,16 +152,15 @@ public partial class Controls_ProductXj : System.Web.UI.UserControl
             float salerprice = 0;
             DataSet dataset = new DataSet();
             //得到每个不同用户的价格
-            short vip = SessionOprate.SessionOprate.Shop.vip;
-            int vips = System.Convert.ToInt32(vip.ToString());
-            dataset = productBll.GetList("Price" + (vips + 2) + ",Score", "id=" + ProID, "");
-            if (dataset.Tables[0].Rows[0]["Price" + (vips + 2) + ""].ToString().Trim() == "")
+            int vip = SessionOprate.SessionOprate.Shop.vip;
+            dataset = productBll.GetList("Price" + (vip + 2) + ",Score", "id=" + ProID, "");
+            if (dataset.Tables[0].Rows[0]["Price" + (vip + 2) + ""].ToString().Trim() == "")
             {
                 salerprice = 0;
             }
             else
             {
-                salerprice = System.Convert.ToSingle(dataset.Tables[0].Rows[0]["Price" + (vips + 2) + ""].ToString());
+                salerprice = System.Convert.ToSingle(dataset.Tables[0].Rows[0]["Price" + (vip + 2) + ""].ToString());
             }
             int score = System.Convert.ToInt32(dataset.Tables[0].Rows[0]["Score"].ToString());
 

@@ -58,9 +58,8 @@ public partial class Controls_RecommentProduct : System.Web.UI.UserControl
         }
         else
         {
-            short status = SessionOprate.SessionOprate.Shop.vip;
-            int sta = Convert.ToInt32(status.ToString());
-            StrTeam = "where recommend=1 and depotnum > '0' and display = 1 order by Price" + (sta + 2) + " desc limit 0," + gg.GetProductTop("ProductTop");
+            int vip = SessionOprate.SessionOprate.Shop.vip;
+            StrTeam = "where recommend=1 and depotnum > '0' and display = 1 order by Price" + (vip + 2) + " desc limit 0," + gg.GetProductTop("ProductTop");
         }
         ds = pd.GetListByCache(StrTeam, "proid,ImgUrl,oldPrice,Price,keywords,introduction,name,bookid", "", "");
        
@@ -84,9 +83,8 @@ public partial class Controls_RecommentProduct : System.Web.UI.UserControl
             }
             else
             {
-                short status = SessionOprate.SessionOprate.Shop.vip;
-                int sta = Convert.ToInt32(status.ToString());
-                Price.Text = Convert.ToString(rowView["Price" + (sta + 2)].ToString());//价格
+                int vip = SessionOprate.SessionOprate.Shop.vip;
+                Price.Text = Convert.ToString(rowView["Price" + (vip + 2)].ToString());//价格
             }        
              
         }

@@ -134,10 +134,9 @@ public partial class Controls_Search : System.Web.UI.UserControl
             else
             {
 
-                Int16 SeUsergrade = SessionOprate.SessionOprate.Shop.vip;
-                int SeUserGrade = Convert.ToInt32(SeUsergrade.ToString());
-                int ShowPrice = SeUserGrade + 2;
-                bool bvip = gc.ExistsGrade(SeUserGrade);
+                int vip = SessionOprate.SessionOprate.Shop.vip;
+                int ShowPrice = vip + 2;
+                bool bvip = gc.ExistsGrade(vip);
                 if (bvip)
                 {
                     Price.Text = g.GetMember("select * from [product] where id=" + rowView["id"], "price" + ShowPrice, "");
@@ -192,12 +191,11 @@ public partial class Controls_Search : System.Web.UI.UserControl
             }
             else
             {
-                Int16 SeUsergrade = SessionOprate.SessionOprate.Shop.vip;
-                int SeUserGrade = Convert.ToInt32(SeUsergrade.ToString());
-                bool bvip = gc.ExistsGrade(SeUserGrade);
+                int vip = SessionOprate.SessionOprate.Shop.vip;
+                bool bvip = gc.ExistsGrade(vip);
                 if (bvip)
                 {
-                    Price = Convert.ToSingle(g.GetMember("select * from [product] where id=" + proid, "price" + (SeUserGrade + 2), ""));
+                    Price = Convert.ToSingle(g.GetMember("select * from [product] where id=" + proid, "price" + (vip + 2), ""));
                 }
                 else
                 {

@@ -85,12 +85,11 @@ public partial class Controls_ShoppingCart : System.Web.UI.UserControl
                 Label5.Text = "型号：" + goods.Tables[0].Rows[0]["editor"].ToString() + "";
 
                 Label Price = (Label)e.Item.FindControl("Price");
-                short iGrade = SessionOprate.SessionOprate.Shop.vip;
-                int Thenumber = Convert.ToInt32(iGrade.ToString());
-                bool issuccess = gradeBll.ExistsGrade(Thenumber);
+                int vip = SessionOprate.SessionOprate.Shop.vip;
+                bool issuccess = gradeBll.ExistsGrade(vip);
                 if (issuccess)
                 {
-                    Price.Text = "￥" + getPublic.GetMember("select * from sortsinfo where sortssmallname=" + row["sortid"], "vip" + (Thenumber + 2) + "", "cache180") + "元";//ShopPrice
+                    Price.Text = "￥" + getPublic.GetMember("select * from sortsinfo where sortssmallname=" + row["sortid"], "vip" + (vip + 2) + "", "cache180") + "元";//ShopPrice
                 }
                 else
                 {

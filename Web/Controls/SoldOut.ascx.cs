@@ -116,9 +116,7 @@ public partial class Controls_SoldOut : System.Web.UI.UserControl
             }
             else
             {
-                short vipgrade = SessionOprate.SessionOprate.Shop.vip;
-
-                int vip = Convert.ToInt32(vipgrade.ToString());
+                int vip = SessionOprate.SessionOprate.Shop.vip;
                 bool ishave = bll_grpc.ExistsGrade(vip);
                 if (ishave == false)
                 {
