@@ -46,7 +46,7 @@ public class GetCity : System.Web.Services.WebService
         // the key must match the province list's category.
         StringDictionary kv = CascadingDropDown.ParseKnownCategoryValuesString(knownCategoryValues);
         string prvsid = "";
-        prvsid = Convert.ToString(kv["prvsid"]);
+        prvsid = kv["prvsid"];
 
         // A missing or non-numeric prvsid becomes NULL, which yields no cities instead of a failed
         // query.

@@ -74,7 +74,7 @@ public partial class Controls_AdminSearch : System.Web.UI.UserControl
             Label lbproname = (Label)e.Item.FindControl("lbproname");
             if (lbproname.Text.ToString().Length > 8)
             {
-                lbproname.Text = Convert.ToString(lbproname.Text).Substring(0, 8) + "...";
+                lbproname.Text = lbproname.Text.Substring(0, 8) + "...";
             }
             if (SessionOprate.SessionOprate.Shop == null)
             {
@@ -155,7 +155,7 @@ public partial class Controls_AdminSearch : System.Web.UI.UserControl
                 gpublic.Execute("insert into [user] (username,gouwujifen) values('" + safeName + "',0)");
             }
             string getIntegral = gpublic.GetMember("select gouwujifen from [user] where username='" + safeName + "'", "gouwujifen", "");//得到用户的积分
-            if (Convert.ToString(style.Trim()) != "")
+            if (style.Trim() != "")
             {
                 str = "select Title,id,paystatus,mid,username,addtime,data,proid from orders where Title<>'已到货' and proid=" + id + " and style='" + style.Replace("'", "''") + "' and data=" + getIntegral;
             }
@@ -172,11 +172,11 @@ public partial class Controls_AdminSearch : System.Web.UI.UserControl
             else
             {
                 model = new LanleTec.orders();
-                model.id = Convert.ToInt32(id);
+                model.id = id;
                 model.productnum = Convert.ToInt32(tbor.Text.ToString());
                 model.score = Convert.ToInt32(dsprice.Tables[0].Rows[0]["jifen"]);
                 model.style = style;
-                model.paid = Convert.ToSingle(paid * Convert.ToInt32(tbor.Text.ToString()));
+                model.paid = paid * Convert.ToInt32(tbor.Text.ToString());
                 model.goods = "";
                 model.detailid = Convert.ToInt32(getIntegral);
                 model.username = SessionOprate.SessionOprate.Shop.username.ToString();

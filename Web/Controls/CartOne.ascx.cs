@@ -69,13 +69,13 @@ public partial class Controls_CartOne : System.Web.UI.UserControl
         {
             foreach (DataRow dr in Ds.Tables[0].Rows)
             {
-                dprice += Convert.ToInt32(dr["userbuy"]) * Convert.ToSingle(bll.GetVipPrice(Convert.ToInt32(dr["SortID"])));
+                dprice += Convert.ToInt32(dr["userbuy"]) * bll.GetVipPrice(Convert.ToInt32(dr["SortID"]));
                 price += Convert.ToInt32(dr["userbuy"]) * Convert.ToSingle(bll.GetMember("select marketprice from product where ID=" + dr["SortID"] + "", "marketprice", "no"));
             }
         }
         realTotal.Text = Convert.ToString(dprice);
         totalPrice.Text = Convert.ToString(price);
-        spare = Convert.ToSingle(price - dprice);
+        spare = price - dprice;
         totalSpare.Text = Convert.ToString(spare);
         percentspare = price != 0 ? Convert.ToDouble(spare / price) * 100 : 0;
         percentSpare.Text = percentspare.ToString("F2");
@@ -101,7 +101,7 @@ public partial class Controls_CartOne : System.Web.UI.UserControl
                 name.Text = ThisDs.Tables[0].Rows[0]["name"].ToString();
                 imgurlone.Text = ThisDs.Tables[0].Rows[0]["imgurlone"].ToString();
                 Price.Text = Convert.ToString(VipPrice);
-                Total.Text = Convert.ToString(Convert.ToInt32(CanShu) * Convert.ToSingle(VipPrice));
+                Total.Text = Convert.ToString(Convert.ToInt32(CanShu) * VipPrice);
             }
             else
             {
@@ -111,7 +111,7 @@ public partial class Controls_CartOne : System.Web.UI.UserControl
                 Total.Text = "0";
             }
             Price.Text = Convert.ToString(VipPrice);
-            Total.Text = Convert.ToString(Convert.ToInt32(CanShu) * Convert.ToSingle(VipPrice));
+            Total.Text = Convert.ToString(Convert.ToInt32(CanShu) * VipPrice);
             //删除
             ImageButton Del = (ImageButton)e.Item.FindControl("Del");
             string delAdress = Del.ImageUrl.ToString();

@@ -93,7 +93,7 @@ public partial class Controls_CartThird : System.Web.UI.UserControl
             //判断产品是否支持会员价。
             float checkvipproce = g.GetVipPrice(Convert.ToInt32(drview["proid"]));
             price.Text = Convert.ToString(checkvipproce);
-            totalprice.Text = Convert.ToString(Convert.ToInt32(nums) * Convert.ToSingle(checkvipproce));
+            totalprice.Text = Convert.ToString(Convert.ToInt32(nums) * checkvipproce);
 
         }
     }
@@ -125,7 +125,7 @@ public partial class Controls_CartThird : System.Web.UI.UserControl
                 weightsinfo = weightsinfo * Convert.ToInt32(orderinfo["num"]);
                 weightstotal = weightstotal + weightsinfo;
 
-                realtotal = realtotal + Convert.ToInt32(orderinfo["num"]) * Convert.ToSingle(g.GetVipPrice(Convert.ToInt32(orderinfo["proid"])));
+                realtotal = realtotal + Convert.ToInt32(orderinfo["num"]) * g.GetVipPrice(Convert.ToInt32(orderinfo["proid"]));
 
                 total = total + Convert.ToInt32(orderinfo["num"]) * Convert.ToSingle(g.GetMember("select price from product where detailid=" + orderinfo["proid"] + "", "price", "detailid=0"));
             }

@@ -99,19 +99,19 @@ public class Controls_Category : System.Web.UI.UserControl
             Label Subject = (Label)e.Item.FindControl("PriceSubject");
             if (Subject.Text.ToString().Length > 8)
             {
-                Subject.Text = Convert.ToString(Subject.Text.Substring(0, 8) + "..");
+                Subject.Text = Subject.Text.Substring(0, 8) + "..";
             }
             //判断登录从表里读出价格
             if (SessionOprate.SessionOprate.Shop == null)
             {
                 //判断是游客时，限制游客会员1的价格。
-                Price.Text = Convert.ToString(rowv["Price1"].ToString());
+                Price.Text = rowv["Price1"].ToString();
             }
             else
             {
                 //会员时，查找出所属级别。
                 int vip = SessionOprate.SessionOprate.Shop.vip;
-                Price.Text = Convert.ToString(rowv["Price" + (vip + 2) + ""].ToString());
+                Price.Text = rowv["Price" + (vip + 2) + ""].ToString();
             }
             //绑定下拉菜单
             DropDownList ddlSize = (DropDownList)e.Item.FindControl("ddlSize");
@@ -180,7 +180,7 @@ public class Controls_Category : System.Web.UI.UserControl
             //判断是否有该订单存在，有，直接返回购物提示。没有，创建新添加。
             string LogUrl = PublicMethod.GetMember("SELECT min([id]) as CountId FROM [user] where username='" + SessionOprate.SessionOprate.Shop.username.Replace("'", "''") + "'", "CountId", PublicMethod.ConnectionString);
             string tempStr;
-            if (Convert.ToString(MySize.Trim()) == "")
+            if (MySize.Trim() == "")
             {
                 tempStr = "SELECT * FROM orders where productid=" + Myid + " and style='" + MySize.Replace("'", "''") + "' and state=0 and DetailID=" + LogUrl + "";
             }
@@ -199,11 +199,11 @@ public class Controls_Category : System.Web.UI.UserControl
             {
                 //压进购物车
                 myorder = new LanleTec.orders();
-                myorder.id = Convert.ToInt32(Myid);
+                myorder.id = Myid;
                 myorder.productnum = Convert.ToInt32(qty.Text.ToString());
                 myorder.score = Convert.ToInt32(DisDS.Tables[0].Rows[0]["Score"]);
                 myorder.style = MySize;
-                myorder.paid =  Convert.ToSingle( dissprice * Convert.ToInt32(qty.Text.ToString()));
+                myorder.paid =  dissprice * Convert.ToInt32(qty.Text.ToString());
                 myorder.goods ="";
                 myorder.detailid = Convert.ToInt32(LogUrl);
                 myorder.username = SessionOprate.SessionOprate.Shop.username.ToString();

@@ -76,16 +76,16 @@ public partial class Controls_Class : System.Web.UI.UserControl
             Label Title = (Label)e.Item.FindControl("Title");
             if (Title.Text.ToString().Length > 10)
             {
-                Title.Text = Convert.ToString(Title.Text).Substring(0, 8) + "...";
+                Title.Text = Title.Text.Substring(0, 8) + "...";
             }
             if (SessionOprate.SessionOprate.Shop == null)
             {
-                Price.Text = Convert.ToString(row["Price1"].ToString());
+                Price.Text = row["Price1"].ToString();
             }
             else
             {
                 int vip = SessionOprate.SessionOprate.Shop.vip;
-                Price.Text = Convert.ToString(row["Price" + (vip + 2)].ToString());
+                Price.Text = row["Price" + (vip + 2)].ToString();
             }
             DropDownList Color = (DropDownList)e.Item.FindControl("Color");
             string Product_Style = row["Product_Style"].ToString();
@@ -163,11 +163,11 @@ public partial class Controls_Class : System.Web.UI.UserControl
             else
             {
                 modelOrders = new LanleTec.orders();
-                modelOrders.id = Convert.ToInt32(cpid);
+                modelOrders.id = cpid;
                 modelOrders.productnum = Convert.ToInt32(txt_proCount.Text.ToString());
                 modelOrders.score = Convert.ToInt32(dopts.Tables[0].Rows[0]["score"]);
                 modelOrders.style = kuanshi;
-                modelOrders.paid = Convert.ToSingle(gex * (Convert.ToInt32(txt_proCount.Text.ToString())));
+                modelOrders.paid = gex * Convert.ToInt32(txt_proCount.Text.ToString());
                 modelOrders.goods = "";
                 modelOrders.detailid = Convert.ToInt32(class_id);
                 modelOrders.username = SessionOprate.SessionOprate.Shop.username.ToString();

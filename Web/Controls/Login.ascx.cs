@@ -79,7 +79,7 @@ public partial class Controls_Login : System.Web.UI.UserControl
         int pronum = 0;
         if (gp.VerifyUserLogin())
         {
-            pronum = Convert.ToInt32(gp.GetNumber("select sum([productnum]) from [detail] where username='" + EscapeSql(SessionOprate.SessionOprate.Shop.username) + "'", "", ""));
+            pronum = gp.GetNumber("select sum([productnum]) from [detail] where username='" + EscapeSql(SessionOprate.SessionOprate.Shop.username) + "'", "", "");
         }
         ProNum.Text = Convert.ToString(pronum);
     }

@@ -59,17 +59,17 @@ public partial class Controls_NewProduct : System.Web.UI.UserControl
             Label lbproname = (Label)e.Item.FindControl("lbproname");
             if (lbproname.Text.ToString().Length > 10)
             {
-                lbproname.Text = Convert.ToString(lbproname.Text).Substring(0, 10) + "...";
+                lbproname.Text = lbproname.Text.Substring(0, 10) + "...";
             }
 
             if (SessionOprate.SessionOprate.Shop == null)
             {
-                lbprice.Text = Convert.ToString(rowv["Price"].ToString());         
+                lbprice.Text = rowv["Price"].ToString();         
             }
             else
             {
                 int vip = SessionOprate.SessionOprate.Shop.vip;
-                lbprice.Text = Convert.ToString(rowv["Price" + (vip + 2)].ToString());
+                lbprice.Text = rowv["Price" + (vip + 2)].ToString();
             }
         }
     }

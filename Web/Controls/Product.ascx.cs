@@ -119,7 +119,7 @@ public class Controls_Product : System.Web.UI.UserControl
         Ds = Product.GetList("", "ID=" + productId, "");
         if (Ds != null && Ds.Tables[0].Rows.Count > 0)
         {
-            this.ID.Value = Convert.ToString(ID);
+            this.ID.Value = ID;
             proName.Text = Ds.Tables[0].Rows[0]["ProName"].ToString();
             proBrand.Text = Ds.Tables[0].Rows[0]["BrandID"].ToString();
             Introduce.Text = Ds.Tables[0].Rows[0]["Introduce"].ToString();
@@ -130,11 +130,11 @@ public class Controls_Product : System.Web.UI.UserControl
             if (SessionOprate.SessionOprate.Shop != null)
             {
                 int vip = SessionOprate.SessionOprate.Shop.vip;
-                RealPrice.Text = Convert.ToString(Ds.Tables[0].Rows[0]["Price" + (vip + 2)].ToString());
+                RealPrice.Text = Ds.Tables[0].Rows[0]["Price" + (vip + 2)].ToString();
             }
             else
             {
-                RealPrice.Text = Convert.ToString(Ds.Tables[0].Rows[0]["Price"].ToString());
+                RealPrice.Text = Ds.Tables[0].Rows[0]["Price"].ToString();
             }
             string str = Ds.Tables[0].Rows[0]["colorIds"].ToString();
             string[] strArray = str.Split(new char[] { '/' });
@@ -180,11 +180,11 @@ public class Controls_Product : System.Web.UI.UserControl
             if (SessionOprate.SessionOprate.Shop != null)
             {
                 int vip = SessionOprate.SessionOprate.Shop.vip;
-                proPrice.Text = Convert.ToString(dv["Price" + (vip + 2)].ToString());
+                proPrice.Text = dv["Price" + (vip + 2)].ToString();
             }
             else
             {
-                proPrice.Text = Convert.ToString(dv["Price"].ToString());
+                proPrice.Text = dv["Price"].ToString();
             }
 
         }
@@ -200,7 +200,7 @@ public class Controls_Product : System.Web.UI.UserControl
                 Alert.AlertRedirect("商品数量必须大于0", this.Page);
                 return;
             }
-            Style = Convert.ToString(Color.SelectedValue) + "♂" + Convert.ToString(Size.SelectedValue);
+            Style = Color.SelectedValue + "♂" + Size.SelectedValue;
             string strwhere = "";
             float price = 0;
             DataSet ds = new DataSet();
@@ -241,11 +241,11 @@ public class Controls_Product : System.Web.UI.UserControl
             {
 
                 Order = new LanleTec.orders();
-                Order.id = Convert.ToInt32(ProID);
-                Order.productnum = Convert.ToInt32(ProNum);
+                Order.id = ProID;
+                Order.productnum = ProNum;
                 Order.score = Convert.ToInt32(ds.Tables[0].Rows[0]["score"]);
                 Order.style = Style;
-                Order.paid = Convert.ToSingle(price * ProNum);
+                Order.paid = price * ProNum;
                 Order.goods = "";
                 Order.detailid = Convert.ToInt32(detailid);
                 Order.username = SessionOprate.SessionOprate.Shop.username.ToString();

@@ -28,7 +28,7 @@ public partial class Controls_ProductXj : System.Web.UI.UserControl
     protected void Page_Load(object sender, EventArgs e)
     {
 
-        string ID = System.Convert.ToString(Request.QueryString["ID"]);
+        string ID = Request.QueryString["ID"];
         int productId;
         int.TryParse(ID, out productId);
         ID = productId.ToString();
@@ -64,7 +64,7 @@ public partial class Controls_ProductXj : System.Web.UI.UserControl
         dataset = productBll.GetList("*", "id=" + ID, "");
         if (dataset != null && dataset.Tables[0].Rows.Count > 0)
         {
-            this.ID.Value = System.Convert.ToString(ID);
+            this.ID.Value = ID;
 
             proName.Text = dataset.Tables[0].Rows[0]["Name"].ToString();
             proBrand.Text = dataset.Tables[0].Rows[0]["Brand"].ToString();
@@ -75,13 +75,13 @@ public partial class Controls_ProductXj : System.Web.UI.UserControl
             ShowImage.ImageUrl = dataset.Tables[0].Rows[0]["ProPicture"].ToString();
             if (SessionOprate.SessionOprate.Shop == null)//没有登录的显示默认价格
             {
-                this.RealPrice.Text = System.Convert.ToString(dataset.Tables[0].Rows[0]["Price"].ToString());
+                this.RealPrice.Text = dataset.Tables[0].Rows[0]["Price"].ToString();
             }
             else
             {
                 //正常情况 为用户组1的价格字段 否则为实际登录用户组的价格字段
                 int vip = SessionOprate.SessionOprate.Shop.vip;
-                this.RealPrice.Text = System.Convert.ToString(dataset.Tables[0].Rows[0]["Price" + (vip + 2)].ToString());
+                this.RealPrice.Text = dataset.Tables[0].Rows[0]["Price" + (vip + 2)].ToString();
             }
             string colorStr = dataset.Tables[0].Rows[0]["Color"].ToString();
             string[] colorArr = colorStr.Split('/');
@@ -121,12 +121,12 @@ public partial class Controls_ProductXj : System.Web.UI.UserControl
             Label P_Price = (Label)e.Item.FindControl("P_Price");
             if (SessionOprate.SessionOprate.Shop == null)//没有登录的显示默认价格
             {
-                P_Price.Text = System.Convert.ToString(rowv["Price"].ToString());
+                P_Price.Text = rowv["Price"].ToString();
             }
             else
             {
                 int vip = SessionOprate.SessionOprate.Shop.vip;
-                P_Price.Text = System.Convert.ToString(rowv["Price" + (vip + 2)].ToString());
+                P_Price.Text = rowv["Price" + (vip + 2)].ToString();
             }
         }
     }
@@ -147,7 +147,7 @@ public partial class Controls_ProductXj : System.Web.UI.UserControl
         {
             ProID = System.Convert.ToInt32(ID.Value);
             ProNum = System.Convert.ToInt32(ProductNum.Text);
-            Style = System.Convert.ToString(Color.SelectedValue) + "|" + System.Convert.ToString(Size.SelectedValue);
+            Style = Color.SelectedValue + "|" + Size.SelectedValue;
             string search = "";
             float salerprice = 0;
             DataSet dataset = new DataSet();
@@ -174,7 +174,7 @@ public partial class Controls_ProductXj : System.Web.UI.UserControl
             }
             string userid = publicBll.GetMember("select * from grpcart where userid='" + safeUserName + "' and usageid=0", "id", "");//得到卡号ID
 
-            if (System.Convert.ToString(Style.Trim()) != "")
+            if (Style.Trim() != "")
             {
                 search = "select * from orders where productid=" + ProID + " and style='" + Style.Replace("'", "''") + "' and goods=" + userid;
             }
@@ -193,11 +193,11 @@ public partial class Controls_ProductXj : System.Web.UI.UserControl
             {
                 //增加到订单表中
                 orderModel = new LanleTec.orders();
-                orderModel.id = System.Convert.ToInt32(ProID);
-                orderModel.productnum = System.Convert.ToInt32(ProNum);
+                orderModel.id = ProID;
+                orderModel.productnum = ProNum;
                 orderModel.score = System.Convert.ToInt32(dataset.Tables[0].Rows[0]["Score"]);
                 orderModel.style = Style;
-                orderModel.paid = System.Convert.ToSingle(salerprice * ProNum);
+                orderModel.paid = salerprice * ProNum;
                 orderModel.goods = "";
                 orderModel.detailid = System.Convert.ToInt32(userid);
                 orderModel.username = SessionOprate.SessionOprate.Shop.username.ToString();

@@ -75,16 +75,16 @@ public partial class Controls_RecommentProduct : System.Web.UI.UserControl
             Label Name = (Label)e.Item.FindControl("Name");
             if (Name.Text.ToString().Length > 10)
             {
-                Name.Text = Convert.ToString(Name.Text).Substring(0, 10) + "...";
+                Name.Text = Name.Text.Substring(0, 10) + "...";
             }
             if (SessionOprate.SessionOprate.Shop == null)
             {
-                Price.Text = Convert.ToString(rowView["Price"].ToString());//价格
+                Price.Text = rowView["Price"].ToString();//价格
             }
             else
             {
                 int vip = SessionOprate.SessionOprate.Shop.vip;
-                Price.Text = Convert.ToString(rowView["Price" + (vip + 2)].ToString());//价格
+                Price.Text = rowView["Price" + (vip + 2)].ToString();//价格
             }        
              
         }

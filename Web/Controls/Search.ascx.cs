@@ -124,7 +124,7 @@ public partial class Controls_Search : System.Web.UI.UserControl
             Label title = (Label)e.Item.FindControl("title");
             if (title.Text.ToString().Length > 8)
             {
-                title.Text = Convert.ToString(title.Text).Substring(0, 8) + "...";
+                title.Text = title.Text.Substring(0, 8) + "...";
             }
             /*上面代码用于产品搜索长度控制*/
             if (SessionOprate.SessionOprate.Shop == null)
@@ -213,7 +213,7 @@ public partial class Controls_Search : System.Web.UI.UserControl
             }
 
             string detailID = g.GetMember("SELECT TOP 1 detailid  FROM [shoppingcart] WHERE statue=0 and [username]='" + EscapeSql(SessionOprate.SessionOprate.Shop.username) + "' order by detailid desc", "detailid", "");
-            if (Convert.ToString(color.Trim()) != "")
+            if (color.Trim() != "")
             {
                 sql = "select [id],[productnum],[score],[style],[paid],[goods],[detailid] from [orders] WHERE proid=" + proid + "  AND [style]='" + EscapeSql(color) + "' AND detailid=" + detailID + " AND statue=0";
             }
@@ -230,11 +230,11 @@ public partial class Controls_Search : System.Web.UI.UserControl
             }
 
             order = new LanleTec.orders();
-            order.id = Convert.ToInt32(proid);  //商品id
+            order.id = proid;  //商品id
             order.productnum = Convert.ToInt32(Number.Text.ToString());//数量
             order.score = score; //切记积分不能为0只能为1之上的数
             order.style = color; //商品规格
-            order.paid = Convert.ToSingle(Price * Convert.ToInt32(Number.Text.ToString()));
+            order.paid = Price * Convert.ToInt32(Number.Text.ToString());
             order.goods = "";
             order.detailid = Convert.ToInt32(detailID);
             order.username = SessionOprate.SessionOprate.Shop.username.ToString(); ;

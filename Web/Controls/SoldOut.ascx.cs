@@ -107,7 +107,7 @@ public partial class Controls_SoldOut : System.Web.UI.UserControl
             Label LabelProName = (Label)e.Item.FindControl("ProName");
             if (LabelProName.Text.ToString().Length > 10)
             {
-                LabelProName.Text = Convert.ToString(LabelProName.Text).Substring(0, 10) + "...";
+                LabelProName.Text = LabelProName.Text.Substring(0, 10) + "...";
             }
 
             if (SessionOprate.SessionOprate.Shop == null)

@@ -105,7 +105,7 @@ public partial class Admin_Catalogue_EmailList : System.Web.UI.Page
     protected void query_Click(object sender, EventArgs e)
     {
         PageCount.Text = "";
-        string key = System.Convert.ToString(selectkey.Text);
+        string key = selectkey.Text;
         //================选择类别查询========================================
         SqlStrWhere = "並sname like '%" + key.Replace("'", "''") + "%'";
         //===================保存关键词SQL语句=================

@@ -34,7 +34,7 @@ public partial class Admin_News_Message_Reply : System.Web.UI.Page
                         ds = bll.GetList("ID=" + Convert.ToInt32(messageid), "");
                         words.Value = ds.Tables[0].Rows[0]["Words"].ToString();
                         reply.Value = ds.Tables[0].Rows[0]["Reply"].ToString();
-                        MessageID.Value = Convert.ToString(messageid);
+                        MessageID.Value = messageid;
                         if (ds.Tables[0].Rows[0]["State"].ToString() == "1")
                         {
                             IsYes.Checked = true;

@@ -22,9 +22,7 @@ public partial class Admin_News_News_Edit : System.Web.UI.Page
             Alert.AlertMsg("您无权进行此操作！", "/Admin/Login.aspx");
             return;
         }
-        // Convert.ToString turns a missing "id" into an empty string, so a request without the
-        // parameter is redirected back to the list.
-        String id = Convert.ToString(Request.QueryString["id"]);
+        String id = Request.QueryString["id"];
         if (id == "")
         {
             Response.Redirect("NewsList.aspx");

@@ -117,7 +117,7 @@ public partial class Admin_Orders_AdminSearch : System.Web.UI.Page
             DataRowView rowv = (DataRowView)e.Item.DataItem;
             Label lbPrice = (Label)e.Item.FindControl("Price");
             Label lbTitle = (Label)e.Item.FindControl("Title");
-            if (lbTitle.Text.ToString().Length > 11) lbTitle.Text = Convert.ToString(lbTitle.Text).Substring(0, 11);
+            if (lbTitle.Text.ToString().Length > 11) lbTitle.Text = lbTitle.Text.Substring(0, 11);
             if (ShowProductField == string.Empty)
             {
                 lbPrice.Text = rowv["price"].ToString();

@@ -49,8 +49,8 @@ public class Admin_Orders_Order_List : System.Web.UI.Page
         }
         else
         {
-            string stateValue = Convert.ToString(Request.QueryString["state"]);/////状态   
-            string l = Convert.ToString(Request.QueryString["struts"]);  //字段判断
+            string stateValue = Request.QueryString["state"];/////状态   
+            string l = Request.QueryString["struts"];  //字段判断
             if (l != null && l.Trim() != "")
             {
                 int id = GetPublics.GetNumber("select id from userlist where username='" + SqlText(username.Text.ToString().Trim()) + "' and isdel=0", "id", "");
@@ -186,7 +186,7 @@ public class Admin_Orders_Order_List : System.Web.UI.Page
             }
             
         }
-        if (Convert.ToString(state.SelectedValue).Trim() != "")
+        if (state.SelectedValue.Trim() != "")
         { 
             SqlWhere2 = "and state=" + Convert.ToInt32(state.SelectedValue);////订单状态
         }

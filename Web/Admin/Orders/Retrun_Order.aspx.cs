@@ -33,7 +33,7 @@ public class Admin_Orders_Retrun_Order : System.Web.UI.Page
         }
         else
         {
-            string state = Convert.ToString(Request.QueryString["state"]);/////状态
+            string state = Request.QueryString["state"];/////状态
             if (state != null)
             {
                 int stateNumber;

@@ -110,7 +110,7 @@ public partial class Admin_Product_Product_Add : System.Web.UI.Page
 
     protected void Pinpai_SelectedIndexChanged(object sender, EventArgs e)
     {
-        mark.Text = Convert.ToString(Pinpai.SelectedValue);
+        mark.Text = Pinpai.SelectedValue;
     }
 
     protected void Save_Click(object sender, EventArgs e)
@@ -280,7 +280,7 @@ public partial class Admin_Product_Product_Add : System.Web.UI.Page
             DataSet ds = new DataSet();
             ds = AttBll.GetList("", "");
             string SqlUpdate = "update product set ";
-            int sum = Convert.ToInt32(ds.Tables[0].Rows.Count);
+            int sum = ds.Tables[0].Rows.Count;
             Button btn = (Button)sender;
             for (int i = 0; i < sum; i++)
             {

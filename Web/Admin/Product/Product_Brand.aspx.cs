@@ -60,7 +60,7 @@ public partial class Admin_Product_Product_Brand : System.Web.UI.Page
 
 
             pingpai.pingpaiphoto  = Category.Text.ToString().Trim();
-            pingpai.id = Convert.ToInt32(Id);
+            pingpai.id = Id;
             pingpai.pingpainame = BrandContent.Text.ToString().Trim();
             // An empty or non-numeric order box saves order 0, so every row is saved.
             int order;

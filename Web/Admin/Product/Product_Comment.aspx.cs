@@ -26,7 +26,7 @@ public partial class Admin_Product_Product_Comment : System.Web.UI.Page
         else
         {
             // An unknown or missing TitleType falls back to listing every review.
-            string TitleType = Convert.ToString(Request.QueryString["TitleType"]);
+            string TitleType = Request.QueryString["TitleType"];
             switch (TitleType)
             {
                 case "all":

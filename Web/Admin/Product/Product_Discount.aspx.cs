@@ -157,7 +157,7 @@ public partial class Admin_Product_Product_Discount : System.Web.UI.Page, IRequi
                 LanleTec.zhekou model = new LanleTec.zhekou();
                 model.category_id = Convert.ToInt32(category.SelectedValue);
                 model.grp_id = Convert.ToInt32(grp.SelectedValue);
-                model.zhekous = Convert.ToString(zhekous.Text);
+                model.zhekous = zhekous.Text;
                 model.jiakuan = Convert.ToInt32(jiakuan.Text);
                 model.flag = Convert.ToInt32(type.SelectedValue);
                 bllzhekou.Add(model);

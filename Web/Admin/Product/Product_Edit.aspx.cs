@@ -166,7 +166,7 @@ public partial class Admin_Product_Product_Edit : System.Web.UI.Page
     }
     protected void Pinpai_SelectedIndexChanged(object sender, EventArgs e)
     {
-        mark.Text = Convert.ToString(Pinpai.SelectedValue);
+        mark.Text = Pinpai.SelectedValue;
     }
 
     protected void Save_Click(object sender, EventArgs e)
@@ -306,7 +306,7 @@ public partial class Admin_Product_Product_Edit : System.Web.UI.Page
                 string asc = "update product set " ;
                 // The row count must equal the number of Pr items bound on load, because each
                 // index a is looked up as a control and mapped to a column.
-                int bdcount =Convert.ToInt32( dsBD.Tables[0].Rows.Count );
+                int bdcount = dsBD.Tables[0].Rows.Count;
                 Button btn = (Button)sender;
                 for (int a = 0; a < bdcount; a++)
                 {

@@ -382,7 +382,7 @@ public partial class Admin_Product_Product_List : System.Web.UI.Page
     protected void query_Click(object sender, EventArgs e)
     {
         PageCount.Text = "10";
-        string selectmName = Convert.ToString(selectm.SelectedValue);
+        string selectmName = selectm.SelectedValue;
         int doctitle = Convert.ToInt32(Categoryid.SelectedValue);
         string selectmSelectkey = "";
         //搜索分类	
@@ -395,7 +395,7 @@ public partial class Admin_Product_Product_List : System.Web.UI.Page
             selectmSelectkey = doctitle.ToString();
         }
 
-        string Keywords = Convert.ToString(selectkey.Text);
+        string Keywords = selectkey.Text;
         Keywords = Keywords.Replace("\\", "\\\\").Replace("'", "''");
         switch (selectmName)
         {

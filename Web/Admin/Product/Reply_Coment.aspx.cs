@@ -22,7 +22,7 @@ public partial class Admin_Product_Reply_Coment : System.Web.UI.Page
         }
         else
         {
-            string type = Convert.ToString(Request.QueryString["type"]);
+            string type = Request.QueryString["type"];
             // A missing id converts to 0, and then no review is loaded and content stays empty.
             int id = Convert.ToInt32(Request.QueryString["id"]);
             if (type == "review")
@@ -35,7 +35,7 @@ public partial class Admin_Product_Reply_Coment : System.Web.UI.Page
             // survive the postback to replys_Click.
             if (!IsPostBack)
             {
-                reviewcontent.Text = Convert.ToString(content);
+                reviewcontent.Text = content;
                 reviewid.Value = Convert.ToString(id);
             }
          }

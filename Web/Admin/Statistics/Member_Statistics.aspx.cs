@@ -124,7 +124,7 @@ public partial class Admin_Statistics_Member_Statistics : System.Web.UI.Page
     protected void Button1_Click(object sender, EventArgs e)
     {
         int bianm = Convert.ToInt32(PageSize.Text);
-        if (Convert.ToInt32(bianm) > Convert.ToInt32(PageEnd.Text))
+        if (bianm > Convert.ToInt32(PageEnd.Text))
         {
             Alert.AlertRedirect("你输入的转向页不存在请检查后重试！", this.Page);
         }

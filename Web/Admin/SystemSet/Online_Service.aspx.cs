@@ -76,8 +76,8 @@ public partial class Admin_SystemSet_Online_Service : System.Web.UI.Page
         // Convert.ToInt32 throws on an empty or non-numeric order, so the update fails before
         // reaching the database.
         models.ord = Convert.ToInt32(ord.Text);
-        models.title = Convert.ToString(title.Text);
-        models.type=Convert.ToString(Typess.SelectedValue);
+        models.title = title.Text;
+        models.type=Typess.SelectedValue;
         Online_bll.Update(models);
         OnlineBind();
         // The list is rebound before the alert-and-redirect, so the page shows current data even
@@ -106,8 +106,8 @@ public partial class Admin_SystemSet_Online_Service : System.Web.UI.Page
         models.lnum = lnum.Text.ToString().Trim();
         // As in the update, a blank or non-numeric order throws here and nothing is added.
         models.ord = Convert.ToInt32(ord.Text);
-        models.title = Convert.ToString(title.Text);
-        models.type = Convert.ToString(Otype.SelectedValue);
+        models.title = title.Text;
+        models.type = Otype.SelectedValue;
         Online_bll.Add(models);
         OnlineBind();
         Alert.AlertRedirect("系统处理成功", this.Page);

@@ -115,7 +115,7 @@ public partial class Admin_User_Edit_User : System.Web.UI.Page
     protected void TPL_prov_SelectedIndexChanged(object sender, EventArgs e)
     {
         TPL_city.Items.Clear();
-        string prove = Convert.ToString(TPL_prov.SelectedValue);
+        string prove = TPL_prov.SelectedValue;
         DataSet dst = new DataSet();
         dst = tbllc.GetList(" provinces='" + SqlText(prove) + "'");
         TPL_city.DataTextField = "city";

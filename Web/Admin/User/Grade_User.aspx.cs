@@ -41,14 +41,14 @@ public partial class Admin_User_Grade_User : System.Web.UI.Page
         GradeUser.DataKeyField = "grpid";
         GradeUser.DataBind();
         // The next order number is the group count plus one, e.g. 3 groups give 4.
-        grporder.Text = Convert.ToString(Convert.ToInt32(Sds.Tables[0].Rows.Count) + 1); 
+        grporder.Text = Convert.ToString(Sds.Tables[0].Rows.Count + 1); 
         // With at least one group, the default price is the last group's price plus one, e.g. 20
         // gives 21.
         if (Sds.Tables[0].Rows.Count > 0)
         {
-            price.Text = Convert.ToString(Convert.ToInt32(Convert.ToInt32(Sds.Tables[0].Rows[Convert.ToInt32(Convert.ToInt32(Sds.Tables[0].Rows.Count) - 1)]["price"]) + 1));
+            price.Text = Convert.ToString(Convert.ToInt32(Sds.Tables[0].Rows[Sds.Tables[0].Rows.Count - 1]["price"]) + 1);
             // The default Grade is also the last group's value plus one.
-            Grade.Text = Convert.ToString(Convert.ToInt32(Convert.ToInt32(Sds.Tables[0].Rows[Convert.ToInt32(Convert.ToUInt32(Sds.Tables[0].Rows.Count) - 1)]["Grade"]) + 1));
+            Grade.Text = Convert.ToString(Convert.ToInt32(Sds.Tables[0].Rows[Sds.Tables[0].Rows.Count - 1]["Grade"]) + 1);
         }
        
     }  

@@ -172,7 +172,7 @@ using Alerts;
         {
             //判断跳转页数是否大于总页数
             int PK = Convert.ToInt32(PageSize.Text);
-            if (Convert.ToInt32(PK) > Convert.ToInt32(PageEnd.Text))
+            if (PK > Convert.ToInt32(PageEnd.Text))
             {
                 Alert.AlertRedirect("请输入1-" + PageEnd.Text + "之间的数字！", this.Page);
                 return;
