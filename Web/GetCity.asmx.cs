@@ -45,8 +45,7 @@ public class GetCity : System.Web.Services.WebService
         // knownCategoryValues holds the parent selections keyed by category, e.g. "prvsid:3;", so
         // the key must match the province list's category.
         StringDictionary kv = CascadingDropDown.ParseKnownCategoryValuesString(knownCategoryValues);
-        string prvsid = "";
-        prvsid = kv["prvsid"];
+        string prvsid = kv["prvsid"];
 
         // A missing or non-numeric prvsid becomes NULL, which yields no cities instead of a failed
         // query.

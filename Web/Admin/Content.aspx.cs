@@ -44,32 +44,28 @@ public partial class Admin_Content : System.Web.UI.Page
     /// </summary>
     public string GetPendingOrder()
     {
-        string count = bll.GetMember("会员状态<>2 and 订单状态=0", "count(*)", "订单");
-        return count;
+        return bll.GetMember("会员状态<>2 and 订单状态=0", "count(*)", "订单");
     }
     /// <summary>
     /// 会员总数
     /// </summary>
     public string GetNewUserCount()
     {
-        string count = bll.GetMember("", "count(*)", "会员 as h left join 订单 as d on h.会员ID=d.会员ID");
-        return count;
+        return bll.GetMember("", "count(*)", "会员 as h left join 订单 as d on h.会员ID=d.会员ID");
     }
     /// <summary>
     /// 评论数量
     /// </summary>
     public string GetComments()
     {
-        string count = bll.GetMember("状态='通过'", "count(*)", "评论");
-        return count;
+        return bll.GetMember("状态='通过'", "count(*)", "评论");
     }
     /// <summary>
     /// 最新留言
     /// </summary>
     public string GetNewWordsCount()
     {
-        string count = bll.GetMember("", "count(*)", "留言");
-        return count;
+        return bll.GetMember("", "count(*)", "留言");
     }
     /// <summary>
     /// 项目建议

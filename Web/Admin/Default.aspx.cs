@@ -52,9 +52,7 @@ public partial class Admin_Default : System.Web.UI.Page
     /// </summary>
     public void LinkMarkBind()
     {
-        string d = SessionOprate.SessionOprate.Manage.Shortcuts;
-        string[] arydata = new string[1];
-        arydata = d.Split(',');
+        string[] arydata = SessionOprate.SessionOprate.Manage.Shortcuts.Split(',');
         DataTable dt = new DataTable("shortCuts");
         dt.Columns.Add("id");
         dt.Columns[0].AutoIncrement = true;
@@ -188,8 +186,7 @@ public partial class Admin_Default : System.Web.UI.Page
     /// <returns></returns>
     public string GetUserCount()
     {
-        string Total = AdminCheck.GetMember("", "count(*)", "[user]");
-        return Total;
+        return AdminCheck.GetMember("", "count(*)", "[user]");
     }
     /// <summary>
     /// 显示预存款总金额
@@ -197,9 +194,7 @@ public partial class Admin_Default : System.Web.UI.Page
     /// <returns></returns>
     public string GetDeposit()
     {
-        string Deposit = AdminCheck.GetMember("", "sum(deposits)", "[deposit]");
-
-        return Deposit;
+        return AdminCheck.GetMember("", "sum(deposits)", "[deposit]");
     }
 
     /// <summary>
@@ -208,10 +203,7 @@ public partial class Admin_Default : System.Web.UI.Page
     /// <returns></returns>
     public string GetOrderSumPaid()
     {
-        string Paid = AdminCheck.GetMember("SELECT sum(goodscount) FROM [gift] where giftorder=(select top 1 id from Giftorder where isPaid='true')",
-
-        "", "");
-        return Paid;
+        return AdminCheck.GetMember("SELECT sum(goodscount) FROM [gift] where giftorder=(select top 1 id from Giftorder where isPaid='true')", "", "");
     }
     protected void Logout_Click(object sender,EventArgs e)
     {

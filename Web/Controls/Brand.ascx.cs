@@ -27,9 +27,7 @@ public class Controls_Brand : System.Web.UI.UserControl
     /// </summary>
     public void BrandImageBind()
     {
-        string path = GetVar.GetTem();
-        string filename = BrandImage.ImageUrl.ToString();
-        BrandImage.ImageUrl = path + filename;
+        BrandImage.ImageUrl = GetVar.GetTem() + BrandImage.ImageUrl;
     }
 
     /// <summary>

@@ -41,10 +41,8 @@ public partial class Controls_CartOne : System.Web.UI.UserControl
     }
     public void ImageBind()
     {
-        string continuAdress = continu.ImageUrl.ToString();
-        continu.ImageUrl = Address + continuAdress;
-        string checkoutAdress = checkout.ImageUrl.ToString();
-        checkout.ImageUrl = Address + checkoutAdress;
+        continu.ImageUrl = Address + continu.ImageUrl;
+        checkout.ImageUrl = Address + checkout.ImageUrl;
     }
     public void ShowCartBind(string UserName)
     {
@@ -114,8 +112,7 @@ public partial class Controls_CartOne : System.Web.UI.UserControl
             Total.Text = Convert.ToString(Convert.ToInt32(CanShu) * VipPrice);
             //删除
             ImageButton Del = (ImageButton)e.Item.FindControl("Del");
-            string delAdress = Del.ImageUrl.ToString();
-            Del.ImageUrl = Address + delAdress;
+            Del.ImageUrl = Address + Del.ImageUrl;
             Label SortAttrOne = (Label)e.Item.FindControl("SortAttrOne");
             Label SortAttrTwo = (Label)e.Item.FindControl("SortAttrTwo");
             string SortAttr = Item["attr"].ToString();

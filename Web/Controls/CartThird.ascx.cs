@@ -145,11 +145,9 @@ public partial class Controls_CartThird : System.Web.UI.UserControl
             express.Text = dsSunhCart.Tables[0].Rows[0]["DeliverType"].ToString();
             OrderTotal.Text = Convert.ToString(Convert.ToSingle(dsSunhCart.Tables[0].Rows[0]["DeliverMoney"]) + realtotal);
 
-            string VipPrices = g.GetMember("select vipprice from orders where ordergroupid=" + dsSunhCart.Tables[0].Rows[0]["ordergroupid"] + "", "vipprice", "username=''");
-            Delivery.Text = VipPrices;
+            Delivery.Text = g.GetMember("select vipprice from orders where ordergroupid=" + dsSunhCart.Tables[0].Rows[0]["ordergroupid"] + "", "vipprice", "username=''");
 
-            string subjectname = g.GetMember("select Payments from subject where detailid=" + Convert.ToInt32(dsSunhCart.Tables[0].Rows[0]["Payments"]) + "", "Payments", "detailid=0");
-            subject.Text = subjectname;
+            subject.Text = g.GetMember("select Payments from subject where detailid=" + Convert.ToInt32(dsSunhCart.Tables[0].Rows[0]["Payments"]) + "", "Payments", "detailid=0");
         }
 
     }

@@ -46,9 +46,7 @@ public class Controls_Category : System.Web.UI.UserControl
         string CateName = PublicMethod.GetMember(" select classname from category where classid=" + CateID, "classname", PublicMethod.ConnectionString);
         ClassName.Text = CateName;
         SortsName.Text = CateName;
-        string strTem = GVar.GetTem();
-        string StrPathpic = ProImage.ImageUrl.ToString();
-        ProImage.ImageUrl = strTem + StrPathpic;
+        ProImage.ImageUrl = GVar.GetTem() + ProImage.ImageUrl;
     }
     public void ProListBind(int CateID)
     {

@@ -37,9 +37,7 @@ public partial class Controls_Class : System.Web.UI.UserControl
         ClassName.NavigateUrl = "~/Category.aspx?id=" + GrpClassID;
         ChildName.Text = SortsName;
         this.SortsName.Text = SortsName;
-        string Tem = GetTem.GetTem();
-        string NowImage = ProImage.ImageUrl.ToString();
-        ProImage.ImageUrl = Tem + NowImage;
+        ProImage.ImageUrl = GetTem.GetTem() + ProImage.ImageUrl;
     }
     public void ProListBind(int ClassID)
     {

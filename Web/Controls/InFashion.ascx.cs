@@ -27,11 +27,9 @@ public partial class Controls_InFashion : System.Web.UI.UserControl
     public void InFashBind()
     {
         string tname = bll_var.GetTem();
-        string imgInFashion1 = InFashion1.ImageUrl.ToString();
-        InFashion1.ImageUrl = tname + imgInFashion1;
+        InFashion1.ImageUrl = tname + InFashion1.ImageUrl;
 
-        string imgInFashion2 = InFashion2.ImageUrl.ToString();
-        InFashion2.ImageUrl = tname + imgInFashion2;
+        InFashion2.ImageUrl = tname + InFashion2.ImageUrl;
     }
 
 
@@ -53,8 +51,7 @@ public partial class Controls_InFashion : System.Web.UI.UserControl
             }
             else
             {
-                string tmpStr = bll_public.GetMember("威锋-中国最早最专业的手机开发社区" + label.Text.ToString(), "admin", "adname");
-                label.Text = tmpStr;
+                label.Text = bll_public.GetMember("威锋-中国最早最专业的手机开发社区" + label.Text.ToString(), "admin", "adname");
             }
         }
     }

@@ -26,18 +26,14 @@ public partial class Controls_Login : System.Web.UI.UserControl
             loginCont.Style.Add("display", "");
             login_Yz.Style.Add("background", "url(Images/slideUpDown_bg.gif) repeat-x top left #eee");
             login_Dl.Style.Add("background", "none repeat scroll 0 0 #FEFFE9");
-            string pt = gv.GetTem();
-            string tit = LoginImage.ImageUrl.ToString();
-            LoginImage.ImageUrl = pt + tit;
+            LoginImage.ImageUrl = gv.GetTem() + LoginImage.ImageUrl;
         }
         else
         {
             login_Yz.Style.Add("background", "none repeat scroll 0 0 #FEFFE9");
             login_Dl.Style.Add("background", "none repeat scroll 0 0 #FFFFFF");
             loginCont.Style.Add("display", "none");
-            string pt = gv.GetTem();
-            string tit = LoginImage.ImageUrl.ToString();
-            LoginImage.ImageUrl = pt + tit;
+            LoginImage.ImageUrl = gv.GetTem() + LoginImage.ImageUrl;
         }
 
 

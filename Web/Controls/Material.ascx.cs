@@ -39,8 +39,7 @@ public partial class Controls_Material : System.Web.UI.UserControl
         UserName.Text = UsName;
         DataSet ds = new DataSet();
         ds = gpublic.GetList("select * from [user] where username='" + (UsName ?? "").Replace("'", "''") + "' order by addtime desc");
-        string groupname = gpublic.GetMember("select gradename from grpclass where id=" + ds.Tables[0].Rows[0]["GroupName"].ToString(), "gradename", "");
-        GroupName.Text = groupname;
+        GroupName.Text = gpublic.GetMember("select gradename from grpclass where id=" + ds.Tables[0].Rows[0]["GroupName"].ToString(), "gradename", "");
         useremail.Text = ds.Tables[0].Rows[0]["useremail"].ToString();
         realname.Text = ds.Tables[0].Rows[0]["realname"].ToString();
         Question.Text = ds.Tables[0].Rows[0]["quesion"].ToString();

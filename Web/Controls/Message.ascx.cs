@@ -29,8 +29,7 @@ public partial class Controls_Message : System.Web.UI.UserControl
     public void MessageImageBind()
     {
         string tem = mthz.GetTem();
-        string MessageAdress = MessageImage.ImageUrl.ToString();
-        MessageImage.ImageUrl = tem + MessageAdress;
+        MessageImage.ImageUrl = tem + MessageImage.ImageUrl;
     }
     //语言列表绑定       
     public void NoticeListBind()
@@ -61,8 +60,7 @@ public partial class Controls_Message : System.Web.UI.UserControl
             //留言本       
             string tem = mthz.GetTem();
             Image face = (Image)e.Item.FindControl("face");
-            string faceadress = face.ImageUrl.ToString();
-            switch (faceadress)
+            switch (face.ImageUrl)
             {
                 case "Net/face/1.gif":
                     face.ImageUrl = tem + "face/1.gif";
@@ -75,11 +73,9 @@ public partial class Controls_Message : System.Web.UI.UserControl
                     break;
             }
             Image MessageTittle = (Image)e.Item.FindControl("MessageTittle");
-            string MessageTittleadress = MessageTittle.ImageUrl.ToString();
-            MessageTittle.ImageUrl = tem + MessageTittleadress;
+            MessageTittle.ImageUrl = tem + MessageTittle.ImageUrl;
             Image Tittle = (Image)e.Item.FindControl("Tittle");
-            string Tittleadress = Tittle.ImageUrl.ToString();
-            Tittle.ImageUrl = tem + Tittleadress;
+            Tittle.ImageUrl = tem + Tittle.ImageUrl;
         }
     }
     //定制

@@ -42,8 +42,7 @@ public class Controls_MsgBook : System.Web.UI.UserControl
             // A null name becomes empty, and each single quote is doubled so the name stays inside
             // the quoted SQL literal.
             string safeUserName = (UserName ?? "").Replace("'", "''");
-            string MsgBooks=getp.GetMember("select MsgBook from Elmevex_User where username='" + safeUserName + "'", "MsgBook", "已阅");
-            MsgBook.Text = MsgBooks;
+            MsgBook.Text = getp.GetMember("select MsgBook from Elmevex_User where username='" + safeUserName + "'", "MsgBook", "已阅");
         }
     }
 }

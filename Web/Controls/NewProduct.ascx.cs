@@ -27,9 +27,7 @@ public partial class Controls_NewProduct : System.Web.UI.UserControl
 
     public void NewImage()
     {
-        string dir = getvar.GetTem();
-        string wImage = NewMore.ImageUrl.ToString();
-        NewMore.ImageUrl = dir + wImage;
+        NewMore.ImageUrl = getvar.GetTem() + NewMore.ImageUrl;
     }
 
     public void NewProductBind()

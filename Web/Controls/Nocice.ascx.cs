@@ -27,9 +27,7 @@ public class Controls_Nocice : System.Web.UI.UserControl
     /// </summary>
     public void NoticeBind()
     {
-        string path = GetVar.GetTem();
-        string filename = NoticeImage.ImageUrl.ToString();
-        NoticeImage.ImageUrl = path + filename;
+        NoticeImage.ImageUrl = GetVar.GetTem() + NoticeImage.ImageUrl;
     }
 
     public void NoticeListBind()

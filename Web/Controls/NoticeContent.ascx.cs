@@ -27,15 +27,12 @@ public class Controls_NoticeContent :System.Web.UI.UserControl
     }
     public void NewImage()
     {
-        string strTem = BanTpl.GetTem();
-        string StrPathpic = ProImage.ImageUrl.ToString();
-        ProImage.ImageUrl = strTem + StrPathpic;
+        ProImage.ImageUrl = BanTpl.GetTem() + ProImage.ImageUrl;
     }
     public void NoticeBind(string ID)
     {
          int noticeId;
          int.TryParse(ID, out noticeId);
-         string getContent = PublicMethod.GetMember("select Content from notice where ID=" + noticeId ,"Content", PublicMethod.ConnectionString);
-         NoticeContent.Text = getContent;
+         NoticeContent.Text = PublicMethod.GetMember("select Content from notice where ID=" + noticeId ,"Content", PublicMethod.ConnectionString);
      }
 }

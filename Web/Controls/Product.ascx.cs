@@ -153,12 +153,10 @@ public class Controls_Product : System.Web.UI.UserControl
             proDetail.Text = Ds.Tables[0].Rows[0]["ProDetail"].ToString();
             proContent.Text = Ds.Tables[0].Rows[0]["ProContent"].ToString();
 
-            string name1 = GetPublic.GetMember("ID=" + Ds.Tables[0].Rows[0]["SortsID"].ToString(), "SortsName", "sorts");
-            ClassName.Text = name1;
+            ClassName.Text = GetPublic.GetMember("ID=" + Ds.Tables[0].Rows[0]["SortsID"].ToString(), "SortsName", "sorts");
             ClassName.NavigateUrl = "/Sorts.aspx";
 
-            string name2 = GetPublic.GetMember("ID=" + Ds.Tables[0].Rows[0]["BigClassID"].ToString(), "SortsName", "category");
-            ChildName.Text = name2;
+            ChildName.Text = GetPublic.GetMember("ID=" + Ds.Tables[0].Rows[0]["BigClassID"].ToString(), "SortsName", "category");
             ChildName.NavigateUrl = "/Sorts.aspx";
 
             ThisName.Text = Ds.Tables[0].Rows[0]["ProName"].ToString();

@@ -98,11 +98,9 @@ public partial class Controls_ProductXj : System.Web.UI.UserControl
             //产品参数
             proDetail.Text = dataset.Tables[0].Rows[0]["Detail"].ToString();
             proContent.Text = dataset.Tables[0].Rows[0]["Content"].ToString();
-            string classname = publicBll.GetMember("select * from category where id=" + dataset.Tables[0].Rows[0]["sortid"].ToString(), "name", "");
-            ClassName.Text = classname;
+            ClassName.Text = publicBll.GetMember("select * from category where id=" + dataset.Tables[0].Rows[0]["sortid"].ToString(), "name", "");
             ClassName.NavigateUrl = "";
-            string childname = publicBll.GetMember("select * from sorts where id=" + dataset.Tables[0].Rows[0]["sortsid"].ToString(), "name", "");
-            ChildName.Text = childname;
+            ChildName.Text = publicBll.GetMember("select * from sorts where id=" + dataset.Tables[0].Rows[0]["sortsid"].ToString(), "name", "");
             ChildName.NavigateUrl = "";
             ThisName.Text = dataset.Tables[0].Rows[0]["Name"].ToString();
             //调用同类推荐

@@ -41,9 +41,7 @@ public partial class Controls_RecommentProduct : System.Web.UI.UserControl
     /// </summary>
     public void RecommentImages()
     {
-        string Temp = Vc.GetTem();
-        string imgUrl = RecommentImage.ImageUrl.ToString();//图片地址
-        RecommentImage.ImageUrl = Temp + imgUrl;
+        RecommentImage.ImageUrl = Vc.GetTem() + RecommentImage.ImageUrl;
     }
     /// <summary>
     /// 绑定数据

@@ -67,9 +67,7 @@ public partial class Controls_Search : System.Web.UI.UserControl
 
         }
         //以下代码用于搜索命名，和产品标题头部标题显示
-        string pt = gv.GetTem();
-        string tit = ProImage.ImageUrl.ToString();
-        ProImage.ImageUrl = pt + tit;
+        ProImage.ImageUrl = gv.GetTem() + ProImage.ImageUrl;
     }
     /// <summary>
     /// Product()方法 生成品牌产品内容

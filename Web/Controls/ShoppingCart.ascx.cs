@@ -43,10 +43,8 @@ public partial class Controls_ShoppingCart : System.Web.UI.UserControl
     public void ImageBind()
     {      
         string templateDir = getVar.GetTem();
-        string shoppingUrl = btn_shopping.ImageUrl.ToString();
-        btn_shopping.ImageUrl = templateDir + shoppingUrl;
-        string orderUrl = btn_order.ImageUrl.ToString();
-        btn_order.ImageUrl = templateDir + orderUrl;
+        btn_shopping.ImageUrl = templateDir + btn_shopping.ImageUrl;
+        btn_order.ImageUrl = templateDir + btn_order.ImageUrl;
     }
     public void CartListBind(string UserName)
     {

@@ -57,9 +57,7 @@ public partial class Controls_SoldOut : System.Web.UI.UserControl
                 break;
         }
 
-        string temname = bll_ur.GetTem();
-        string imgProimage = ProImage.ImageUrl.ToString();
-        ProImage.ImageUrl = temname + imgProimage;
+        ProImage.ImageUrl = bll_ur.GetTem() + ProImage.ImageUrl;
     }
 
 

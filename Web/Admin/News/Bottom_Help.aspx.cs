@@ -90,8 +90,7 @@ public partial class Admin_News_Bottom_Help : System.Web.UI.Page
         {
             System.Web.UI.WebControls.Label num = (System.Web.UI.WebControls.Label)e.Item.FindControl("num");
             // The label's bound class id is looked up with GetMember for the class name shown.
-            String temptitle = bllgp.GetMember("classid=" + num.Text.ToString(),"classs","helpclass");
-            num.Text=temptitle;
+            num.Text = bllgp.GetMember("classid=" + num.Text.ToString(),"classs","helpclass");
         }
     }
     protected void DeletePro_Click(object sender, EventArgs e)

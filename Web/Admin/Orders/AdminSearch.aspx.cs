@@ -73,8 +73,7 @@ public partial class Admin_Orders_AdminSearch : System.Web.UI.Page
     public void ProListBind(string FileName)
     {
         customProductFieldGet();
-        string open = FileName;
-        switch (open)
+        switch (FileName)
         {
             case "Search":
                 Search = Request.QueryString["Search"].Trim();

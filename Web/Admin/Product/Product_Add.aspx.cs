@@ -295,7 +295,7 @@ public partial class Admin_Product_Product_Add : System.Web.UI.Page
             }
 
             SqlUpdate = SqlUpdate + " where id=(select max(ID) from product)";
-            int result = CaiPinBll.Execute(SqlUpdate);
+            CaiPinBll.Execute(SqlUpdate);
             Alert.AlertMsg("灯具信息添加成功！", "/Admin/Product/Product_List.aspx");
             return;
         }

@@ -80,18 +80,14 @@ public partial class Admin_Product_Product_Comment : System.Web.UI.Page
             Label proid = (Label)e.Item.FindControl("proid");
             DataRowView drProduct = (DataRowView)e.Item.DataItem;
             // The proid label is filled from the Picture column.
-            string ProId = drProduct["Picture"].ToString();
-            proid.Text = ProId;
+            proid.Text = drProduct["Picture"].ToString();
             Label UserName = (Label)e.Item.FindControl("UserName");
-            string UserNames = drProduct["UserName"].ToString();
-            UserName.Text = UserNames;
+            UserName.Text = drProduct["UserName"].ToString();
             Label review_date = (Label)e.Item.FindControl("review_date");
-            string review_dates = drProduct["review_date"].ToString();
-            review_date.Text = review_dates;
+            review_date.Text = drProduct["review_date"].ToString();
             Label comment = (Label)e.Item.FindControl("istrue");
             // Any istrue value other than 1 shows as approved.
-            string comments = Convert.ToInt32(drProduct["istrue"]) == 1 ? "×" : "√";
-            comment.Text = comments;
+            comment.Text = Convert.ToInt32(drProduct["istrue"]) == 1 ? "×" : "√";
 
         }
     }

@@ -329,7 +329,7 @@ public partial class Admin_Product_Product_Edit : System.Web.UI.Page
 
                 }
                 asc = asc + " where id=" + Model.id + "";
-                int i = BLL.Execute(asc);
+                BLL.Execute(asc);
                 // The success alert follows the attribute update, so it is only reached if neither
                 // update throws.
                 Alert.AlertMsg("修改产品信息成功！", "Product_List.aspx");

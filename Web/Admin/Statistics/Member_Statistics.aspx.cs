@@ -174,8 +174,7 @@ public partial class Admin_Statistics_Member_Statistics : System.Web.UI.Page
             int Numb = 0;
             float Paymoney = 0.0f;
 
-            string username = bll_g.GetMember("id= " + Convert.ToInt32(lbname.Text), "username", "[user]");
-            lbname.Text = username;
+            lbname.Text = bll_g.GetMember("id= " + Convert.ToInt32(lbname.Text), "username", "[user]");
 
 
             if (Session["StrWhere"].ToString().Trim() != "")

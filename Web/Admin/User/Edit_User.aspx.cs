@@ -81,8 +81,7 @@ public partial class Admin_User_Edit_User : System.Web.UI.Page
             {
                 paymethord.Text = returnMethord;
             }
-            string retGrade = aq.GetMember("grpid=" + Convert.ToInt32(dsl.Tables[0].Rows[0]["Vip"]), "name", "grpclass");
-            Grade.Text = retGrade;
+            Grade.Text = aq.GetMember("grpid=" + Convert.ToInt32(dsl.Tables[0].Rows[0]["Vip"]), "name", "grpclass");
             DataSet dsb = new DataSet();
             dsb = tbllg.GetList("","");
             SelectGrade.DataTextField = "name";
@@ -139,8 +138,7 @@ public partial class Admin_User_Edit_User : System.Web.UI.Page
         }
         else
         {
-            string uspass =System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(password.Text.ToString(), "MD5");
-            ar.password=uspass;
+            ar.password = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(password.Text.ToString(), "MD5");
         }
         ar.realname=realname.Text.ToString().Trim();
         ar.useremail= useremail.Text.ToString().Trim();
@@ -153,8 +151,7 @@ public partial class Admin_User_Edit_User : System.Web.UI.Page
         }
         else
         {
-            string asspass = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(answer.Text.ToString(), "MD5");
-            ar.answer=asspass;
+            ar.answer = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(answer.Text.ToString(), "MD5");
         }
         if (man.Checked)
         {

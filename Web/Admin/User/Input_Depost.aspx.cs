@@ -20,8 +20,7 @@ public partial class Admin_User_Input_Depost : System.Web.UI.Page
             Alert.AlertMsg("对不起，您没有登陆或者登陆时间太长！", "/Admin/Login.aspx");
             return;
         }
-        string userName = Request.QueryString["UserID"];
-        UserName.Text = userName;
+        UserName.Text = Request.QueryString["UserID"];
     }
     protected void Close_Click(object sender, EventArgs e)
     {

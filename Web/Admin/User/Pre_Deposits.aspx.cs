@@ -53,8 +53,7 @@ public partial class Admin_User_Pre_Deposits : System.Web.UI.Page
         {
             DataRowView row = (DataRowView)e.Item.DataItem;
             Label realname = (Label)e.Item.FindControl("realname");
-            string trname = Public_BLL.GetMember("select realname from [user] where id =" + Convert.ToInt32(realname.Text), "realname", "");
-            realname.Text = trname;
+            realname.Text = Public_BLL.GetMember("select realname from [user] where id =" + Convert.ToInt32(realname.Text), "realname", "");
 
             //总计预缴款 该会员所有的预缴款   
             string uid = row["id"].ToString().Trim();
