@@ -114,16 +114,14 @@ public class Controls_Category : System.Web.UI.UserControl
             //绑定下拉菜单
             DropDownList ddlSize = (DropDownList)e.Item.FindControl("ddlSize");
             //尺寸
-            string h = rowv["Size"].ToString();
-            string[] xx = h.Split('/');
-            for (int i = 0; i < xx.Length; i++)
+            string[] size = rowv["Size"].ToString().Split('/');
+            for (int i = 0; i < size.Length; i++)
             {
-                ddlSize.Items.Insert(i, new ListItem(xx[i], xx[i]));
+                ddlSize.Items.Insert(i, new ListItem(size[i], size[i]));
             }
             DropDownList ddlColor = (DropDownList)e.Item.FindControl("ddlColor");
             //颜色
-            string z = rowv["Color"].ToString();
-            string[] color = z.Split('/');
+            string[] color = rowv["Color"].ToString().Split('/');
             for (int i = 0; i < color.Length; i++)
             {
                 ddlColor.Items.Insert(i, new ListItem(color[i], color[i]));
@@ -176,19 +174,19 @@ public class Controls_Category : System.Web.UI.UserControl
                 PublicMethod.Execute("create table " + CarTable(SessionOprate.SessionOprate.Shop.username) + "(id int primary key identity (1,1) not null,productid int,productnum int,score int, style nvarchar(50),paid decimal(8, 2),goods nvarchar(255))");
             }
             //判断是否有该订单存在，有，直接返回购物提示。没有，创建新添加。
-            string LogUrl = PublicMethod.GetMember("SELECT min([id]) as CountId FROM [user] where username='" + SessionOprate.SessionOprate.Shop.username.Replace("'", "''") + "'", "CountId", PublicMethod.ConnectionString);
-            string tempStr;
+            string memberId = PublicMethod.GetMember("SELECT min([id]) as CountId FROM [user] where username='" + SessionOprate.SessionOprate.Shop.username.Replace("'", "''") + "'", "CountId", PublicMethod.ConnectionString);
+            string sql;
             if (MySize.Trim() == "")
             {
-                tempStr = "SELECT * FROM orders where productid=" + Myid + " and style='" + MySize.Replace("'", "''") + "' and state=0 and DetailID=" + LogUrl + "";
+                sql = "SELECT * FROM orders where productid=" + Myid + " and style='" + MySize.Replace("'", "''") + "' and state=0 and DetailID=" + memberId + "";
             }
             else
             {
-                tempStr = "SELECT * FROM orders where productid=" + Myid + "  and state=0 and DetailID=" + LogUrl + "";
+                sql = "SELECT * FROM orders where productid=" + Myid + "  and state=0 and DetailID=" + memberId + "";
             }
 
             DataSet sDS = new DataSet();
-            sDS = PublicMethod.GetList(tempStr);
+            sDS = PublicMethod.GetList(sql);
             if (sDS.Tables[0].Rows.Count > 0)
             {
                 Alert.AlertRedirect("该订单已在购物车", this.Page);
@@ -203,7 +201,7 @@ public class Controls_Category : System.Web.UI.UserControl
                 myorder.style = MySize;
                 myorder.paid =  dissprice * Convert.ToInt32(qty.Text.ToString());
                 myorder.goods ="";
-                myorder.detailid = Convert.ToInt32(LogUrl);
+                myorder.detailid = Convert.ToInt32(memberId);
                 myorder.username = SessionOprate.SessionOprate.Shop.username.ToString();
                 bllOrder.Add(myorder);
                 

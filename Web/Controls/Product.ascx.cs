@@ -136,18 +136,16 @@ public class Controls_Product : System.Web.UI.UserControl
             {
                 RealPrice.Text = Ds.Tables[0].Rows[0]["Price"].ToString();
             }
-            string str = Ds.Tables[0].Rows[0]["colorIds"].ToString();
-            string[] strArray = str.Split(new char[] { '/' });
-            for (int i = 0; i < strArray.Length; i++)
+            string[] colors = Ds.Tables[0].Rows[0]["colorIds"].ToString().Split(new char[] { '/' });
+            for (int i = 0; i < colors.Length; i++)
             {
-                Color.Items.Insert(i, new System.Web.UI.WebControls.ListItem(strArray[i], strArray[i]));
+                Color.Items.Insert(i, new System.Web.UI.WebControls.ListItem(colors[i], colors[i]));
             }
 
-            string str1 = Ds.Tables[0].Rows[0]["Size"].ToString();
-            string[] strArray1 = str1.Split(new char[] { '/' });
-            for (int i = 0; i < strArray1.Length; i++)
+            string[] sizes = Ds.Tables[0].Rows[0]["Size"].ToString().Split(new char[] { '/' });
+            for (int i = 0; i < sizes.Length; i++)
             {
-                Size.Items.Insert(i, new System.Web.UI.WebControls.ListItem(strArray1[i], strArray1[i]));
+                Size.Items.Insert(i, new System.Web.UI.WebControls.ListItem(sizes[i], sizes[i]));
             }
 
             proDetail.Text = Ds.Tables[0].Rows[0]["ProDetail"].ToString();

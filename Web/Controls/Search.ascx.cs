@@ -147,19 +147,17 @@ public partial class Controls_Search : System.Web.UI.UserControl
             }
 
             DropDownList ddlcolor = (DropDownList)e.Item.FindControl("ddlcolor");
-            string str = rowView["colorpic"].ToString();  //颜色  
-            string[] strl = str.Split('/');
-            for (int i = 0; i < strl.Length; i++)
+            string[] colors = rowView["colorpic"].ToString().Split('/');  //颜色  
+            for (int i = 0; i < colors.Length; i++)
             {
-                ddlcolor.Items.Insert(i, new ListItem(strl[i], strl[i]));
+                ddlcolor.Items.Insert(i, new ListItem(colors[i], colors[i]));
             }
 
             DropDownList ddlsize = (DropDownList)e.Item.FindControl("ddlsize");
-            string sstr = rowView["size"].ToString();  //尺码           
-            string[] sstrl = sstr.Split('/');
-            for (int i = 0; i < sstrl.Length; i++)
+            string[] sizes = rowView["size"].ToString().Split('/');  //尺码           
+            for (int i = 0; i < sizes.Length; i++)
             {
-                ddlsize.Items.Insert(i, new ListItem(sstrl[i], sstrl[i]));
+                ddlsize.Items.Insert(i, new ListItem(sizes[i], sizes[i]));
             }
         }
     }

@@ -16,16 +16,15 @@ public partial class Admin_Catalogue_Cluster : System.Web.UI.Page
     protected void Send_Click(object sender, EventArgs e)
     {
         //获取多个邮件号码以","为分隔号
-        string tm = tomail.Text.ToString().Trim();
         // An input with no comma gives a one-element array, and an empty box gives a single empty
         // string, which is still passed on to SendCluster.
-        string[] potherShopId = tm.Split(',');
+        string[] addresses = tomail.Text.ToString().Trim().Split(',');
         //循环发送多个邮件
-        for (int i = 0; i < potherShopId.Length; i++)
+        for (int i = 0; i < addresses.Length; i++)
         {
             // Addresses are passed as split, untrimmed, so a space after a comma stays part of the
             // next address; one call is made per address.
-            EmailSendUrl.SendCluster(potherShopId[i], Title.Text.ToString(), content.Value.ToString());
+            EmailSendUrl.SendCluster(addresses[i], Title.Text.ToString(), content.Value.ToString());
         }
         Alert.AlertMsg("恭喜您，邮件群发成功", "Cluster.aspx");
     }

@@ -85,11 +85,11 @@ public partial class Admin_Catalogue_EmailList : System.Web.UI.Page
             //找到每一项里的checkbox
             CheckBox chk = (CheckBox)li.FindControl("CheckBox_Account");
             // The cast assumes the id column holds Int32 values and throws otherwise.
-            int js = (int)(this.EmailList.DataKeys[li.ItemIndex]);
+            int id = (int)(this.EmailList.DataKeys[li.ItemIndex]);
             if (chk.Checked)
             {
                 //从数据库删除数据
-                email.Delete(js);
+                email.Delete(id);
             }
         }
         // A search term saved in session by query_Click is restored before the list is rebound.

@@ -24,10 +24,10 @@ public partial class Admin_News_Message_Reply : System.Web.UI.Page
         {
             if (!IsPostBack)
             {
-                String de = Request.QueryString["Number"].ToString();
+                String action = Request.QueryString["Number"].ToString();
                 string messageid = Request.QueryString["MessageID"].ToString();
 
-                switch (de)
+                switch (action)
                 {
                     case "1": form1.Visible = true;
                         DataSet ds = new DataSet();

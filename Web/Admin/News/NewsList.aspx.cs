@@ -103,19 +103,19 @@ public partial class Admin_News_NewsList : System.Web.UI.Page
         if (e.Item.ItemType == ListItemType.Item || e.Item.ItemType == ListItemType.AlternatingItem)//普通文章
         {
             String temptitle="";
-            System.Web.UI.WebControls.Label num = (System.Web.UI.WebControls.Label)e.Item.FindControl("type");
+            System.Web.UI.WebControls.Label categoryLabel = (System.Web.UI.WebControls.Label)e.Item.FindControl("type");
             
             // Category 0 is shown with a fixed label; any other is looked up by id for its name, and
             // non-numeric text throws here.
-            if (Convert.ToInt32(num.Text.ToString())!=0)
+            if (Convert.ToInt32(categoryLabel.Text.ToString())!=0)
             {
-                temptitle = bllgp.GetMember("categoryid=" + num.Text.ToString(),"category","newclass");
+                temptitle = bllgp.GetMember("categoryid=" + categoryLabel.Text.ToString(),"category","newclass");
             }
             else
             {
                 temptitle = "焦点新闻";
             }
-            num.Text = temptitle;
+            categoryLabel.Text = temptitle;
         }
     }
 }

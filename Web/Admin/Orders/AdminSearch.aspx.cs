@@ -129,18 +129,18 @@ public partial class Admin_Orders_AdminSearch : System.Web.UI.Page
             }
             DropDownList ddlColor = (DropDownList)e.Item.FindControl("ddlColor");
             String productColor = rowv["ShowImgPath"].ToString();
-            String[] linkurlString = productColor.Split('/');
-            for (int i = 0; i < linkurlString.Length; i++)
+            String[] colors = productColor.Split('/');
+            for (int i = 0; i < colors.Length; i++)
             {
-                ddlColor.Items.Insert(i, new ListItem(linkurlString[i], linkurlString[i]));
+                ddlColor.Items.Insert(i, new ListItem(colors[i], colors[i]));
             }
 
             DropDownList ddlSize = (DropDownList)e.Item.FindControl("ddlSize");
             String productSize = rowv["LinkUrl"].ToString();
-            String[] linkurlString2 = productSize.Split('/');
-            for (int i = 0; i < linkurlString2.Length; i++)
+            String[] sizes = productSize.Split('/');
+            for (int i = 0; i < sizes.Length; i++)
             {
-                ddlSize.Items.Insert(i, new ListItem(linkurlString2[i], linkurlString2[i]));
+                ddlSize.Items.Insert(i, new ListItem(sizes[i], sizes[i]));
             }
         }
     }
@@ -176,7 +176,7 @@ public partial class Admin_Orders_AdminSearch : System.Web.UI.Page
             string orderGoods = dsUser.Tables[0].Rows[0]["OrderGoods"].ToString();
             string orderId = dsUser.Tables[0].Rows[0]["id"].ToString();
             string proTitle = lbTitle.Text.Trim();
-            float haha = 0;
+            float unitPrice = 0;
             proTitle = proTitle == string.Empty ? "未命名" : proTitle;
             string insertSql = "insert into orders (username,productFields,number,color,OrderGoods,price,bianhao,title) values('" + SqlEscape(PeiFeiUserName) + "','" + productFields + "','" + SqlEscape(proNumber) + "','" + SqlEscape(sizeAndColor) + "','" + orderGoods + "','" + SqlEscape(strPrice) + "','" + proId + "','" + SqlEscape(proTitle) + "')";
             int inSql = ge.Execute(insertSql);
@@ -206,12 +206,12 @@ public partial class Admin_Orders_AdminSearch : System.Web.UI.Page
                     if (countNumbers > num1)
                     {
                         float aft = (countNumbers - num1) > (int)Math.Abs((countNumbers - num1)) ? (int)Math.Abs((countNumbers - num1)) + 1 : (int)Math.Abs((countNumbers - num1));
-                        haha = price1 + aft * Bullion;
+                        unitPrice = price1 + aft * Bullion;
                     }
                     else
-                        haha = price1;
+                        unitPrice = price1;
                 }
-                string sql = "update orders set price='" + haha + "'  where bianhao=" + proId + " and username='" + SqlEscape(PeiFeiUserName) + "' and OrderGoods='" + orderGoods + "'";
+                string sql = "update orders set price='" + unitPrice + "'  where bianhao=" + proId + " and username='" + SqlEscape(PeiFeiUserName) + "' and OrderGoods='" + orderGoods + "'";
                 int insql = ge.Execute(sql);
                 if (insql > 0)
                 {

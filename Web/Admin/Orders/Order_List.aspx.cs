@@ -50,8 +50,8 @@ public class Admin_Orders_Order_List : System.Web.UI.Page
         else
         {
             string stateValue = Request.QueryString["state"];/////状态   
-            string l = Request.QueryString["struts"];  //字段判断
-            if (l != null && l.Trim() != "")
+            string struts = Request.QueryString["struts"];  //字段判断
+            if (struts != null && struts.Trim() != "")
             {
                 int id = GetPublics.GetNumber("select id from userlist where username='" + SqlText(username.Text.ToString().Trim()) + "' and isdel=0", "id", "");
                 if (id != 0)
@@ -119,8 +119,8 @@ public class Admin_Orders_Order_List : System.Web.UI.Page
         {
             Label username = ((Label)e.Item.FindControl("username"));
             DataRowView rowv = (DataRowView)e.Item.DataItem;
-            int name = Convert.ToInt32(rowv["userID"]);
-            string strusername = GetPublics.GetMember("select * from userlist where id=" + name, "username", "");
+            int userId = Convert.ToInt32(rowv["userID"]);
+            string strusername = GetPublics.GetMember("select * from userlist where id=" + userId, "username", "");
             if (strusername == "")
             {
                 username.Text = "不限";
@@ -141,27 +141,27 @@ public class Admin_Orders_Order_List : System.Web.UI.Page
                 userto.Text = HttpUtility.HtmlEncode(struserto);
             }
 
-            Label l = (Label)e.Item.FindControl("state");
+            Label stateLabel = (Label)e.Item.FindControl("state");
             switch (Convert.ToInt32(rowv["state"]))
             {
                 case 2:
-                    l.Text = "<span style='color:red;font-weight:bold;'> 已付款等待发货</span>";
+                    stateLabel.Text = "<span style='color:red;font-weight:bold;'> 已付款等待发货</span>";
                     break;
 
                 case 3:
-                    l.Text = "<span style='color:#330099;font-weight:bold;'> 已发货</span>";
+                    stateLabel.Text = "<span style='color:#330099;font-weight:bold;'> 已发货</span>";
                     break;
 
                 case 4:
-                    l.Text = "<span style='color:#330000'> 已收货等待确认</span>";
+                    stateLabel.Text = "<span style='color:#330000'> 已收货等待确认</span>";
                     break;
 
                 case 5:
-                    l.Text = "<span style='color:#ff9900;'> 完成</span>";
+                    stateLabel.Text = "<span style='color:#ff9900;'> 完成</span>";
                     break;
 
                 case 6:
-                    l.Text = "<span style='font-weight:bold;'>  退款</span>";
+                    stateLabel.Text = "<span style='font-weight:bold;'>  退款</span>";
                     break;
 
 

@@ -79,14 +79,14 @@ public class Admin_Orders_Purchase_Order : System.Web.UI.Page
             DataRowView rowv = (DataRowView)e.Item.DataItem;
             Label goods = ((Label)e.Item.FindControl("goods"));
 
-            int goodsusername = Convert.ToInt32(rowv["issue"]);
-            string strgoods = bll.GetMember("select Products_Name from Products where id=" + goodsusername, "Products_Name", "");
+            int productId = Convert.ToInt32(rowv["issue"]);
+            string strgoods = bll.GetMember("select Products_Name from Products where id=" + productId, "Products_Name", "");
             goods.Text = strgoods;
 
 
             Label sellmoney = ((Label)e.Item.FindControl("sellmoney"));
             int union_Price = Convert.ToInt32(rowv["Union_Price"]);
-            string strunion_Price = bll.GetMember("select * from Products where id=" + goodsusername, "Union_Price", "");
+            string strunion_Price = bll.GetMember("select * from Products where id=" + productId, "Union_Price", "");
             sellmoney.Text = strunion_Price;
         }
     }

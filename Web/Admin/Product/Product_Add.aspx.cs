@@ -19,7 +19,7 @@ public partial class Admin_Product_Product_Add : System.Web.UI.Page
     pingpai PpBll = new pingpai();
     UploadImage UploadImage = new UploadImage();
     LanleTec.product Mod = new LanleTec.product();
-    product CaiPinBll = new product();
+    product productBll = new product();
     GetPublic GP = new GetPublic();
 
     protected void Page_Load(object sender, EventArgs e)
@@ -275,7 +275,7 @@ public partial class Admin_Product_Product_Add : System.Web.UI.Page
             Mod.ssorts = "";
             Mod.ssortsid = 0;
 
-            CaiPinBll.Add(Mod);
+            productBll.Add(Mod);
 
             DataSet ds = new DataSet();
             ds = AttBll.GetList("", "");
@@ -295,7 +295,7 @@ public partial class Admin_Product_Product_Add : System.Web.UI.Page
             }
 
             SqlUpdate = SqlUpdate + " where id=(select max(ID) from product)";
-            CaiPinBll.Execute(SqlUpdate);
+            productBll.Execute(SqlUpdate);
             Alert.AlertMsg("灯具信息添加成功！", "/Admin/Product/Product_List.aspx");
             return;
         }

@@ -52,23 +52,20 @@ public partial class Admin_SystemSet_Pay_Set : System.Web.UI.Page
 
             // pays holds four comma-separated flags for Pay1 to Pay4, e.g. "1,0,1,1" checks Pay1,
             // Pay3 and Pay4; fewer than four parts throw IndexOutOfRange.
-            string str = ds.Tables[0].Rows[0]["pays"].ToString();
-            char[] cri = new char[] { ',' };
-            string[] st;
-            st = str.Split(cri);
-            if (st[0].ToString() == "1")
+            string[] pays = ds.Tables[0].Rows[0]["pays"].ToString().Split(',');
+            if (pays[0].ToString() == "1")
             {
                 Pay1.Checked = true;
             }
-            if (st[1].ToString() == "1")
+            if (pays[1].ToString() == "1")
             {
                 Pay2.Checked = true;
             }
-            if (st[2].ToString() == "1")
+            if (pays[2].ToString() == "1")
             {
                 Pay3.Checked = true;
             }
-            if (st[3].ToString() == "1")
+            if (pays[3].ToString() == "1")
             {
                 Pay4.Checked = true;
             }

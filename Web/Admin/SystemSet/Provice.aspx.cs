@@ -107,12 +107,12 @@ public partial class Admin_SystemSet_Provice : System.Web.UI.Page
                 return;
             }
         }
-        string ca = category.Text.ToString().Trim();
+        string categoryName = category.Text.ToString().Trim();
         // The order is parsed as Int32 and then narrowed, so a value such as 40000 passes this
         // line and fails at the Int16 conversion.
-        int cao = Convert.ToInt32(categoryorder.Text.ToString());
-        modl.category = ca;
-        modl.categoryorder = Convert.ToInt16(cao);
+        int order = Convert.ToInt32(categoryorder.Text.ToString());
+        modl.category = categoryName;
+        modl.categoryorder = Convert.ToInt16(order);
         modl.first = 0;
         bll.Add(modl);
         ProviceBind();

@@ -120,10 +120,10 @@ using Alerts;
         protected void LinkButton2_Click(object sender, EventArgs e)
         {
 
-            int l = Convert.ToInt32(PageCount.Text) - 1;
+            int page = Convert.ToInt32(PageCount.Text) - 1;
 
-            PageCount.Text = l.ToString();
-            PageSize.Text = l.ToString();
+            PageCount.Text = page.ToString();
+            PageSize.Text = page.ToString();
 
             if (Session["DepositSelect"].ToString().Trim() != "")
             {
@@ -135,10 +135,10 @@ using Alerts;
         //后页
         protected void LinkButton3_Click(object sender, EventArgs e)
         {
-            int l = Convert.ToInt32(PageCount.Text) + 1;
+            int page = Convert.ToInt32(PageCount.Text) + 1;
 
-            PageCount.Text = l.ToString();
-            PageSize.Text = l.ToString();
+            PageCount.Text = page.ToString();
+            PageSize.Text = page.ToString();
 
             if (Session["DepositSelect"].ToString().Trim() != "")
             {
@@ -171,15 +171,15 @@ using Alerts;
         protected void Button1_Click(object sender, EventArgs e)
         {
             //判断跳转页数是否大于总页数
-            int PK = Convert.ToInt32(PageSize.Text);
-            if (PK > Convert.ToInt32(PageEnd.Text))
+            int pageNumber = Convert.ToInt32(PageSize.Text);
+            if (pageNumber > Convert.ToInt32(PageEnd.Text))
             {
                 Alert.AlertRedirect("请输入1-" + PageEnd.Text + "之间的数字！", this.Page);
                 return;
             }
 
-            PageCount.Text = PK.ToString();
-            PageSize.Text = PK.ToString();
+            PageCount.Text = pageNumber.ToString();
+            PageSize.Text = pageNumber.ToString();
             if (Session["DepositSelect"].ToString().Trim() != "")
             {
                 SqlStrWhere = Session["DepositSelect"].ToString().Trim();
