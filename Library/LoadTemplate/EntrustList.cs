@@ -134,8 +134,8 @@ namespace LoadTemplate
                     }
                     else
                     {
-                        int price = Convert.ToInt32(SessionOprate.SessionOprate.Shop.vip.ToString());
-                        ShowTemp += StrTemp.Replace("$ProductID", Dr_Product["ID"].ToString()).Replace("$ProductName", Dr_Product["name"].ToString()).Replace("$ProductPic", Dr_Product["pic"].ToString()).Replace("$MarketPrice", Dr_Product["price2"].ToString()).Replace("$UserPrice", Dr_Product["Price" + (price + 2)].ToString());
+                        int vip = SessionOprate.SessionOprate.Shop.vip;
+                        ShowTemp += StrTemp.Replace("$ProductID", Dr_Product["ID"].ToString()).Replace("$ProductName", Dr_Product["name"].ToString()).Replace("$ProductPic", Dr_Product["pic"].ToString()).Replace("$MarketPrice", Dr_Product["price2"].ToString()).Replace("$UserPrice", Dr_Product["Price" + (vip + 2)].ToString());
                     }
 
                 }

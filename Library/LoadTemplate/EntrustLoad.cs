@@ -53,8 +53,7 @@ namespace LoadTemplate
         string ParseCutStr(string StrPars, string StrPar)
         {
 
-            string str = StrPars;
-            string[] args = str.Split(new char[] { ',' });
+            string[] args = StrPars.Split(new char[] { ',' });
 
             string a = args[0].ToString().Trim();
             int b = Convert.ToInt32(args[1]);
@@ -107,9 +106,8 @@ namespace LoadTemplate
         /// </summary>
         string ParseRegister(string StrFile, string StrPar)
         {
-            string r = "<%@ Register Src=\"~/Controls/" + StrFile + ".ascx\" TagName=\"" + StrFile + "\" TagPrefix=\"Elmevex\" %>" +
+            return "<%@ Register Src=\"~/Controls/" + StrFile + ".ascx\" TagName=\"" + StrFile + "\" TagPrefix=\"Elmevex\" %>" +
                        "<Elmevex:" + StrFile + " ID=\"Elmevex" + StrFile + "\" runat=\"server\"></Elmevex:" + StrFile + ">";
-            return r;
         }
 
         string ParseIncludeHtml(string StrFile, string StrPar)

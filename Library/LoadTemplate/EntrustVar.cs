@@ -34,8 +34,7 @@ namespace LoadTemplate
         /// <returns></returns>
         private string ParseWebName(string StrPars)
         {
-            string StrContent = Gpc.GetMember(" id=1", "webname", "config");
-            return StrContent;
+            return Gpc.GetMember(" id=1", "webname", "config");
         }
         /// <summary>
         /// 公司logo
@@ -44,8 +43,7 @@ namespace LoadTemplate
         /// <returns></returns>
         private string ParseWebLogo(string StrPars)
         {
-            string StrContent = Gpc.GetMember(" id=1", "weblogo", "config");
-            return StrContent;
+            return Gpc.GetMember(" id=1", "weblogo", "config");
         }
         /// <summary>
         /// seo
@@ -56,8 +54,7 @@ namespace LoadTemplate
         {
             DataSet ds = new DataSet();
             ds = Gpc.GetList("select webname,title,keywords,content from config where id = 1");           
-            string webtitle = "<title>" + ds.Tables[0].Rows[0]["webname"].ToString() + "</title><link href=\"favicon.ico\" rel=\"shortcut icon\" /><meta name=Abstract content=\"" + ds.Tables[0].Rows[0]["title"].ToString() + "\"><meta name=keywords content=\"" + ds.Tables[0].Rows[0]["keywords"].ToString() + "\"><meta name=description content=\"" + ds.Tables[0].Rows[0]["content"].ToString() + "\">";
-            return webtitle;
+            return "<title>" + ds.Tables[0].Rows[0]["webname"].ToString() + "</title><link href=\"favicon.ico\" rel=\"shortcut icon\" /><meta name=Abstract content=\"" + ds.Tables[0].Rows[0]["title"].ToString() + "\"><meta name=keywords content=\"" + ds.Tables[0].Rows[0]["keywords"].ToString() + "\"><meta name=description content=\"" + ds.Tables[0].Rows[0]["content"].ToString() + "\">";
         }
         #endregion
 
@@ -72,7 +69,7 @@ namespace LoadTemplate
             int nums = 0;
             if (Gpc.VerifyUserLogin())
             {
-              nums = Convert.ToInt32(Gpc.GetNumber("detailid in(Select detailid from orderdetail where username = '" + (SessionOprate.SessionOprate.Shop.username ?? "").Replace("'", "''") + "' and state = 8)", "sum(productnum)", "orders"));
+              nums = Gpc.GetNumber("detailid in(Select detailid from orderdetail where username = '" + (SessionOprate.SessionOprate.Shop.username ?? "").Replace("'", "''") + "' and state = 8)", "sum(productnum)", "orders");
             }
             return nums.ToString();
         }
@@ -84,8 +81,7 @@ namespace LoadTemplate
         /// <returns></returns>
         private string ParseWebUrl(string StrPars)
         {
-            string StrContent = Gpc.GetMember(" id=1", "weburl", "config");
-            return StrContent;
+            return Gpc.GetMember(" id=1", "weburl", "config");
         }
 
         /// <summary>

@@ -42,8 +42,7 @@ namespace LoadTemplate
         {
             // "Title text,4" gives "Titl". The text is trimmed before its length is compared, and
             // a missing comma or a non-numeric length throws.
-            string str = StrPars;
-            string[] args = str.Split(new char[] { ',' });
+            string[] args = StrPars.Split(new char[] { ',' });
 
             string a = args[0].ToString().Trim();
             int b = Convert.ToInt32(args[1]);
@@ -97,9 +96,8 @@ namespace LoadTemplate
         {
             // For "Menu" this gives a Register directive for ~/Controls/Menu.ascx with prefix
             // Elmevex, then the control tag with ID "ElmevexMenu".
-            string r = "<%@ Register Src=\"~/Controls/" + StrFile + ".ascx\" TagName=\"" + StrFile + "\" TagPrefix=\"Elmevex\" %>" +
+            return "<%@ Register Src=\"~/Controls/" + StrFile + ".ascx\" TagName=\"" + StrFile + "\" TagPrefix=\"Elmevex\" %>" +
                        "<Elmevex:" + StrFile + " ID=\"Elmevex" + StrFile + "\" runat=\"server\"></Elmevex:" + StrFile + ">";
-            return r;
         }
 
         public string ParseNavigate(string StrFile, string StrPar)

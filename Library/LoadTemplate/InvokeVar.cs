@@ -71,7 +71,7 @@ namespace LoadTemplate
             int nums = 0;
             if (Gpc.VerifyUserLogin())
             {
-                nums = Convert.ToInt32(Gpc.GetNumber("detailid in(Select detailid from orderdetail where username = '" + (SessionOprate.SessionOprate.Shop.username ?? "").Replace("'", "''") + "' and state = 8)", "sum(productnum)", "orders"));
+                nums = Gpc.GetNumber("detailid in(Select detailid from orderdetail where username = '" + (SessionOprate.SessionOprate.Shop.username ?? "").Replace("'", "''") + "' and state = 8)", "sum(productnum)", "orders");
             }
             StrPars = StrPars.Replace("CartProNum", Convert.ToString(nums));
             return StrPars;
@@ -200,13 +200,13 @@ namespace LoadTemplate
                         string[] OrderAmount_msg = OrderAmount.Split('.');
                         if (OrderAmount_msg.Length < 2)
                         {
-                            OrderAmount = Convert.ToString(OrderAmount) + ".00";
+                            OrderAmount = OrderAmount + ".00";
                         }
                         else
                         {
                             if (OrderAmount_msg[1].Length == 1)
                             {
-                                OrderAmount = Convert.ToString(OrderAmount_msg[0]) + "." + Convert.ToString(OrderAmount_msg[1]) + "0";
+                                OrderAmount = OrderAmount_msg[0] + "." + OrderAmount_msg[1] + "0";
                             }
                             if (OrderAmount_msg[1].Length == 2)
                             {
@@ -214,7 +214,7 @@ namespace LoadTemplate
                             }
                             if (OrderAmount_msg[1].Length > 2)
                             {
-                                OrderAmount = Convert.ToString(OrderAmount_msg[0]) + "." + OrderAmount_msg[1].ToString().Substring(0, 2);
+                                OrderAmount = OrderAmount_msg[0] + "." + OrderAmount_msg[1].ToString().Substring(0, 2);
                             }
                         }
 
@@ -363,7 +363,7 @@ namespace LoadTemplate
                     }
                 }
             }
-            StrPars = StrPars.Replace("InterPay",Convert.ToString(banks));
+            StrPars = StrPars.Replace("InterPay",banks);
             return StrPars;
         }
         #endregion

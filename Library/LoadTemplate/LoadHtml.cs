@@ -51,7 +51,7 @@ namespace LoadTemplate
                 {
                     StrPars = "0";
                 }
-                String New_List = Convert.ToString(new EntrustList().Eval("Parse" + FuncName, StrPars, List_Str, StrPars));
+                String New_List = new EntrustList().Eval("Parse" + FuncName, StrPars, List_Str, StrPars);
                 if (New_List != null && New_List != "")
                 {
                     StrHtml = StrHtml.Replace(SingleLabel_Math.Value, New_List);
@@ -69,7 +69,7 @@ namespace LoadTemplate
                 {
                     StrPars = "0";
                 }
-                List_Str = Convert.ToString(new EntrustLoad().Eval("Parse" + FuncName, StrPars, StrPars));
+                List_Str = new EntrustLoad().Eval("Parse" + FuncName, StrPars, StrPars);
                 if (List_Str != null && List_Str != "")
                 {
                     StrHtml = StrHtml.Replace(SingleLabel_Math.Value, List_Str);
@@ -82,7 +82,7 @@ namespace LoadTemplate
             foreach (Match Variable in Vars_Match)
             {
                 List_Str = Variable.Groups[1].Value.Trim();
-                List_Str = Convert.ToString(new EntrustVar().Eval("Parse" + List_Str, List_Str));
+                List_Str = new EntrustVar().Eval("Parse" + List_Str, List_Str);
                 if (List_Str != null && List_Str != "")
                 {
                     StrHtml = StrHtml.Replace(Variable.Value, List_Str);
