@@ -15,10 +15,10 @@ namespace LoadTemplate
         public String CreateSortHtml(String SkinDir, String StrFile)
         {
 
-            Encoding utf = Encoding.GetEncoding("gb2312");
+            Encoding GB = Encoding.GetEncoding("gb2312");
             string HtmlFilePath = HttpContext.Current.Server.MapPath(SkinDir + StrFile + SkinExt);
             String StrHtml_Code = "";
-            using (StreamReader sr = new StreamReader(HtmlFilePath, utf))
+            using (StreamReader sr = new StreamReader(HtmlFilePath, GB))
             {
                 StrHtml_Code = sr.ReadToEnd();
 

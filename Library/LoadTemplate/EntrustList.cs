@@ -26,13 +26,13 @@ namespace LoadTemplate
             }       
         public String Eval(String StrFunc, String StrPars, String StrTemp, String StrPar)
         {
-            Int32 IndexOf = 0;
+            Int32 index = 0;
             for (Int32 i = 0; i < Parse_Methods.Count; i++)
             {
                 if (Parse_Methods[i].Method.Name.ToString() == StrFunc)
-                    IndexOf = i;
+                    index = i;
             }
-            return Parse_Methods[IndexOf](StrPars, StrTemp, StrPar);
+            return Parse_Methods[index](StrPars, StrTemp, StrPar);
         }
 
         //新闻列表的输出

@@ -33,17 +33,17 @@ namespace LoadTemplate
 
         public string Eval(string StrFunc, string StrFile, string StrPar)
         {
-            // If no method name matches, flags stays 0 and ParseCutStr runs. If a name appears
+            // If no method name matches, index stays 0 and ParseCutStr runs. If a name appears
             // twice, the last match wins.
-            int flags = 0;
+            int index = 0;
             for (int i = 0; i < Parse_Methods.Count; i++)
             {
                 if (Parse_Methods[i].Method.Name.ToString() == StrFunc)
                 {
-                    flags = i;
+                    index = i;
                 }
             }
-            return Parse_Methods[flags].Invoke(StrFile, StrPar);
+            return Parse_Methods[index].Invoke(StrFile, StrPar);
         }
 
         /// <summary>

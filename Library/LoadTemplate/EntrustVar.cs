@@ -290,15 +290,15 @@ namespace LoadTemplate
 
         public string Eval(string StrFunc, string StrPar)
         {
-            int k = 0;
+            int index = 0;
             for (int i = 0; i < Parse_Methods.Count; i++)
             {
                 if (Parse_Methods[i].Method.Name.ToString() == StrFunc)
                 {
-                    k = i;
+                    index = i;
                 }
             }
-            return Parse_Methods[k].Invoke(StrPar);
+            return Parse_Methods[index].Invoke(StrPar);
         }
     }
 }

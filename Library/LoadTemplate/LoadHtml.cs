@@ -21,10 +21,10 @@ namespace LoadTemplate
             }
         public String Load(String StrFile)
         {
-            Encoding utf = Encoding.GetEncoding("gb2312");
+            Encoding GB = Encoding.GetEncoding("gb2312");
             string HtmlFilePath = HttpContext.Current.Server.MapPath(StrFile);
             String StrHtml_Code = "";
-            using (StreamReader sr = new StreamReader(HtmlFilePath, utf))
+            using (StreamReader sr = new StreamReader(HtmlFilePath, GB))
             {
                 StrHtml_Code = sr.ReadToEnd();
             }
@@ -40,13 +40,13 @@ namespace LoadTemplate
             String StrPar = "";
             // 嵌套标签替换
             Regex NestedLabel = new Regex(@"{@([a-z0-9_]+?)\((.*?)\)}([\s\S]+?){/\1}", RegexOptions.IgnoreCase);
-            MatchCollection NestedLabel_Math = NestedLabel.Matches(StrHtml);
+            MatchCollection NestedLabel_Matches = NestedLabel.Matches(StrHtml);
 
-            foreach (Match SingleLabel_Math in NestedLabel_Math)
+            foreach (Match NestedLabel_Match in NestedLabel_Matches)
             {
-                FuncName = SingleLabel_Math.Groups[1].Value.Trim();
-                StrPars = SingleLabel_Math.Groups[2].Value.Trim();
-                List_Str = SingleLabel_Math.Groups[3].Value.Trim();
+                FuncName = NestedLabel_Match.Groups[1].Value.Trim();
+                StrPars = NestedLabel_Match.Groups[2].Value.Trim();
+                List_Str = NestedLabel_Match.Groups[3].Value.Trim();
                 if (StrPars == "")
                 {
                     StrPars = "0";
@@ -54,17 +54,17 @@ namespace LoadTemplate
                 String New_List = new EntrustList().Eval("Parse" + FuncName, StrPars, List_Str, StrPars);
                 if (New_List != null && New_List != "")
                 {
-                    StrHtml = StrHtml.Replace(SingleLabel_Math.Value, New_List);
+                    StrHtml = StrHtml.Replace(NestedLabel_Match.Value, New_List);
                 }
             }
 
             // 单个标签替换
             Regex SingleLabel = new Regex(@"{@([a-z0-9_]+?)\((.*?)\)/}", RegexOptions.IgnoreCase);
-            MatchCollection SingleLabel_Match = SingleLabel.Matches(StrHtml);
-            foreach (Match SingleLabel_Math in SingleLabel_Match)
+            MatchCollection SingleLabel_Matches = SingleLabel.Matches(StrHtml);
+            foreach (Match SingleLabel_Match in SingleLabel_Matches)
             {
-                FuncName = SingleLabel_Math.Groups[1].Value.Trim();
-                StrPars = SingleLabel_Math.Groups[2].Value.Trim();
+                FuncName = SingleLabel_Match.Groups[1].Value.Trim();
+                StrPars = SingleLabel_Match.Groups[2].Value.Trim();
                 if (StrPars == "")
                 {
                     StrPars = "0";
@@ -72,7 +72,7 @@ namespace LoadTemplate
                 List_Str = new EntrustLoad().Eval("Parse" + FuncName, StrPars, StrPars);
                 if (List_Str != null && List_Str != "")
                 {
-                    StrHtml = StrHtml.Replace(SingleLabel_Math.Value, List_Str);
+                    StrHtml = StrHtml.Replace(SingleLabel_Match.Value, List_Str);
                 }
             }
 
