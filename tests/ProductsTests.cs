@@ -42,9 +42,10 @@ public class ProductsTests
         Assert.Contains("value=\"720\" name=\"Pr$ctl01$tb\"", page);
         Assert.Contains("<option value=\"雷士照明\">雷士照明</option>", page);
         page = await site.Submit(path, page, "__EVENTTARGET", "Pinpai", "Pinpai", "雷士照明");
-        page = await site.Submit(path, page, "name", "中式吊灯B3", "Pr$ctl00$tb", "750", "isfb", "on", "Save", "保存");
+        page = await site.Submit(path, page, "name", "中式吊灯B3", "Pr$ctl00$tb", "750", "isfb", "on", "price2", "99.9", "zhongliang", "1.2", "Save", "保存");
         Assert.Contains(Alert("修改产品信息成功！"), page);
-        Assert.Equal("中式吊灯B3|1|2|750|720|1|雷士照明", Site.Sql("select name, category, xtitle, Price3, Price4, isfb, mark from product where id=2"));
+        Assert.Equal("中式吊灯B3|1|2|750|720|1|雷士照明|99.9|1.2", Site.Sql("select name, category, xtitle, Price3, Price4, isfb, mark, price2, zhongliang from product where id=2"));
+        Assert.Contains("value=\"99.9\" name=\"price2\"", await site.Get(path));
         Assert.Contains(Alert("此版本中无此功能！") + ";location.href='Product_List.aspx'", await site.Post(path, "Remove", "删除"));
         Assert.Contains(">中式吊灯B3</a>", await site.Get(Dir + "Product_List.aspx"));
     }

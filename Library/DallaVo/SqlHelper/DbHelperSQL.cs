@@ -7,7 +7,7 @@ namespace DallaVo.SqlHelper
 {
     /// <summary>
     /// Data access over the provider named by the connection string "ConnectionString".
-    /// Values are passed as parameters @0, @1 ... in the order given.
+    /// Values are passed as parameters @0, @1 ... in the order given; a float as the decimal it was typed as.
     /// </summary>
     public static class DbHelperSQL
     {
@@ -29,7 +29,7 @@ namespace DallaVo.SqlHelper
             {
                 DbParameter p = cmd.CreateParameter();
                 p.ParameterName = "@" + i;
-                p.Value = values[i] ?? DBNull.Value;
+                p.Value = values[i] is float ? Convert.ToDecimal(values[i]) : values[i] ?? DBNull.Value;
                 cmd.Parameters.Add(p);
             }
             return cmd;
