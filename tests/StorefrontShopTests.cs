@@ -41,6 +41,10 @@ public class StorefrontShopTests
         page = await site.Submit("Category.aspx?id=2", page, row + "$ddlSize", "40cm", row + "$ddlColor", "白色", row + "$txtqty", "1", row + "$CarBuy", "加入购物车");
         Assert.Contains(Alert("该订单已在购物车"), page);
         Assert.Equal("3:2:40cm/白色:189:0", Lines("shop_cat"));
+        Site.Sql("update product set color='白色/黑色' where id=3");
+        page = await site.Get("Category.aspx?id=2");
+        await site.Submit("Category.aspx?id=2", page, row + "$ddlSize", "40cm", row + "$ddlColor", "黑色", row + "$txtqty", "1", row + "$CarBuy", "加入购物车");
+        Assert.Equal("3:2:40cm/白色:189:0 3:1:40cm/黑色:189:0", Lines("shop_cat"));
     }
 
     [Fact]

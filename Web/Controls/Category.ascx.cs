@@ -176,7 +176,7 @@ public class Controls_Category : System.Web.UI.UserControl
             //判断是否有该订单存在，有，直接返回购物提示。没有，创建新添加。
             string memberId = PublicMethod.GetMember("SELECT min([id]) as CountId FROM [user] where username='" + SessionOprate.SessionOprate.Shop.username.Replace("'", "''") + "'", "CountId", PublicMethod.ConnectionString);
             string sql;
-            if (MySize.Trim() == "")
+            if (MySize.Trim() != "")
             {
                 sql = "SELECT * FROM orders where productid=" + Myid + " and style='" + MySize.Replace("'", "''") + "' and state=0 and DetailID=" + memberId + "";
             }
