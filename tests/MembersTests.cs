@@ -139,6 +139,8 @@ public class MembersTests
         page = await site.Get("Admin/User/Notice_Deposit.aspx");
         Assert.Contains(Alert("预存款更改成功!"), await site.Submit("Admin/User/Notice_Deposit.aspx", page, "Deposit$ctl01$update", "处理"));
         Assert.Equal("1", Site.Sql("select substatut from deposit where id=" + id));
+        await site.Post("Admin/User/Input_Depost.aspx?UserID=wangwu", "deposit", "100000.01", "Content", "大额充值", "Save", "充值");
+        Assert.Equal("100000.01", Site.Sql("select deposits from deposit where content='大额充值'"));
     }
 
     [Fact]

@@ -34,17 +34,23 @@ public class StorefrontShopTests
         string row = Row(page, "HiddenID", "3");
         page = await site.Submit("Category.aspx?id=2", page, row + "$ddlSize", "40cm", row + "$ddlColor", "白色", row + "$txtqty", "2", row + "$CarBuy", "加入购物车");
         Assert.EndsWith("/ShoppingCart.aspx", site.Location.AbsolutePath);
-        Assert.Equal("3:2:40cm/白色:189:0", Lines("shop_cat"));
+        Assert.Equal("3:2:40cm/白色:189.0:0", Lines("shop_cat"));
         Assert.Equal(id, Site.Sql("select DetailID from orders where username='shop_cat'"));
         Assert.Contains("护眼台灯C3", page);
         page = await site.Get("Category.aspx?id=2");
         page = await site.Submit("Category.aspx?id=2", page, row + "$ddlSize", "40cm", row + "$ddlColor", "白色", row + "$txtqty", "1", row + "$CarBuy", "加入购物车");
         Assert.Contains(Alert("该订单已在购物车"), page);
-        Assert.Equal("3:2:40cm/白色:189:0", Lines("shop_cat"));
+        Assert.Equal("3:2:40cm/白色:189.0:0", Lines("shop_cat"));
         Site.Sql("update product set color='白色/黑色' where id=3");
         page = await site.Get("Category.aspx?id=2");
         await site.Submit("Category.aspx?id=2", page, row + "$ddlSize", "40cm", row + "$ddlColor", "黑色", row + "$txtqty", "1", row + "$CarBuy", "加入购物车");
-        Assert.Equal("3:2:40cm/白色:189:0 3:1:40cm/黑色:189:0", Lines("shop_cat"));
+        Assert.Equal("3:2:40cm/白色:189.0:0 3:1:40cm/黑色:189.0:0", Lines("shop_cat"));
+
+        var (half, _) = Member("shop_cat_half");
+        Site.Sql("update [user] set vip=3 where username='shop_cat_half'; update product set Price5=49.5 where id=3");
+        page = await half.Get("Category.aspx?id=2");
+        await half.Submit("Category.aspx?id=2", page, row + "$ddlSize", "40cm", row + "$ddlColor", "白色", row + "$txtqty", "2", row + "$CarBuy", "加入购物车");
+        Assert.Equal("3:2:40cm/白色:49.5:0", Lines("shop_cat_half"));
     }
 
     [Fact]
@@ -56,7 +62,7 @@ public class StorefrontShopTests
         string row = Row(page, "txt_hideid", "3");
         page = await site.Submit("Class.aspx?ClassID=3", page, row + "$Color", "白色", row + "$Size", "40cm", row + "$txt_proCount", "4", row + "$addtocartbtn", "加入购物车");
         Assert.Contains(Alert("添加到购物车成功！"), page);
-        Assert.Equal("3:4:白色/40cm:189:0", Lines("shop_class"));
+        Assert.Equal("3:4:白色/40cm:189.0:0", Lines("shop_class"));
         Assert.Contains("护眼台灯C3", await site.Get("ShoppingCart.aspx"));
     }
 
@@ -79,7 +85,7 @@ public class StorefrontShopTests
         Assert.Contains("<a id=\"Product_ClassName\" href=\"/Sorts.aspx\">护眼台灯</a>", page);
         page = await site.Submit("Product.aspx?ID=3", page, "Product$Color", "白色", "Product$Size", "40cm", "Product$ProductNum", "2", "Product$AddCat", "加入购物车");
         Assert.EndsWith("/ShoppingCart.aspx", site.Location.AbsolutePath);
-        Assert.Equal("3:2:白色♂40cm:189:0", Lines("shop_product"));
+        Assert.Equal("3:2:白色♂40cm:189.0:0", Lines("shop_product"));
     }
 
     [Fact]
@@ -95,7 +101,7 @@ public class StorefrontShopTests
 
         page = await site.Post("ProductDetail.aspx?ID=3", "ProductXj$Color", "白色", "ProductXj$Size", "40cm", "ProductXj$ProductNum", "1", "ProductXj$AddCat", "加入购物车");
         Assert.Contains(Alert("恭喜您添加购物车成功！"), page);
-        Assert.Equal("3:1:白色|40cm:189:0", Lines("shop_review"));
+        Assert.Equal("3:1:白色|40cm:189.0:0", Lines("shop_review"));
     }
 
     [Fact]
@@ -117,7 +123,7 @@ public class StorefrontShopTests
         row = Row(page, "hfId", "1");
         page = await site.Submit(keyword, page, row + "$DdlSize", "80cm", row + "$DdlColor", "金色", row + "$txtCount", "1", row + "$btnPost", "加入购物车");
         Assert.Contains(Alert("已成功加入您的购物车！"), page);
-        Assert.Equal("3:2:白色/40cm:189:0 1:1:80cm/金色:1100:0", Lines("shop_search"));
+        Assert.Equal("3:2:白色/40cm:189.0:0 1:1:80cm/金色:1100.0:0", Lines("shop_search"));
     }
 
     [Fact]

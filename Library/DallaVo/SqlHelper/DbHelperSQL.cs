@@ -2,12 +2,13 @@ using System;
 using System.Configuration;
 using System.Data;
 using System.Data.Common;
+using System.Globalization;
 
 namespace DallaVo.SqlHelper
 {
     /// <summary>
     /// Data access over the provider named by the connection string "ConnectionString".
-    /// Values are passed as parameters @0, @1 ... in the order given; a float as the decimal it was typed as.
+    /// Values are passed as parameters @0, @1 ... in the order given; a float as the double of the shortest text that reads back as it (G7, else G8, else G9).
     /// </summary>
     public static class DbHelperSQL
     {
@@ -29,10 +30,18 @@ namespace DallaVo.SqlHelper
             {
                 DbParameter p = cmd.CreateParameter();
                 p.ParameterName = "@" + i;
-                p.Value = values[i] is float ? Convert.ToDecimal(values[i]) : values[i] ?? DBNull.Value;
+                p.Value = values[i] is float ? Typed((float)values[i]) : values[i] ?? DBNull.Value;
                 cmd.Parameters.Add(p);
             }
             return cmd;
+        }
+
+        static double Typed(float value)
+        {
+            string text = value.ToString("G7", CultureInfo.InvariantCulture);
+            for (int digits = 8; digits <= 9 && float.Parse(text, CultureInfo.InvariantCulture) != value; digits++)
+                text = value.ToString("G" + digits, CultureInfo.InvariantCulture);
+            return double.Parse(text, CultureInfo.InvariantCulture);
         }
 
         static DbConnection Open()
