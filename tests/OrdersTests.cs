@@ -172,11 +172,12 @@ public class OrdersTests
         Assert.Contains("lisi</span> <span id=\"UserList_ctl01_Label_Numb_0\">0</span>", page);
         Assert.DoesNotContain("zhangsan", page);
 
-        Site.Sql("insert into [user] (username, password, actiondate) values ('stat41a', 'x', '2025-01-02'), ('stat41b', 'x', '2025-01-01')");
-        Site.Sql("insert into orders (username, bianhao, number, price) values ('stat41a', 3, '1', '199'), ('stat41b', 3, '2', '199')");
+        Site.Sql("insert into [user] (username, password, actiondate) values ('stat41a', 'x', '2025-01-02'), ('stat41b', 'x', '2025-01-01'), ('stat41c', 'x', '2024-12-31')");
+        Site.Sql("insert into orders (username, bianhao, number, price) values ('stat41a', 3, '1', '199'), ('stat41b', 3, '2', '199'), ('stat41c', 3, '1', '720'), ('stat41c', 3, '3', '33.3')");
         page = await new Site().AsAdmin().Post(path, "namekey", "stat41", "Fuzzy", "on", "query", "查询");
         Assert.Contains("stat41a</span> <span id=\"UserList_ctl01_Label_Numb_0\">1</span>", page);
         Assert.Contains("stat41b</span> <span id=\"UserList_ctl02_Label_Numb_1\">2</span> <span id=\"UserList_ctl02_Label_Paymoney_1\">398</span>", page);
+        Assert.Contains("stat41c</span> <span id=\"UserList_ctl03_Label_Numb_2\">4</span> <span id=\"UserList_ctl03_Label_Paymoney_2\">819.9</span>", page);
     }
 
     [Theory]

@@ -1,7 +1,8 @@
 // Stand-in for SQL Server's command: rewrites the T-SQL that SQLite cannot read (TOP n,
 // DECLARE/SET variables, DELETE without FROM, information_schema.tables, IDENTITY(1,1)), runs it
-// on SQLite and answers integers as Int32.
+// on SQLite and answers integers as Int32, or a column as Double when any of its rows holds a fraction.
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Text.RegularExpressions;
@@ -63,12 +64,20 @@ namespace SqlServer
                     while (table.Columns.Contains(name)) name += "1";
                     table.Columns.Add(name, type == typeof(long) ? typeof(int) : type);
                 }
-                object[] values = new object[reader.FieldCount];
+                List<object[]> rows = new List<object[]>();
                 while (reader.Read())
+                {
+                    object[] row = new object[reader.FieldCount];
+                    for (int i = 0; i < row.Length; i++) row[i] = reader.IsDBNull(i) ? DBNull.Value : reader.GetValue(i);
+                    rows.Add(row);
+                }
+                foreach (DataColumn column in table.Columns)
+                    if (column.DataType == typeof(int) && rows.Exists(row => row[column.Ordinal] is double)) column.DataType = typeof(double);
+                foreach (object[] values in rows)
                 {
                     for (int i = 0; i < values.Length; i++)
                     {
-                        object value = reader.IsDBNull(i) ? DBNull.Value : reader.GetValue(i);
+                        object value = values[i];
                         Type type = table.Columns[i].DataType;
                         values[i] = value is long && type == typeof(int) ? ToInt32((long)value)
                             : value == DBNull.Value || type.IsInstanceOfType(value) ? value
